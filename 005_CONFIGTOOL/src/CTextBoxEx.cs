@@ -1,0 +1,13 @@
+namespace CONFIGTOOL
+{
+    /// <summary>
+    /// Holds no state, and its constructor does nothing.
+    /// </summary>
+    class CTextBoxEx
+    {
+        public CTextBoxEx()
+        {
+
+        }
+    }
+}
