@@ -121,13 +121,13 @@ namespace RegisterLibraryToExpert
                 // copied files stay in place.
                 switch( xmlErrorCode )
                 {
-                    case XmlErrorCode.FileNotFound:
+                    case XmlErrorCode.CANNOT_OPEN_FILE:
                         messageDlg.ShowOkWaring( Resources.UI_MESSAGE_FAILED_TO_OPEN_INFORMATION );
                         return;
-                    case XmlErrorCode.DifferentTag:
+                    case XmlErrorCode.FAILED_DESERIALIZE:
                         messageDlg.ShowOkError( Resources.UI_MESSAGE_DEFFERENT_FORMAT_UNRECOVERABLE );
                         return ;
-                    case XmlErrorCode.FailedToFormatVersion:
+                    case XmlErrorCode.VERSION_FAILED:
                         messageDlg.ShowOkWaring( Resources.UI_MESSAGE_FAILED_TO_FORMAT_VERSION );
                         return;
                     default:
@@ -152,12 +152,12 @@ namespace RegisterLibraryToExpert
                     // updated.
                     switch( xmlErrorCode )
                     {
-                        case XmlErrorCode.FileNotFound:
+                        case XmlErrorCode.CANNOT_OPEN_FILE:
                             {
                                 messageDlg.ShowOkWaring( Resources.UI_MESSAGE_FAILED_TO_OPEN_INFORMATION );
                                 return;
                             }
-                        case XmlErrorCode.DifferentTag:
+                        case XmlErrorCode.FAILED_DESERIALIZE:
                             {
                                 //ライブラリ登録情報Library.xmlを修復しますか?
                                 if( messageDlg.ConfirmYesNoError(
@@ -188,7 +188,7 @@ namespace RegisterLibraryToExpert
 
                                 break;
                             }
-                        case XmlErrorCode.FailedToFormatVersion:
+                        case XmlErrorCode.VERSION_FAILED:
                             {
                                 messageDlg.ShowOkWaring( Resources.UI_MESSAGE_FAILED_TO_FORMAT_VERSION );
                                 return;

@@ -19,7 +19,16 @@ namespace LibraryRegistrationInfo {
             adeVarBlockVarExternalPg = 10,          // Ę[ÃOējPGųĖ čbgN 
             adeVarBlockVarGlobalPg = 11,          // [ÃĢaáwčkv[Jijđcļé[Ï èbgN 
             adeVarBlockVarExternalFb = 12,          // Ę[ÃOējMAųĖ čbgN 
-            adeVarBlockVarGlobalFb = 13                // Ę[Ã[Ï istĢaáwčkvacĻĖ č bgN
+            adeVarBlockVarGlobalFb = 13,               // Ę[Ã[Ï istĢaáwčkvacĻĖ č bgN
+            // The names MotionFBManager uses. Declared after the names above, so the XML text of
+            // a shared value stays the first name; RETAIN and Ctrl are block types of their own.
+            In = adeVarBlockVarInput,
+            VIN = adeVarBlockVarInput,
+            VOUT = adeVarBlockVarOutput,
+            VINOUT = adeVarBlockVarInOut,
+            GLOBAL = adeVarBlockVarGlobal,
+            RETAIN = 14,
+            Ctrl = 15
         }
         #endregion
         [System.Xml.Serialization.XmlAttribute("BlockType")]

@@ -17,5 +17,9 @@ namespace LibraryRegistrationInfo
         DISK_SPACE_IS_SHORT = 4, //f{[­
         VERSION_FAILED = 5, //o[Wsŧv
         FILE_NOT_FOUND = 6, //tO¬ķÂ©çČ¢
+        // Checks of a library's content that RegisterLibraryToExpert accepts; no Load returns them.
+        NoCopyright = 7,
+        NoProgram = 8,
+        NoVersion = 9,
     }
 }

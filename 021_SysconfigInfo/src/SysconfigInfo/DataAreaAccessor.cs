@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using SysconfigInfo;
 using CommonLib;
-using SyscnfInfo;
+using static SysconfigInfo.SyscnfInfo;
 using System.Windows.Forms;
 
 namespace SysconfigInfo
