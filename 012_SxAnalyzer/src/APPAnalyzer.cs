@@ -76,7 +76,7 @@ namespace SxAnalyzer
             {
                 if (miDef.Cpu && miDef.CpuNo == m_ConfigUtil.CpuNoOnFocus)
                     miCPU = miDef;
-                else if (miDef.ExistenceDefinition == ModuleInf.Existence.NOT_EXIST) //ActualはあるはずのないIODefault
+                else if (miDef.ExistenceDefinition == ModuleInf.Existence.Yes) //ActualはあるはずのないIODefault
                 {
                     miDef.AddConfigFailure(m_ConfigUtil.FailureCount);       //Report Add
                     miDef.Exist = false;
@@ -116,7 +116,7 @@ namespace SxAnalyzer
                 {
                     // Only a definition marked NOT_EXIST clears the failure. Other matches keep
                     // their mark.
-                    if (miDef.ExistenceDefinition == ModuleInf.Existence.NOT_EXIST)//Act should be Null or Zero
+                    if (miDef.ExistenceDefinition == ModuleInf.Existence.Yes)//Act should be Null or Zero
                     {
                         miDef.RemoveFailure(m_ConfigUtil.FailureCount);
                         miAct.RemoveFailure(m_ConfigUtil.FailureCount);

@@ -115,7 +115,7 @@ namespace SxConfig
 
                     mif = new ModuleInf(iSxNo, iModulePresentSituation);
                     // Flag bit 128 marks the module as defined to exist.
-                    mif.ExistenceDefinition = (((iFlagToM & 128) != 0)? ModuleInf.Existence.Exist: ModuleInf.Existence.NoExist);
+                    mif.ExistenceDefinition = (((iFlagToM & 128) != 0)? ModuleInf.Existence.Yes: ModuleInf.Existence.No);
                     if (mif.Cpu)
                     {
                         m_ModuleDB.CpuType = mif.CPUType;
@@ -129,7 +129,7 @@ namespace SxConfig
         		        mif.MasterNo = iFlagToM & 31;
                         mif.SlaveModules = iRmpioSlave;
                         // C-DFTでは常設Ⅰ／ＯマスタＬ０３の下に常設なし、ユーザDEFで定義した増設Ⅰ／ＯマスタＬ０３が存在する
-                        if (m_ModuleDB.CpuType == ModuleType.CpuType.TS6850)
+                        if (m_ModuleDB.CpuType == ModuleType.CpuType.BOARD)
                         {
                             // For TS6850 a placeholder I/O master with Sx 255 and type 128 is put
                             // at position 1, just after the first entry, so the tree has a parent
@@ -163,7 +163,7 @@ namespace SxConfig
         			        ushort iModulePresentSituation2    = Config[iIx + 1];
         			        int iRmpioInterface = Config[iIx + 2] >> 8;
         			        ModuleInf mif2 = new ModuleInf(mif.SxNo, iModulePresentSituation2);
-                            mif2.ExistenceDefinition = (((iFlagToS & 128) != 0)? ModuleInf.Existence.Exist: ModuleInf.Existence.NoExist);
+                            mif2.ExistenceDefinition = (((iFlagToS & 128) != 0)? ModuleInf.Existence.Yes: ModuleInf.Existence.No);
                             mif2.MasterNo = mif.MasterNo;
                             mif2.SlaveNo = Config[iIx] >> 8;
                             mif2.RemoteIO = true;
@@ -312,7 +312,7 @@ namespace SxConfig
                     mif.ModuleStatus = msSXN.Status;
                     // Modules that come only from the status data are marked not defined. NoIssue
                     // is used below for defined entries that have no status record.
-                    mif.ExistenceDefinition = ModuleInf.Existence.NoExist;
+                    mif.ExistenceDefinition = ModuleInf.Existence.No;
                     NewModulInf.Add(mif);
                 }
 
@@ -333,7 +333,7 @@ namespace SxConfig
                         mif = new ModuleInf(iSxNo, iModulePresentSituation);
                         m_ModuleDB.GetModule(false, mif);
                         mif.ModuleStatus = new ModuleStatus(Status[iSxNo]);
-                        mif.ExistenceDefinition = ModuleInf.Existence.NoIssue;              
+                        mif.ExistenceDefinition = ModuleInf.Existence.Ignore;              
                     }
 
 
@@ -349,7 +349,7 @@ namespace SxConfig
                     {
                         mif.MasterNo        = iFlagToM & 31;
                         mif.SlaveModules    = iRmpioSlave;
-                        if (m_ModuleDB.CpuType == ModuleType.CpuType.TS6850)
+                        if (m_ModuleDB.CpuType == ModuleType.CpuType.BOARD)
                         {
                             ModuleInf dummyMdi = new ModuleInf(255, iModulePresentSituation);
                             dummyMdi.ModuleType = 128;
@@ -380,7 +380,7 @@ namespace SxConfig
                             int iRmpioInterface                         = Config[iIx + 2] >> 8;
 
                             ModuleInf mif2  = new ModuleInf(mif.SxNo, iModulePresentSituation2);
-                            mif2.ExistenceDefinition = (((iFlagToS & 128) != 0)? ModuleInf.Existence.Exist: ModuleInf.Existence.NoExist);
+                            mif2.ExistenceDefinition = (((iFlagToS & 128) != 0)? ModuleInf.Existence.Yes: ModuleInf.Existence.No);
                             mif2.MasterNo = mif.MasterNo;
                             mif2.SlaveNo = Config[iIx] >> 8;
                             mif2.RemoteIO = true;

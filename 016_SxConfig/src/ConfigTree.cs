@@ -49,7 +49,7 @@ namespace SxConfig
                 ConfigTreeNode rasNode = new ConfigTreeNode(modInf, iFailureListIndex);
                 // m_enCPU is set from the most recent CPU entry, so a CPU must come before the
                 // modules it governs in the list.
-                if (m_enCPU == ModuleType.CpuType.TS6850)
+                if (m_enCPU == ModuleType.CpuType.BOARD)
                 {
                     if (modInf.Cpu)
                     {

@@ -24,7 +24,7 @@ namespace SxConfig
             {
                 Text = ModInf.NodeText;
 
-                if (ModInf.ExistenceDefinition == ModuleInf.Existence.Dormant && ModInf.Aggregate == false)
+                if (ModInf.ExistenceDefinition == ModuleInf.Existence.Ignore && ModInf.Aggregate == false)
                 {
                     iFailureIconOffset = 4;
                 }

@@ -70,7 +70,7 @@ namespace SxConfig
             strMSGs = new string[2];
 
             // ＣＰＵタイプ未設定で呼び出された場合，選択中ＣＰＵのタイプを読む
-            if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.NONE)
+            if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.NOT_DEFINED)
             {
                 // On failure the focused CPU type is reset to a type built from code 0, so later
                 // code never sees a null type.
@@ -120,7 +120,7 @@ namespace SxConfig
             // When the CPU type is still unknown, it is taken from the CPU module in the valid
             // list; this relies on GetCpuSxNo returning 254 minus the CPU number while the type is
             // not TS200L.
-            if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.NONE)
+            if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.NOT_DEFINED)
             {
                 if (m_bNoDefinedConfig && m_bNoActualConfig)
                 {
@@ -156,7 +156,7 @@ namespace SxConfig
         }
 
         /// <summary>指定モジュールの故障情報に重故障をマークする</summary>
-        public void SetHeavyFailure(int iSxNo, int iFailureListIndex, bool bFocus)
+        public void SetHeavyFailure(int iSxNo, int iFailureListIndex, bool bFocus = true)
         {
             ModuleInf mif = GetModInf(iSxNo);
             if (mif != null)
@@ -167,7 +167,7 @@ namespace SxConfig
         }
 
         /// <summary>指定モジュールの故障情報に警報故障をマークする</summary>
-        public void SetLightFailure(int iSxNo, int iFailureListIndex, bool bFocus)
+        public void SetLightFailure(int iSxNo, int iFailureListIndex, bool bFocus = true)
         {
             ModuleInf mif = GetModInf(iSxNo);
             if (mif != null)
@@ -177,7 +177,7 @@ namespace SxConfig
         }
 
         /// <summary>指定リモートＩＯの故障情報に重故障をマークする</summary>
-        public void SetHeavyFailure(int iSxNo, int iRemoteNo, int iFailureListIndex, bool bFocus)
+        public void SetHeavyFailure(int iSxNo, int iRemoteNo, int iFailureListIndex, bool bFocus = true)
         {
             // The lookup may return the aggregate entry that covers the station instead of the
             // station itself.
@@ -189,7 +189,7 @@ namespace SxConfig
         }
 
         /// <summary>指定リモートＩＯの故障情報に警報故障をマークする</summary>
-        public void SetLightFailure(int iSxNo, int iRemoteNo, int iFailureListIndex, bool bFocus)
+        public void SetLightFailure(int iSxNo, int iRemoteNo, int iFailureListIndex, bool bFocus = true)
         {
             ModuleInf mif = GetModInf(iSxNo, iRemoteNo);
             if (mif != null)
@@ -199,7 +199,7 @@ namespace SxConfig
         }
 
         /// <summary>ＣＰＵモジュールの故障情報に重故障をマークする</summary>
-        public void SetHeavyFailureOnCPU(int iFailureListIndex, bool bFocus)
+        public void SetHeavyFailureOnCPU(int iFailureListIndex, bool bFocus = true)
         {
             int iSxNo = GetCpuSxNo();
             ModuleInf mif = GetModInf(iSxNo); 
@@ -210,7 +210,7 @@ namespace SxConfig
         }
 
         /// <summary>ＣＰＵモジュールの故障情報に警報故障をマークする</summary>
-        public void SetLightFailureOnCPU(int iFailureListIndex, bool bFocus)
+        public void SetLightFailureOnCPU(int iFailureListIndex, bool bFocus = true)
         {
             int iSxNo = GetCpuSxNo();
             ModuleInf mif = GetModInf(iSxNo);
@@ -401,7 +401,7 @@ namespace SxConfig
 		{
 			// A TS200L CPU is always at Sx number 0; other CPUs count down from 254, so CPU 0 is
 			// 254 and CPU 1 is 253.
-			return ((m_mtCpuOnFocus.CPUType == ModuleType.CpuType.TS200L)? 0: (254 - m_iCpuNoOnFocus));
+			return ((m_mtCpuOnFocus.CPUType == ModuleType.CpuType.SPB)? 0: (254 - m_iCpuNoOnFocus));
 		}
 
 		/// <summary>

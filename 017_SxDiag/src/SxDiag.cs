@@ -217,7 +217,7 @@ namespace SxDiag {
 			else {
 				m_strCountry = "001";
 			}
-			m_enLoaderMode = HFFormatterFactory.LoaderDisplayMode.Old;
+			m_enLoaderMode = HFFormatterFactory.LoaderDisplayMode.Standard_F;
 
 			// Variables
 			String strAccess;
@@ -294,7 +294,7 @@ namespace SxDiag {
 				SIF.Read("General", "Country", out strAccess);
 				// Any DisplayType other than "1" selects the New loader display mode.
 				if (SIF.Read("General", "DisplayType", out strAccess) && strAccess != "1") {
-					m_enLoaderMode = HFFormatterFactory.LoaderDisplayMode.New;
+					m_enLoaderMode = HFFormatterFactory.LoaderDisplayMode.Standard_SX;
 				}
 			}
 		}
@@ -390,7 +390,7 @@ namespace SxDiag {
 			m_MsgDB = new SxRas.MessageDB();
 			m_ChkDB = new SxRas.ChkItemsDB();
 			m_ModuleDB = new SxRas.ModuleDB();
-			m_ModuleDB.HexNotation = m_enLoaderMode == HFFormatterFactory.LoaderDisplayMode.New;
+			m_ModuleDB.HexNotation = m_enLoaderMode == HFFormatterFactory.LoaderDisplayMode.Standard_SX;
 
 			m_Config = new Config(m_RasFiles, m_ModuleDB);
 
@@ -841,9 +841,9 @@ namespace SxDiag {
 			}
 			// If RAS01 did not give a CPU type, the type found in the configuration is used
 			// instead.
-			if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.None) {
+			if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.NOT_DEFINED) {
 				m_mtCpuOnFocus = m_ConfigUtil.CpuModuleType;
-				if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.None) {
+				if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.NOT_DEFINED) {
 					MessageBox.Show(this, r_strErrNotSupportedCPU, this.Text);
 					return false;
 				}
@@ -852,7 +852,7 @@ namespace SxDiag {
 			String[] strNodeTexts = new String[4];
 			// The New loader mode shows node numbers as two hex digits ("X2") instead of decimal
 			// ("D"), matching HexNotation set on the module DB.
-			Boolean bHexMode = m_enLoaderMode == HFFormatterFactory.LoaderDisplayMode.New;
+			Boolean bHexMode = m_enLoaderMode == HFFormatterFactory.LoaderDisplayMode.Standard_SX;
 			if (bHexMode) {
 				strNodeTexts[0] = "X2";
 			}
@@ -860,7 +860,7 @@ namespace SxDiag {
 				strNodeTexts[0] = "D";
 			}
 			// CPU_2 and CPU_2B use the "_U" direct-port text and all other CPUs use the "_S" text.
-			if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.CPU_2 || m_mtCpuOnFocus.CPUType == ModuleType.CpuType.CPU_2B) {
+			if (m_mtCpuOnFocus.CPUType == ModuleType.CpuType.SPB || m_mtCpuOnFocus.CPUType == ModuleType.CpuType.BOARD) {
 				strNodeTexts[1] = r_strNodeTexts[1];
 			}
 			else {
@@ -1057,7 +1057,7 @@ namespace SxDiag {
 			{
 				m_dtHF[m_iHistory] = dtHF;
 				error = m_IHFFmt.Format(oneHFData, dtHF, out strHFHtml, m_enLoaderMode);
-				if (error == HFFormatterFactory.FormatError.ERR_CODE_NOT_FOUND)
+				if (error == HFFormatterFactory.FormatError.NoMessageDef)
 				{
 					strMessage = "??ERR_NO_MESSAGE_DEF,0x" + oneHFData[0].ToString("X4");
 					MessageBox.Show(this, strMessage, this.Text);

@@ -43,13 +43,13 @@ namespace SxHFF
             // use.
             switch(enCpuType)
             {
-                case ModuleType.CpuType.Type1:
-                case ModuleType.CpuType.Type3:
-                case ModuleType.CpuType.Type4:
-                case ModuleType.CpuType.Type5:
+                case ModuleType.CpuType.SPH200:
+                case ModuleType.CpuType.SPH2000:
+                case ModuleType.CpuType.SPB:
+                case ModuleType.CpuType.BOARD:
                     fmt = new HFF1(enCpuType);
                     break;
-                case ModuleType.CpuType.Type2:
+                case ModuleType.CpuType.SPH300:
                     fmt = new HFF3(enCpuType);
                     break;
             }

@@ -5,6 +5,9 @@ namespace SxRas
 {
     public class ModuleInf : ModuleType
     {
+        // The diagnosis code names these values otherwise: Exist and NOT_EXIST (a module defined as
+        // present) are Yes; NoExist (defined as absent, or known from the status data only) is No;
+        // NoIssue (defined, with no status record) and Dormant (drawn as not installed) are Ignore.
         public enum Existence
         {
             No = 0,

@@ -61,3 +61,95 @@ int GetLocaleInfoA(LCID lcid, unsigned type, char *buf, int cch)
 }
 
 int GetLocaleInfo(LCID lcid, unsigned type, char *buf, int cch) { return GetLocaleInfoA(lcid, type, buf, cch); }
+
+/*
+ * INI files, read the way Windows reads them: sections and keys match without regard to case,
+ * the first match wins, blanks around names and values are dropped, and one pair of quotes
+ * around a value is removed. A missing file, section or key gives the default. Backslashes in
+ * the path are taken as folder separators. Returns the number of characters copied.
+ */
+#include <stdio.h>
+#include <ctype.h>
+#include <strings.h>
+
+static char *trim(char *s)
+{
+    while (*s && isspace((unsigned char)*s))
+        s++;
+    char *e = s + strlen(s);
+    while (e > s && isspace((unsigned char)e[-1]))
+        *--e = 0;
+    return s;
+}
+
+static int copy_out(const char *value, char *buf, int size)
+{
+    if (!buf || size <= 0)
+        return 0;
+    int n = (int)strlen(value);
+    if (n > size - 1)
+        n = size - 1;
+    memcpy(buf, value, n);
+    buf[n] = 0;
+    return n;
+}
+
+static int read_ini(const char *section, const char *key, char *out, int size, const char *path)
+{
+    char file[4096];
+    snprintf(file, sizeof file, "%s", path ? path : "");
+    for (char *p = file; *p; p++)
+        if (*p == '\\')
+            *p = '/';
+    FILE *f = fopen(file, "r");
+    if (!f)
+        return -1;
+    char line[4096];
+    int in_section = 0, found = -1;
+    while (found < 0 && fgets(line, sizeof line, f)) {
+        char *s = trim(line);
+        if (*s == '[') {
+            char *end = strchr(s, ']');
+            if (end)
+                *end = 0;
+            in_section = strcasecmp(trim(s + 1), section) == 0;
+        } else if (in_section && *s != ';') {
+            char *eq = strchr(s, '=');
+            if (!eq)
+                continue;
+            *eq = 0;
+            if (strcasecmp(trim(s), key) != 0)
+                continue;
+            char *v = trim(eq + 1);
+            size_t n = strlen(v);
+            if (n >= 2 && (v[0] == '"' || v[0] == '\'') && v[n - 1] == v[0]) {
+                v[n - 1] = 0;
+                v++;
+            }
+            found = copy_out(v, out, size);
+        }
+    }
+    fclose(f);
+    return found;
+}
+
+unsigned GetPrivateProfileStringA(const char *section, const char *key, const char *def,
+                                  char *buf, unsigned size, const char *path)
+{
+    int n = (section && key) ? read_ini(section, key, buf, (int)size, path) : -1;
+    if (n >= 0)
+        return (unsigned)n;
+    char d[4096];
+    snprintf(d, sizeof d, "%s", def ? def : "");
+    return (unsigned)copy_out(trim(d), buf, (int)size);
+}
+
+unsigned GetPrivateProfileString(const char *section, const char *key, const char *def,
+                                 char *buf, unsigned size, const char *path)
+{
+    return GetPrivateProfileStringA(section, key, def, buf, size, path);
+}
+
+/* Window calls on windows of other programs: there are none here, so each is answered as done. */
+int EnableWindow(int hwnd, int enable) { (void)hwnd; return !enable; }
+int ShowWindow(int hwnd, int cmd) { (void)hwnd; (void)cmd; return 1; }
