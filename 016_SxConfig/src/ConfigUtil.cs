@@ -473,7 +473,7 @@ namespace SxConfig
         /// </summary>
         private ModuleInf GetModInfInActualConfig(int iSxNo)
         {
-            if (! m_bNoConfigAvailable)
+            if (! m_bNoActualConfig)
             {
                 foreach (ModuleInf mif in m_lstModuleInf[0])
                 {
@@ -488,7 +488,7 @@ namespace SxConfig
 
         private ModuleInf GetModInfInActualConfig(int iSxNo, int iRemoteNo)
         {
-            if (! m_bNoConfigAvailable)
+            if (! m_bNoActualConfig)
             {
                 foreach (ModuleInf mif in m_lstModuleInf[0])
                 {

@@ -470,8 +470,9 @@ namespace SxDiag {
 		// UI Event Method
 
 		private void btnClose_Click(object sender, EventArgs e) {
-			// Close the window
-			Application.Exit();
+			// Close the window: closing the main form raises FormClosed, which re-enables the parent
+			// and ends the launcher (Mono's Application.Exit does not raise it).
+			Close();
 		}
 
 		private void btnSimulate_Click(object sender, EventArgs e) {
@@ -767,7 +768,7 @@ namespace SxDiag {
 		private Boolean AnalyzeCommon() {
 			//	Default string instance
 			String strMessage = r_strErrNoSuchFile;
-			String strConfigMessage = null;
+			String strConfigMessage = r_strErrNoSuchFile;
 			String[] astrMessages;
 			toolStripStatusLabel1.Text = "";
 
@@ -1060,7 +1061,7 @@ namespace SxDiag {
 				if (error == HFFormatterFactory.FormatError.NoMessageDef)
 				{
 					strMessage = "??ERR_NO_MESSAGE_DEF,0x" + oneHFData[0].ToString("X4");
-					MessageBox.Show(this, strMessage, this.Text);
+					MessageBox.Show(this, FormatMSG(strMessage), this.Text);
 					bResult = false;
 				}
 				webHFF.DocumentText = strHFHtml;
