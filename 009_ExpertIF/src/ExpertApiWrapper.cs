@@ -144,7 +144,7 @@ namespace ExpertIF
 
             if (__Application != null)
             {
-                Marshal.ReleaseComObject(__Application);
+                ComObjects.Release(__Application);
             }
         }
 
@@ -417,7 +417,7 @@ namespace ExpertIF
 
             if (_Configurations != null)
             {
-                Marshal.ReleaseComObject(_Configurations);
+                ComObjects.Release(_Configurations);
             }
         }
 
@@ -570,7 +570,7 @@ namespace ExpertIF
 
             if (_Config != null)
             {
-                Marshal.ReleaseComObject(_Config);
+                ComObjects.Release(_Config);
             }
         }
 
@@ -689,8 +689,14 @@ namespace ExpertIF
 
             if (_Hardware != null)
             {
-                Marshal.ReleaseComObject(_Hardware);
+                ComObjects.Release(_Hardware);
             }
+        }
+
+        internal void Update()
+        {
+            ConfigurationsWrapper.Dispose();
+            ConfigurationsWrapper = new ConfigurationsWrapper(_Hardware.Configurations);
         }
 
         internal TasksWrapper GetTasks(string configName, string resourceName)

@@ -59,7 +59,7 @@ namespace ExpertIF
 
             if (_Libraries != null)
             {
-                Marshal.ReleaseComObject(_Libraries);
+                ComObjects.Release(_Libraries);
             }
         }
 
@@ -130,6 +130,19 @@ namespace ExpertIF
             return true;
         }
 
+        internal void Update()
+        {
+            foreach (var item in this)
+            {
+                item.Dispose();
+            }
+            Clear();
+            foreach (ADELib.Library library in _Libraries)
+            {
+                base.Add(new LibraryWrapper(library));
+            }
+        }
+
         internal LibraryWrapper GetLibrary(string libraryName)
         {
             return this[libraryName];
@@ -176,7 +189,7 @@ namespace ExpertIF
         {
             if (_Library != null)
             {
-                Marshal.ReleaseComObject(_Library);
+                ComObjects.Release(_Library);
             }
         }
 

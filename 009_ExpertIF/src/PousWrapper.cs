@@ -26,6 +26,7 @@ namespace ExpertIF
             : this()
         {
             _ProjectWrapper = projectW;
+            _Pous = pous;
             
             foreach (ADELib.Pou pou in pous)
             {
@@ -60,7 +61,7 @@ namespace ExpertIF
 
             if (_Pous != null)
             {
-                Marshal.ReleaseComObject(_Pous);
+                ComObjects.Release(_Pous);
             }
         }
 
@@ -294,7 +295,7 @@ namespace ExpertIF
         {
             get
             {
-                return _Pou.PouType;
+                return (AdeObjectType)_Pou.PouType;
             }
         }
 
@@ -360,7 +361,7 @@ namespace ExpertIF
 
             if (_Pou != null)
             {
-                Marshal.ReleaseComObject(_Pou);
+                ComObjects.Release(_Pou);
             }
         }
 

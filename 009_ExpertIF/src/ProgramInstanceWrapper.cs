@@ -58,7 +58,7 @@ namespace ExpertIF
     {
       if (_ProgramInstance != null)
       {
-        Marshal.ReleaseComObject(_ProgramInstance);
+        ComObjects.Release(_ProgramInstance);
       }
     } 
     #endregion

@@ -74,7 +74,7 @@ namespace ExpertIF
       Clear();
       if (_ProgramInstances != null)
       {
-        Marshal.ReleaseComObject(_ProgramInstances);
+        ComObjects.Release(_ProgramInstances);
       }
     } 
     #endregion Dtor

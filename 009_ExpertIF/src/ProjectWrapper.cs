@@ -29,7 +29,7 @@ namespace ExpertIF
       // null.
       if (_Project.Pous != null)
       {
-        PousWrapper = new PousWrapper(_Project.Pous);
+        PousWrapper = new PousWrapper(_Project.Pous, this);
       }
       if (_Project.Libraries != null)
       {
@@ -57,7 +57,7 @@ namespace ExpertIF
       }
       if (_Project != null)
       {
-        Marshal.ReleaseComObject(_Project);
+        ComObjects.Release(_Project);
       }
     }
 

@@ -105,7 +105,7 @@ namespace ExpertIF
       }
       if (_Resource != null)
       {
-        Marshal.ReleaseComObject(_Resource);
+        ComObjects.Release(_Resource);
       }
     } 
     #endregion Dtor

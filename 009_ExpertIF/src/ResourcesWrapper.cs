@@ -65,7 +65,7 @@ namespace ExpertIF
       Clear();
       if (_Resources != null)
       {
-        Marshal.ReleaseComObject(_Resources);
+        ComObjects.Release(_Resources);
       }
     } 
     #endregion Dtor

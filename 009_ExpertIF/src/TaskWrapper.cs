@@ -73,7 +73,7 @@ namespace ExpertIF
       }
       if (_Task != null)
       {
-        Marshal.ReleaseComObject(_Task);
+        ComObjects.Release(_Task);
       }
     }
     #endregion Dtor

@@ -58,7 +58,7 @@ namespace ExpertIF
       Clear();
       if (_Tasks != null)
       {
-        Marshal.ReleaseComObject(_Tasks);
+        ComObjects.Release(_Tasks);
       }
     } 
     #endregion Dtor

@@ -153,3 +153,66 @@ unsigned GetPrivateProfileString(const char *section, const char *key, const cha
 /* Window calls on windows of other programs: there are none here, so each is answered as done. */
 int EnableWindow(int hwnd, int enable) { (void)hwnd; return !enable; }
 int ShowWindow(int hwnd, int cmd) { (void)hwnd; (void)cmd; return 1; }
+
+/*
+ * Windows of this process: a window class registered with its window procedure, windows made
+ * from it, found by class or title, and messages sent to them (the procedure is called at once).
+ */
+#include <stdint.h>
+
+typedef intptr_t (*WNDPROC)(intptr_t, unsigned, intptr_t, intptr_t);
+typedef struct {
+    unsigned style; WNDPROC proc; int cbClsExtra, cbWndExtra;
+    void *instance, *icon, *cursor, *background; const char *menu, *className;
+} WNDCLASSA;
+
+#define MAXWIN 32
+static struct { char cls[64]; WNDPROC proc; } classes[MAXWIN];
+static struct { char cls[64], title[128]; WNDPROC proc; int alive; } windows[MAXWIN];
+static int nclasses, nwindows;
+
+unsigned short RegisterClassA(const WNDCLASSA *wc)
+{
+    if (!wc || !wc->className || nclasses == MAXWIN)
+        return 0;
+    snprintf(classes[nclasses].cls, sizeof classes[0].cls, "%s", wc->className);
+    classes[nclasses].proc = wc->proc;
+    return (unsigned short)(0xC000 + nclasses++);
+}
+
+intptr_t CreateWindowExA(int ex, const char *cls, const char *title, int style, int x, int y, int w, int h,
+                         intptr_t parent, intptr_t menu, intptr_t instance, intptr_t param)
+{
+    (void)ex; (void)style; (void)x; (void)y; (void)w; (void)h; (void)parent; (void)menu; (void)instance; (void)param;
+    for (int i = 0; i < nclasses && cls && nwindows < MAXWIN; i++)
+        if (strcmp(classes[i].cls, cls) == 0) {
+            snprintf(windows[nwindows].cls, sizeof windows[0].cls, "%s", cls);
+            snprintf(windows[nwindows].title, sizeof windows[0].title, "%s", title ? title : "");
+            windows[nwindows].proc = classes[i].proc;
+            windows[nwindows].alive = 1;
+            return 0x1000 + nwindows++;
+        }
+    return 0;
+}
+
+intptr_t FindWindowA(const char *cls, const char *title)
+{
+    for (int i = 0; i < nwindows; i++)
+        if (windows[i].alive && (!cls || strcmp(cls, windows[i].cls) == 0) && (!title || strcmp(title, windows[i].title) == 0))
+            return 0x1000 + i;
+    return 0;
+}
+
+intptr_t SendMessageA(intptr_t hwnd, unsigned msg, intptr_t wParam, intptr_t lParam)
+{
+    int i = (int)(hwnd - 0x1000);
+    if (i < 0 || i >= nwindows || !windows[i].alive)
+        return 0;
+    return windows[i].proc(hwnd, msg, wParam, lParam);
+}
+
+intptr_t DefWindowProcA(intptr_t hwnd, unsigned msg, intptr_t wParam, intptr_t lParam)
+{
+    (void)hwnd; (void)msg; (void)wParam; (void)lParam;
+    return 0;
+}
