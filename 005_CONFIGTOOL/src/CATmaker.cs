@@ -122,7 +122,7 @@ namespace CONFIGTOOL
                     szHead += "\"" + szModelArray + "\",";
                     szHead += "\"" + getTagUserName(chldNode) + "\",";
 
-                    CproductInfoFileReader.EDecideIOtype IOType = CproductInfoFileReader.getIOType(getTagModel(chldNode));
+                    string IOType = CproductInfoFileReader.getIOType(getTagModel(chldNode));
                     sProductModule = CproductInfoFileReader.searchProductModule(szModelArray);
 
                         // For these categories the word counts come from the module's selected

@@ -605,6 +605,54 @@ namespace CONFIGTOOL
 			return (szText);
 		}
 
+		/// <summary>
+		/// The texts of a list of reads already made (CrasMng.SreadRasData), one per read: the
+		/// status error of a failed read, else the dump or the messages of the set bits, as the
+		/// RAS definition of its RAS number and kind says.
+		/// </summary>
+		public string[] getMMFdump(List<CrasMng.SreadRasData> reads, int nExKindNo)
+		{
+			string[] texts = new string[reads.Count];
+			for (int n = 0; n < reads.Count; n++)
+			{
+				CrasMng.SreadRasData read = reads[n];
+				SrasData rasData = getRasData(read.wRasNo, nExKindNo);
+				if (read.wRtn != (ushort)CmemoryMappedFile.STATUSCODES.SUCCESS_END)
+				{
+					texts[n] = Properties.Resources.RASError_StatusError;
+				}
+				else if (read.abyRasData == null || read.abyRasData.Length < rasData.Size * 2)
+				{
+					texts[n] = Properties.Resources.RASError_DataError;
+				}
+				else if (rasData.bDump)
+				{
+					CmemoryMappedFile.SharedData sharedData = new CmemoryMappedFile.SharedData();
+					sharedData.byRasData = read.abyRasData;
+					texts[n] = getStringData(sharedData, rasData, 0);
+				}
+				else
+				{
+					StringBuilder sb = new StringBuilder();
+					BitArray bits = new BitArray(read.abyRasData);
+					for (int i = 0; i < rasData.Size * 16; i++)
+					{
+						string message = bits[i] ? searchMessage(rasData.sMessage, i) : "";
+						if (message != "")
+						{
+							sb.Append(message).Append("\n");
+						}
+					}
+					if (sb.Length == 0)
+					{
+						sb.Append(searchMessage(rasData.sMessage, NOBITPOS));
+					}
+					texts[n] = sb.ToString().TrimEnd('\r', '\n');
+				}
+			}
+			return texts;
+		}
+
 		public string getStringData(CmemoryMappedFile.SharedData sharedData , SrasData rasData , int slotNo)
 		{
 			string szText = "";

@@ -11,6 +11,17 @@ namespace CONFIGTOOL
 	//CfileReader継承のlowfileクラス(フォーマット:XML)
 	public class CconfigFileReader : CfileReader
 	{
+
+		/// <summary>Node types of program trees (beside the module node types of Program.NAType).</summary>
+		public enum NODE_TYPE
+		{
+			TREETYPE_NP_MODULE = 100, TREETYPE_SFC_ACTION = 101, TREETYPE_SFC_TRANSIT = 102,
+			TREETYPE_SPECIALPROGRAMFILE = 103, TREETYPE_SPECIALPROGRAMFILE_DIRECT_IPU2 = 104,
+		}
+
+		/// <summary>I/O category written to the configuration: 1 is analog (IOcategory).</summary>
+		public enum IO_CATEGORY_CAPABILITY { IO_CATEGORY_DIGITAL = 0, IO_CATEGORY_ANALOG = 1 }
+
 		#region 定数
 
 		/// <summary>

@@ -1,8 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using CONFIGTOOL.Properties;
-using CONFIGTOOL.form;
-using CONFIGTOOL.DISPLAY;
 namespace CONFIGTOOL
 {
 /// <summary>

@@ -14,6 +14,10 @@ namespace CONFIGTOOL
     public class CproductInfoFileReader : CfileReader
     {
 
+        /// <summary>Product types that are not module node types (Program.NAType).</summary>
+        public enum EproductType { TGA_CODE = 42 }
+
+
         #region メンバ構造体
 
         /// <summary>

@@ -9,7 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Reflection;
 
-using ClistViewEditer;
+using static CONFIGTOOL.ClistViewEditer;
 
 namespace CONFIGTOOL
 {
@@ -687,7 +687,7 @@ namespace CONFIGTOOL
                 this.TV_DeleteToolStripMenuItem.Enabled = bDelete;
 
                 //選択ノードの位置をチェックして挿入可能かどうか判別する
-                string[] szTagModel = productInfoFileReader.searchInsertChildAndSiblingModuleArray(e.Node);
+                CproductInfoFileReader.SproductModule[] szTagModel = productInfoFileReader.searchInsertChildAndSiblingModuleArray(e.Node);
                 if (szTagModel.Length == 0)
                 {
                     this.toolStripButton_Insert.Enabled = false;

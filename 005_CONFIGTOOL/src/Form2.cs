@@ -7,7 +7,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections;
-using CfileReader;
+using static CONFIGTOOL.CfileReader;
 using CONFIGTOOL.Properties;
 
 namespace CONFIGTOOL

@@ -9,6 +9,58 @@ namespace CONFIGTOOL
         /// Assigned nowhere in this class, so AppSetting stays null unless another part of the
         /// program sets this field first.
         /// </summary>
+        /// <summary>
+        /// Node types: the Type of a configuration node and the NodeType of a product in the
+        /// catalogue. Fixed by the numbers the code compares with: 0 rack, 1 network adapter,
+        /// 2 slot, 3 IPU, 6 I/O module, 7 IPU2, 14 internal I/O, 36 direct IPU2.
+        /// </summary>
+        public enum NAType
+        {
+            RACK = 0, NAUNIT = 1, SLOT = 2, IPU = 3, HAZARD_WEAPON = 4, PSL_B = 5, IOM = 6, IPU2 = 7,
+            POW_B = 8, POW_B_IOM = 9, MODULE_UNIT_NETM = 10, PSL_A = 11, M3150S = 12, TCPIP = 13, IAIO = 14,
+            SERVERMODULE = 15, POWER_NETWORK = 16, SHAREDMEMORY = 17, ENSERVER = 18, REALMEMORY = 19,
+            SLAVE_PINJACK = 20, MEM_NETM = 21, OAIA = 22, HIC = 23, S_BOARD_EXTRA_AIO = 24, NEWSERVER = 25,
+            ENSERVERLOADER = 26, AIP = 27, DIP = 28, IPU2IOM = 29, DUALDRIVER_HMR = 30, UVA = 31, NA_S = 32,
+            DIP2 = 36,
+        }
+
+        /// <summary>How a product is placed under its parent (Sort in the catalogue).</summary>
+        public enum XMLSORT
+        {
+            SRT_indpend = 0, SRT_depend = 1, SRT_hazard = 2, SRT_unlimited = 3, SRT_terminal = 4,
+            SRT_term_option = 5, SRT_option24 = 6, SRT_Ext_IOM = 7,
+        }
+
+        /// <summary>Tab (T_) and item (D_) indexes of the property pages of a network adapter.</summary>
+        public enum PConf
+        {
+            T_CONFIG_NA = 0, D_CONFIG_NA = 0, D_CONFIG_DUAL = 1, T_HARDWARE = 0, D_HARDWARE = 0,
+        }
+
+        /// <summary>Bits in a word and in a nibble.</summary>
+        public enum NABit { TO_NIBBLE = 4, TO_WORD_BIT = 16 }
+
+        /// <summary>Overlay images of the tree (ImageList_SetOverlayImage slots 1 to 6).</summary>
+        public enum NAImages { NOT_DEFINED = 1, NOT_DEFINED_UP = 2, NOT_USED = 3, MODULE_UNIT_NETM = 4, MEM_NETM = 5, OAIA2 = 6 }
+
+        /// <summary>Execute modes of connectors beside the standard 0 to 7; multiple is mode 3.</summary>
+        public enum EXECUTEMODE { multiple = 3, generator = 8, cpu = 9, ggmini = 10, gggate = 11 }
+
+        /// <summary>How a product's node is named (NodeSignage in the catalogue).</summary>
+        public enum XML_NODE_SIGNAGE { SIGNAGE_MODULENAME = 0, SIGNAGE_TYPECODE = 1 }
+
+        /// <summary>The network adapter's mode (Extension in the catalogue).</summary>
+        public enum NAAttitude { STANDARD = 0, EXTENSION = 1 }
+
+        /// <summary>The I/O type of an IPU unit.</summary>
+        public enum IpuUnitType { BINARY = 0, PULSE = 1 }
+
+        /// <summary>Whether a product is mounted alone (SingleImplement in the catalogue).</summary>
+        public enum XMLImplementUnit { MULTIPLE = 0, SINGLE = 1 }
+
+        /// <summary>Special attribute of a property item (Special in the catalogue).</summary>
+        public enum NASpecialAttribute { NONE = 0, DIP_LINE = 9 }
+
         public static CAppSetting m_appSetting ;
         public static CAppSetting AppSetting
         {

@@ -20,6 +20,10 @@ namespace CONFIGTOOL
         /// </summary>
         public struct Smodule
         {
+
+            /// <summary>IDs of the property items of an I/O module.</summary>
+            public enum MODULE_IO_SET { MODULE_IO_SET_TYPE = 1 }
+
             /// <summary>
             /// generateWindow引数用タブ数
             /// </summary>

@@ -216,3 +216,22 @@ intptr_t DefWindowProcA(intptr_t hwnd, unsigned msg, intptr_t wParam, intptr_t l
     (void)hwnd; (void)msg; (void)wParam; (void)lParam;
     return 0;
 }
+
+/* An INI integer: the leading decimal digits (or 0x and hex digits) of the value, else the default. */
+unsigned GetPrivateProfileIntA(const char *section, const char *key, int def, const char *path)
+{
+    char value[256];
+    if (read_ini(section, key, value, sizeof value, path) < 0)
+        return (unsigned)def;
+    char *end;
+    long n = (value[0] == '0' && (value[1] == 'x' || value[1] == 'X')) ? strtol(value + 2, &end, 16) : strtol(value, &end, 10);
+    return end == value ? 0u : (unsigned)n;
+}
+
+unsigned GetPrivateProfileInt(const char *section, const char *key, int def, const char *path)
+{
+    return GetPrivateProfileIntA(section, key, def, path);
+}
+
+/* The tree's overlay images: there is no native image list here, so each call is answered as done. */
+int ImageList_SetOverlayImage(intptr_t himl, int image, int overlay) { (void)himl; (void)image; (void)overlay; return 1; }
