@@ -248,7 +248,7 @@ namespace CONFIGTOOL
             return CproductInfoFileReader.searchProductModule(ModuleCategoryCode, RepresentativeModelCode);
         }
 
-        /// <summary>Reads the configuration into this object's tree (the catalogue read first).</summary>
+        /// <summary>Reads the configuration's first node into this object's tree (the catalogue read first).</summary>
         public bool openConfigurationXML(string szConfigPath)
         {
             if (Program.m_appSetting == null)
@@ -256,7 +256,7 @@ namespace CONFIGTOOL
                 setAppSetting(0, false, m_szProductInfoPath, szConfigPath, "", "");
             }
             m_treeView.Nodes.Clear();
-            return new CconfigFileReader().makeTree(szConfigPath, 0, m_treeView);
+            return new CconfigFileReader().makeTree(szConfigPath, -1, -1, m_treeView);
         }
 
         /// <summary>Writes the tree that openConfigurationXML read.</summary>
@@ -277,9 +277,9 @@ namespace CONFIGTOOL
         }
 
         /// <summary>
-        /// The check the converter runs on a configuration: the modules that cannot be together
-        /// and the redundancy, written into the configuration's error messages. bRewrite tells
-        /// whether the file was rewritten; the result is the number of errors found.
+        /// The definition check of a configuration (as Tool > Definition check runs it), written
+        /// into the configuration's error messages. bRewrite tells whether the file was
+        /// rewritten; the result is the number of errors found (-1 when nothing could be read).
         /// </summary>
         public long confCheck(string szProductInfoPath, string szConfigPath, ref bool bRewrite)
         {
@@ -289,12 +289,11 @@ namespace CONFIGTOOL
             }
             setAppSetting(0, false, szProductInfoPath, szConfigPath, "", "");
             TreeView treeView = new TreeView();
-            if (!new CconfigFileReader().makeTree(szConfigPath, 0, treeView) || treeView.Nodes.Count == 0)
+            if (!new CconfigFileReader().makeTree(szConfigPath, -1, -1, treeView) || treeView.Nodes.Count == 0)
             {
                 return -1;
             }
             CconfChecker checker = new CconfChecker(treeView, 0);
-            checker.chonfCheckFromSysdef(treeView);
             bRewrite = checker.writeErrorMsgData(szConfigPath);
             int nErrors = 0;
             foreach (CconfChecker.SerrorData error in checker.getErrorData())
