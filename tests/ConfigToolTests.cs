@@ -12,6 +12,8 @@ namespace Suite.Tests
     {
         internal static readonly string Catalogue = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "productInfo.xml");
 
+        internal static readonly string Sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sample", "Project");
+
         /// <summary>A configuration path deep enough for CAppSetting's folder walk.</summary>
         internal static string ConfigPath()
         {
@@ -43,7 +45,7 @@ namespace Suite.Tests
         {
             string path = ConfigPath();
             new XDocument(new XElement("xml",
-                Node(CconfigModule.st_NODE_TYPE.NA, 1, "NA-1",
+                Node(CconfigModule.st_NODE_TYPE.NA, 1, "NA-100",
                     Node(CconfigModule.st_NODE_TYPE.TLINK, 1, "TL-1",
                         Node(CconfigModule.st_NODE_TYPE.SLOT, 1, "SLOT-1",
                             Node(CconfigModule.st_NODE_TYPE.SLOTIOM, 1, "IOM-1",
@@ -61,11 +63,11 @@ namespace Suite.Tests
             Cdll dll = Dll();
             string path = ConfigPath();
             Assert.Equal(0, dll.createConfigFile(path, "Expert", "4.0.0", 1UL, "NA one"));
-            Assert.Equal(0, dll.createConfigFile(path, "Expert", "4.0.0", 2UL, "NA-1", "NA two"));
+            Assert.Equal(0, dll.createConfigFile(path, "Expert", "4.0.0", 2UL, "NA-100", "NA two"));
             Assert.Equal(0, dll.createConfigFile(path, "Expert", "4.0.0", 3UL, 0xD8, 0x30, "NA three"));
             XElement na = Na(path, 1);
-            Assert.Equal("NA-1", (string)na.Element("Model"));
-            Assert.Equal(new[] { "SLOT-1", "SLOT-2", "SLOT-3", "SLOT-4" }, na.Elements("Node").Select(n => (string)n.Element("Model")).ToArray());
+            Assert.Equal("NA-100", (string)na.Element("Model"));
+            Assert.Equal(new[] { "SLOT-1", "SLOT-2", "SLOT-3", "SLOT-4", "PU-1" }, na.Elements("Node").Select(n => (string)n.Element("Model")).ToArray());
             Assert.Equal("192.168.0.1", (string)na.Element("Property").Elements("PageConf").ElementAt(2).Element("DataConf").Attribute("data"));
             Assert.Equal("NA two", (string)Na(path, 2).Element("UserName"));
             Assert.Equal("NA three", (string)Na(path, 3).Element("UserName"));
@@ -103,7 +105,7 @@ namespace Suite.Tests
             Assert.All(Na(path, 1).Descendants("Implement"), i => Assert.Equal("False", i.Value));
             Assert.Equal(0, dll.setMountAllModule(path, 1));
             // Only the modules the catalogue lets be mounted (NA-1, SLOT-1) are.
-            Assert.Equal(new[] { "NA-1", "SLOT-1" }, Na(path, 1).DescendantsAndSelf("Node").Where(n => (string)n.Element("Implement") == "True").Select(n => (string)n.Element("Model")).ToArray());
+            Assert.Equal(new[] { "NA-100", "SLOT-1" }, Na(path, 1).DescendantsAndSelf("Node").Where(n => (string)n.Element("Implement") == "True").Select(n => (string)n.Element("Model")).ToArray());
 
             Assert.Equal(0, dll.setSyukutaiListDirectIPUII(path, "1", "000000000001"));
             Assert.NotEmpty(Na(path, 0).Descendants("Syukutai"));
@@ -168,7 +170,7 @@ namespace Suite.Tests
             XElement after = Na(path, 1);
             Assert.Equal((string)before.Element("UserName"), (string)after.Element("UserName"));
             Assert.Equal(before.Descendants("DataConf").Select(d => (string)d.Attribute("data")), after.Descendants("DataConf").Select(d => (string)d.Attribute("data")));
-            Assert.Equal(4, after.Elements("Node").Count());
+            Assert.Equal(5, after.Elements("Node").Count());
             Assert.Equal("NA two", (string)Na(path, 2).Element("UserName"));
         }
 

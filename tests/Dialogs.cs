@@ -5,17 +5,20 @@ using System.Windows.Forms;
 
 namespace Suite.Tests
 {
-    // Answers the modal message boxes that a job shows, in order, by clicking the named button;
-    // records each box's text. Runs on the calling (UI) thread through a WinForms timer.
+    // Answers the modal message boxes and dialogs that a job shows, in order: a string clicks the
+    // named button, an Action<Form> works the dialog itself; records each box's text. Runs on the
+    // calling (UI) thread through a WinForms timer. Forms that Skip accepts (a main window shown
+    // modally) are left alone.
     internal sealed class Dialogs : IDisposable
     {
-        private readonly Queue<string> _answers;
+        private readonly Queue<object> _answers;
+        public Func<Form, bool> Skip = f => false;
         private readonly Timer _timer = new Timer { Interval = 50 };
         public readonly List<string> Texts = new List<string>();
 
-        public Dialogs(params string[] answers)
+        public Dialogs(params object[] answers)
         {
-            _answers = new Queue<string>(answers);
+            _answers = new Queue<object>(answers);
             _timer.Tick += delegate { Answer(); };
             _timer.Start();
         }
@@ -24,14 +27,20 @@ namespace Suite.Tests
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
-                if (!f.Modal || f.Tag as string == "answered")
+                if (!f.Modal || f.Tag as string == "answered" || Skip(f))
                     continue;
-                string want = _answers.Count > 0 ? _answers.Dequeue() : "OK";
+                object want = _answers.Count > 0 ? _answers.Dequeue() : "OK";
                 // Mono's message box draws its text itself and keeps it in a private field.
                 var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 Texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
                 f.Tag = "answered";
-                Button b = AllControls(f).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == want);
+                Action<Form> act = want as Action<Form>;
+                if (act != null)
+                {
+                    act(f);
+                    return;
+                }
+                Button b = AllControls(f).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == (string)want);
                 if (b != null)
                     b.PerformClick();
                 else
@@ -40,7 +49,13 @@ namespace Suite.Tests
             }
         }
 
-        private static IEnumerable<Control> AllControls(Control c)
+        public void Add(params object[] answers)
+        {
+            foreach (object a in answers)
+                _answers.Enqueue(a);
+        }
+
+        internal static IEnumerable<Control> AllControls(Control c)
         {
             foreach (Control child in c.Controls)
             {

@@ -24,11 +24,14 @@ namespace CONFIGTOOL
             DIP2 = 36,
         }
 
-        /// <summary>How a product is placed under its parent (Sort in the catalogue).</summary>
+        /// <summary>
+        /// How a product's children are numbered (Sort in the catalogue; 0, the default, is none of
+        /// these). Fixed by the numbers the code compares with: 5 and 6 the terminals, 11 remote I/O.
+        /// </summary>
         public enum XMLSORT
         {
-            SRT_indpend = 0, SRT_depend = 1, SRT_hazard = 2, SRT_unlimited = 3, SRT_terminal = 4,
-            SRT_term_option = 5, SRT_option24 = 6, SRT_Ext_IOM = 7,
+            SRT_indpend = 1, SRT_depend = 2, SRT_hazard = 3, SRT_unlimited = 4, SRT_terminal = 5,
+            SRT_term_option = 6, SRT_option24 = 7, SRT_Ext_IOM = 8,
         }
 
         /// <summary>Tab (T_) and item (D_) indexes of the property pages of a network adapter.</summary>
@@ -71,11 +74,13 @@ namespace CONFIGTOOL
         /// アプリケーションのメイン エントリ ポイントです。
         /// </summary>
         [STAThread]
-        static void Main()
+        static int Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new Form1());
+            // Started by itself, the editor takes Cdll.run's arguments: catalogue, configuration,
+            // protect (true/false), calling application, its revision, network adapter number.
+            return (int)new Cdll().run(args[0], args[1], bool.Parse(args[2]), args[3], args[4], ulong.Parse(args[5]));
         }
     }
 }
