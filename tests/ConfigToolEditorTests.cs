@@ -19,7 +19,7 @@ namespace Suite.Tests
             Directory.CreateDirectory(tasks);
             foreach (string f in Directory.GetFiles(Path.Combine(ConfigToolTests.Sample, "R", "R1")))
                 File.Copy(f, Path.Combine(tasks, Path.GetFileName(f)));
-            Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(path, "Expert", "4.0.0", 1UL, "NA one"));
+            Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(path, "Expert", "4.0.0", 1UL, "Station one"));
             return path;
         }
 
@@ -31,11 +31,203 @@ namespace Suite.Tests
             ConfigToolSession.Run(path, false, s =>
             {
                 tree = s.Tree.Nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(n.Nodes.Cast<TreeNode>())).Select(n => n.Text).ToArray();
-                s.Select("NA");
+                s.Select("Station");
                 tabs = s.Get<TabControl>("tabControl1").TabPages.Cast<TabPage>().Select(t => t.Text).ToArray();
             });
-            Assert.Equal(new[] { "NA one", "Slot 1", "Slot 2", "Slot 3", "Slot 4", "Processing unit" }, tree);
+            Assert.Equal(new[] { "Station one", "Slot 1", "Slot 2", "Slot 3", "Slot 4", "Processing unit" }, tree);
             Assert.Equal(new[] { "Configuration", "Line", "Network", "I/O group", "Fail soft" }, tabs);
+        }
+    
+        /// <summary>Picks a model (and a number) in Form2 and presses OK.</summary>
+        internal static Action<Form> Pick(string model, int no = -1)
+        {
+            return f =>
+            {
+                ListView list = FormDriver.Get<ListView>(f, "moduleListView");
+                ListViewItem item = list.Items.Cast<ListViewItem>().First(i => i.Text == model);
+                item.Selected = true;
+                Application.DoEvents();
+                if (no >= 0)
+                {
+                    NumericUpDown num = FormDriver.Get<NumericUpDown>(f, "numericUpDown");
+                    num.Controls[1].Text = no.ToString();
+                    num.Value = no;
+                }
+                FormDriver.Click(f, "buttonOK");
+            };
+        }
+
+        private static XElement Node(string path, string model)
+        {
+            return XDocument.Load(path).Descendants("Node").FirstOrDefault(n => (string)n.Element("Model") == model);
+        }
+
+        private static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).Invoke(target, args);
+        }
+
+        [Fact]
+        public void ProtectModeRefusesEveryEdit()
+        {
+            string path = NewConfig();
+            string before = File.ReadAllText(path);
+            bool insert = true, delete = true, edit = true;
+            ConfigToolSession.Run(path, true, t =>
+            {
+                t.Select("Station");
+                insert = t.Get<ToolStripItem>("toolStripButton_Insert").Enabled;
+                delete = t.Get<ToolStripItem>("toolStripButton_Delete").Enabled;
+                t.Select("Station", "Slot 1");
+                t.Click("InsertToolStripMenuItem");
+                edit = t.Form.OwnedForms.Length > 0;
+            });
+            Assert.False(insert);
+            Assert.False(delete);
+            Assert.False(edit);
+            Assert.Equal(before, File.ReadAllText(path));
+        }
+
+        [Fact]
+        public void TreeCommandsInsertPropertyCopyPasteNotEquippedAndDelete()
+        {
+            string path = NewConfig();
+            string[] slot1 = null, slot2 = null, afterDelete = null;
+            bool expanded = false, folded = true;
+            string errors = null;
+            ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Select("Station", "Slot 1", "DI");
+                t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "UserNameTextBox").Text = "Inputs A"; FormDriver.Click(f, "buttonOK"); }));
+                t.Click("propertyToolStripMenuItem");
+                slot1 = t.Tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+
+                t.Select("Station", "Slot 1", "Inputs");
+                t.Click("TV_CopyToolStripMenuItem");
+                t.Select("Station", "Slot 2");
+                t.Click("TV_PasteToolStripMenuItem");
+                slot2 = t.Tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+
+                t.Select("Station", "Slot 2", "Inputs");
+                t.Click("TV_NoEquipmentToolStripMenuItem");
+                t.Select("Station", "Slot 2", "Inputs");
+                t.Dialogs.Add("Yes");
+                t.Click("TV_DeleteToolStripMenuItem");
+                afterDelete = t.Tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+
+                t.Select("Station");
+                t.Click("TV_FoldToolStripMenuItem");
+                folded = t.Tree.Nodes[0].IsExpanded;
+                t.Click("TV_ExpandToolStripMenuItem");
+                expanded = t.Tree.Nodes[0].IsExpanded;
+                t.Click("DefinitionCheckToolStripMenuItem");
+                errors = string.Join("; ", t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text));
+                t.Click("ExitToolStripMenuItem");
+            });
+            Assert.Equal("No definition errors.", errors);
+            Assert.Equal(0, s.Result);
+            Assert.Single(slot1);
+            Assert.Contains("Inputs A", slot1[0]);
+            Assert.Single(slot2);
+            Assert.Contains("Inputs A", slot2[0]);
+            Assert.Empty(afterDelete);
+            Assert.False(folded);
+            Assert.True(expanded);
+            Assert.Equal("Inputs A", (string)Node(path, "DI-16").Element("UserName"));
+            Assert.Single(XDocument.Load(path).Descendants("Node").Where(n => (string)n.Element("Model") == "DI-16"));
+        }
+
+        [Fact]
+        public void DefinitionCheckListsErrorsJumpsAndCopies()
+        {
+            string path = NewConfig();
+            XDocument doc = XDocument.Load(path);
+            doc.Descendants("DataConf").First(d => (string)d.Attribute("data") == "192.168.0.1").SetAttributeValue("data", "192.168.0");
+            doc.Save(path);
+            string[] errors = null;
+            string jumped = null, copied = null;
+            ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 3");
+                t.Click("DefinitionCheckToolStripMenuItem");
+                ListView list = t.Get<ListView>("errorListView");
+                errors = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
+                list.Items[0].Selected = true;
+                list.Items[0].Focused = true;
+                Invoke(t.Form, "errorListView_DoubleClick", list, EventArgs.Empty);
+                jumped = t.Tree.SelectedNode.Text;
+                t.Click("Error_CopyToolStripMenuItem");
+                copied = Clipboard.GetText();
+                // Closing shows the errors again; the first answer goes back to editing.
+                t.Dialogs.Add("Back to editing", "Close with errors");
+                t.Closes = 1;
+            });
+            Assert.NotEmpty(errors);
+            Assert.Equal("Station one", jumped);
+            Assert.Contains(errors[0], copied);
+            Assert.Equal(new[] { "Definition check", "Definition check" }, s.Dialogs.Texts);
+            Assert.NotEqual(0, s.Result);
+        }
+
+        [Fact]
+        public void AtMakerCopiesTheIoWordTable()
+        {
+            string path = NewConfig();
+            string table = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Click("ATMakerToolStripMenuItem");
+                table = Clipboard.GetText();
+            });
+            Assert.Contains("DI-16", table);
+        }
+
+        [Fact]
+        public void SaveInModeSixKeepsTheWindowOpen()
+        {
+            string path = NewConfig();
+            bool visible = false;
+            string saved = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                visible = t.Get<ToolStripItem>("fileSaveToolStripMenuItem").Available;
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Click("fileSaveToolStripMenuItem");
+                saved = File.ReadAllText(path);
+                Assert.True(t.Form.Visible);
+            }, 6);
+            Assert.True(visible);
+            Assert.Contains("DI-16", saved);
+        }
+
+        [Fact]
+        public void ModeSevenReadsTheDataAreaAndSetsOverlays()
+        {
+            string path = NewConfig();
+            File.Copy(Path.Combine(ConfigToolTests.Sample, "R", "DATAAREA.INI"), Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "R", "DATAAREA.INI"));
+            // The catalogue, and the data area with it, is read once per process: forget it, as a
+            // new start of the program would.
+            typeof(CproductInfoFileReader).GetField("array", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+            typeof(Cdll).Assembly.GetType("CONFIGTOOL.Program").GetField("m_appSetting", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(null, null);
+            string words = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("AIO-8"));
+                t.Click("InsertToolStripMenuItem");
+                t.Select("Station");
+                ListView page = t.Get<TabControl>("tabControl1").TabPages[0].Controls.OfType<ListView>().First();
+                words = page.Items.Cast<ListViewItem>().First(i => i.Text == "Copy area words").SubItems[1].Text;
+            }, 7);
+            Assert.Equal("0 / 4096", words);
         }
     }
 }

@@ -13,8 +13,10 @@ namespace Suite.Tests
     {
         private readonly Queue<object> _answers;
         public Func<Form, bool> Skip = f => false;
+        public Func<Form, object> Default = f => "OK";
         private readonly Timer _timer = new Timer { Interval = 50 };
         public readonly List<string> Texts = new List<string>();
+        public readonly List<Exception> Errors = new List<Exception>();
 
         public Dialogs(params object[] answers)
         {
@@ -23,30 +25,45 @@ namespace Suite.Tests
             _timer.Start();
         }
 
-        private void Answer()
+        public void Answer()
         {
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (!f.Modal || f.Tag as string == "answered" || Skip(f))
                     continue;
-                object want = _answers.Count > 0 ? _answers.Dequeue() : "OK";
+                object want = _answers.Count > 0 ? _answers.Dequeue() : Default(f);
                 // Mono's message box draws its text itself and keeps it in a private field.
                 var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 Texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
                 f.Tag = "answered";
                 Action<Form> act = want as Action<Form>;
-                if (act != null)
+                Button b = AllControls(f).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == want as string);
+                // Posted, not run in the tick: what the answer opens next is answered by this timer too.
+                f.BeginInvoke((MethodInvoker)delegate
                 {
-                    act(f);
-                    return;
-                }
-                Button b = AllControls(f).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == (string)want);
-                if (b != null)
-                    b.PerformClick();
-                else
-                    f.Close();
+                    try
+                    {
+                        if (act != null)
+                            act(f);
+                        else if (b != null)
+                            b.PerformClick();
+                        else
+                            f.Close();
+                    }
+                    catch (Exception e)
+                    {
+                        Errors.Add(e);
+                        f.Close();
+                    }
+                });
                 return;
             }
+        }
+
+        /// <summary>Stops the timer, for a caller that calls Answer itself.</summary>
+        public void Stop()
+        {
+            _timer.Stop();
         }
 
         public void Add(params object[] answers)

@@ -60,12 +60,14 @@ namespace CONFIGTOOL
 				szRessourceName = System.IO.Path.GetDirectoryName(CONFIGTOOL.Program.AppSetting.ConfigInfoPath);
 				szRessourceName = System.IO.Path.GetDirectoryName(szRessourceName);
 				// Takes the last folder name, the same as Path.GetFileName. When there is no
-				// backslash, LastIndexOf gives -1 and the whole string is kept.
-				szRessourceName = szRessourceName.Substring( szRessourceName.LastIndexOf( '\\' ) + 1, szRessourceName.Length - szRessourceName.LastIndexOf( '\\' ) - 1 );
+				// separator, LastIndexOf gives -1 and the whole string is kept.
+				szRessourceName = szRessourceName.Substring( szRessourceName.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) + 1, szRessourceName.Length - szRessourceName.LastIndexOf( System.IO.Path.DirectorySeparatorChar ) - 1 );
 
 				szExecPath = System.IO.Path.GetDirectoryName( CONFIGTOOL.Program.AppSetting.ProductInfoPath );
 
 				this.ConfigDir = szconfigDir;
+				// The catalogue reader takes the data area of this configuration folder.
+				CfileReader.szConfigPath = szconfigDir;
 				this.RessourceName = szRessourceName;
 				this.ExecutePath = szExecPath;
 			}

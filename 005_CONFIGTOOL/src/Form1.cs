@@ -4879,6 +4879,15 @@ namespace CONFIGTOOL
 
         private void fileSToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            // Saves as closing does, and the window stays open: the configuration, its error
+            // information and the window size.
+            CconfChecker confChecker = new CconfChecker(treeView, byRevision);
+            CsaveConfigFile saveConfigFile = new CsaveConfigFile();
+            m_errorDataList = confChecker.getErrorData();
+            CconfigFileReader.setNodeExpand(this.treeView);
+            saveConfigFile.saveConfigurationXML(Program.AppSetting.ConfigInfoPath, this.treeView);
+            confChecker.writeErrorMsgData(Program.AppSetting.ConfigInfoPath);
+            saveConfigFile.saveFormSize(Program.AppSetting.ConfigInfoPath, this.Height, this.Width);
         }
 
         private void recurciveSetMigIcon()

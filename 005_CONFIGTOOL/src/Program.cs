@@ -79,7 +79,13 @@ namespace CONFIGTOOL
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             // Started by itself, the editor takes Cdll.run's arguments: catalogue, configuration,
-            // protect (true/false), calling application, its revision, network adapter number.
+            // protect (true/false), calling application, its revision, network adapter number;
+            // or, with the execute mode first and the node type last, those of the mode form.
+            if (args.Length == 8)
+            {
+                return (int)new Cdll().run(ulong.Parse(args[0]), args[1], args[2], bool.Parse(args[3]), args[4], args[5],
+                                           int.Parse(args[6]), int.Parse(args[7]));
+            }
             return (int)new Cdll().run(args[0], args[1], bool.Parse(args[2]), args[3], args[4], ulong.Parse(args[5]));
         }
     }

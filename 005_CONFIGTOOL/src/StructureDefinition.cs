@@ -89,12 +89,17 @@ namespace CONFIGTOOL
             {
                 blNum[i] = false;
             }
+            // Mono sizes the columns to their cells while a column is being added, before the
+            // new row has a cell for it, so the sizing is switched on once all columns are in.
+            DataGridViewAutoSizeColumnsMode autoSize = dataGridView.AutoSizeColumnsMode;
+            dataGridView.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
             for (int i = 0; i < confData.nBase; i++)    // 列の作成
             {
                 Column[i] = new DataGridViewDisableButtonColumn();
                 Column[i].UseColumnTextForButtonValue = false;
                 dataGridView.Columns.Add(Column[i]);
             }
+            dataGridView.AutoSizeColumnsMode = autoSize;
             // Adds one row per further step of nBase after the first row. For 0..31 in base 16 it
             // adds the row for 10..1F.
             for (int i = nMin + confData.nBase; i < nMax; i += confData.nBase)    // 行の作成

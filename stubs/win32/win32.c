@@ -96,6 +96,8 @@ static int copy_out(const char *value, char *buf, int size)
 
 static int read_ini(const char *section, const char *key, char *out, int size, const char *path)
 {
+    if (!section || !key)
+        return -1;
     char file[4096];
     snprintf(file, sizeof file, "%s", path ? path : "");
     for (char *p = file; *p; p++)
