@@ -229,5 +229,65 @@ namespace Suite.Tests
             }, 7);
             Assert.Equal("0 / 4096", words);
         }
+
+        private static T Find<T>(Control root) where T : Control
+        {
+            return Dialogs.AllControls(root).OfType<T>().First();
+        }
+
+        [Fact]
+        public void PropertyPagesEditStructureCombinationIoGroupAndFailSoft()
+        {
+            string path = NewConfig();
+            string gridRow2 = null, gridAfterDelete = null, failSoft = null, levels = null;
+            ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Select("Station", "Slot 1", "DI");
+                TabControl tabs = t.Get<TabControl>("tabControl1");
+
+                // Structure definition: batch off, then the text-input dialog sets 0-3 and 8.
+                StructureDefinition sd = Find<StructureDefinition>(tabs.TabPages[2]);
+                FormDriver.Get<ToolStripItem>(sd, "batchOffToolStripMenuItem").PerformClick();
+                t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "textBox").Text = "0-3,8"; FormDriver.Click(f, "button_OK"); }));
+                FormDriver.Get<ToolStripItem>(sd, "toolStripMenuItem_Input").PerformClick();
+                Application.DoEvents();
+
+                // Combination grid: copy row 1's values to row 2, then delete row 1's.
+                DataGridViewPlus grid = Find<DataGridViewPlus>(tabs.TabPages[1]);
+                grid.CurrentCell = grid.Rows[0].Cells[1];
+                grid.Rows[0].Cells[1].Selected = true;
+                grid.Rows[0].Cells[2].Selected = true;
+                FormDriver.Get<ToolStripItem>(grid, "toolStripMenuItem_Copy").PerformClick();
+                grid.ClearSelection();
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                FormDriver.Get<ToolStripItem>(grid, "toolStripMenuItem_Paste").PerformClick();
+                gridRow2 = grid.Rows[1].Cells[1].Value + "," + grid.Rows[1].Cells[2].Value;
+                grid.ClearSelection();
+                grid.CurrentCell = grid.Rows[0].Cells[2];
+                grid.Rows[0].Cells[2].Selected = true;
+                FormDriver.Get<ToolStripItem>(grid, "toolStripMenuItem_Delete").PerformClick();
+                gridAfterDelete = Convert.ToString(grid.Rows[0].Cells[2].Value);
+
+                // The adapter's fail-soft page: insert all; its I/O group page lists the project's task levels.
+                t.Select("Station");
+                FailSoftOperationSetting fs = Find<FailSoftOperationSetting>(tabs.TabPages[4]);
+                FormDriver.Click(fs, "buttonInsertAll");
+                failSoft = string.Join(",", FormDriver.Get<TreeView>(fs, "treeView_FailSoft").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                IOGroupSetting io = Find<IOGroupSetting>(tabs.TabPages[3]);
+                levels = string.Join(",", FormDriver.Get<ComboBox>(io, "comboBox_level").Items.Cast<object>());
+                t.Click("ExitToolStripMenuItem");
+            });
+            Assert.Equal("0-10V,100", gridRow2);
+            Assert.Equal("", gridAfterDelete);
+            Assert.Contains("DI-16", failSoft);
+            Assert.Contains("ES0 priority level", levels);
+            Assert.Equal(new[] { "Insert Module", "Form Structure Definition Text", "Definition check" }, s.Dialogs.Texts);
+            XElement pages = Node(path, "DI-16").Element("Property");
+            Assert.Equal("1,0-10V,,2,0-10V,100", (string)pages.Elements("PageConf").ElementAt(1).Element("DataConf").Attribute("data"));
+            Assert.Equal("0,1,2,3,8", (string)pages.Elements("PageConf").ElementAt(2).Element("DataConf").Attribute("data"));
+        }
     }
 }
