@@ -5,11 +5,7 @@ using System.Collections;
 
 using ConfigConvert.Common;
 using ConfigConvert.Expert;
-using ConfigConvert.IOModule;
-using ConfigConvert.LinkOnBoard;
 using ConfigConvert.NetworkAdapter;
-using ConfigConvert.RemoteIOMaster;
-using ConfigConvert.CONFIGTOOL;
 
 namespace ConfigConvert.Expert
 {

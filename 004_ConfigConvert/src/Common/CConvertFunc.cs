@@ -28,7 +28,7 @@ namespace ConfigConvert.Common
 		/// Copies sizeof(T) bytes starting at Index through unmanaged memory and returns that size,
 		/// so callers can move their offset on. The array must hold Index plus that size in bytes.
 		/// </summary>
-		public static int BinaryToStruct<T>(byte[] BinaryAry, int Index, out T StructObj)
+		public static int BinaryToStruct<T>(byte[] BinaryAry, int Index, ref T StructObj)
 		{
 			int RetSize = Marshal.SizeOf(typeof(T));
 			IntPtr StructPtr = Marshal.AllocHGlobal(RetSize);
