@@ -35,7 +35,7 @@ namespace Suite.Tests
                 tabs = s.Get<TabControl>("tabControl1").TabPages.Cast<TabPage>().Select(t => t.Text).ToArray();
             });
             Assert.Equal(new[] { "Station one", "Slot 1", "Slot 2", "Slot 3", "Slot 4", "Processing unit" }, tree);
-            Assert.Equal(new[] { "Configuration", "Line", "Network", "I/O group", "Fail soft" }, tabs);
+            Assert.Equal(new[] { "Network", "Configuration", "Line", "I/O group", "Fail soft" }, tabs);
         }
     
         /// <summary>Picks a model (and a number) in Form2 and presses OK.</summary>

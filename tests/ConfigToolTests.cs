@@ -68,7 +68,7 @@ namespace Suite.Tests
             XElement na = Na(path, 1);
             Assert.Equal("NA-100", (string)na.Element("Model"));
             Assert.Equal(new[] { "SLOT-1", "SLOT-2", "SLOT-3", "SLOT-4", "PU-1" }, na.Elements("Node").Select(n => (string)n.Element("Model")).ToArray());
-            Assert.Equal("192.168.0.1", (string)na.Element("Property").Elements("PageConf").ElementAt(2).Element("DataConf").Attribute("data"));
+            Assert.Equal("192.168.0.1", (string)na.Element("Property").Elements("PageConf").ElementAt(0).Element("DataConf").Attribute("data"));
             Assert.Equal("NA two", (string)Na(path, 2).Element("UserName"));
             Assert.Equal("NA three", (string)Na(path, 3).Element("UserName"));
 

@@ -34,10 +34,13 @@ namespace CONFIGTOOL
             SRT_term_option = 6, SRT_option24 = 7, SRT_Ext_IOM = 8,
         }
 
-        /// <summary>Tab (T_) and item (D_) indexes of the property pages of a network adapter.</summary>
+        /// <summary>
+        /// Tab (T_) and item (D_) indexes of the property pages of a network adapter: the system
+        /// configuration is item 0 of tab 1, where the converter (004) writes it.
+        /// </summary>
         public enum PConf
         {
-            T_CONFIG_NA = 0, D_CONFIG_NA = 0, D_CONFIG_DUAL = 1, T_HARDWARE = 0, D_HARDWARE = 0,
+            T_CONFIG_NA = 1, D_CONFIG_NA = 0, D_CONFIG_DUAL = 1, T_HARDWARE = 0, D_HARDWARE = 0,
         }
 
         /// <summary>Bits in a word and in a nibble.</summary>
