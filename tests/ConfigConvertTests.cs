@@ -19,6 +19,19 @@ namespace Suite.Tests
             Assert.Equal(-1, door.run(Path.Combine(dir, "missing.dll"), "ConfigConvert.Expert.CExpertBinaryConvert"));
             Assert.Equal(-1, door.run(dll, typeof(CConfigConvert).FullName));
         }
+
+        [Fact]
+        public void TheComDoorConverts()
+        {
+            string source = TestDir.Make(), dest = TestDir.Make();
+            CnfToolsTests.WriteSysdef70(source);
+            IConfigConvert door = new CConfigConvertCOMInterface();
+            // The door's second argument lands in the source path, as written.
+            Assert.Equal(0, door.init(ConfigToolTests.Catalogue, source, dest + Path.DirectorySeparatorChar, "Expert", "4.0.0", "001"));
+            string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_CnfTools/bin/Debug/net48/CExpertBinaryConvert.dll"));
+            Assert.True(door.run(dll, "ConfigConvert.Expert.CExpertRASBinaryConvert") >= 0);
+            Assert.True(File.Exists(Path.Combine(dest, "configuration.xml")));
+        }
     }
 }
 
@@ -57,6 +70,40 @@ namespace Suite.Tests
                 w.Write((ushort)0x70); w.Write((ushort)32); w.Write(1u); w.Write((ushort)1); w.Write(new byte[6]);
                 w.Write((ushort)0x0080); w.Write((ushort)1); w.Write((byte)0xD8); w.Write((byte)0x30); w.Write((ushort)0); w.Write(new byte[8]);
             }
+        }
+
+        /// <summary>
+        /// The other files the full conversion needs, for that adapter: 21 (fail-soft, none set),
+        /// 77 (its IP address 192.168.10.5), 42 (fail-soft mode), 80 (hold, no slots) and 18 (I/O
+        /// groups of task level 0, none).
+        /// </summary>
+        internal static void WriteSysdefs(string source)
+        {
+            WriteSysdef70(source);
+            Action<string, Action<BinaryWriter>> file = (no, write) =>
+            {
+                using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(source, "R", "SYSDEF" + no + ".BDF"))))
+                    write(w);
+            };
+            file("21", w => { w.Write((ushort)0x21); w.Write((ushort)22); w.Write(1u); w.Write((ushort)1); w.Write((ushort)0);
+                              w.Write((ushort)10); w.Write((ushort)1); w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)0); });
+            file("77", w => { w.Write((ushort)0x77); w.Write((ushort)36); w.Write(1u); w.Write((ushort)1); w.Write((ushort)0);
+                              w.Write((ushort)24); w.Write((ushort)1); w.Write(0xC0A80A05u); w.Write(0xFFFFFF00u); w.Write(new byte[12]); });
+            file("42", w => { w.Write((ushort)0x42); w.Write((ushort)20); w.Write(1u); w.Write((ushort)1); w.Write((ushort)0);
+                              w.Write((byte)8); w.Write((byte)0); w.Write((ushort)1); w.Write(new byte[4]); });
+            file("80", w => { w.Write((ushort)0x80); w.Write((ushort)14); w.Write(1u); w.Write((ushort)1); w.Write((ushort)1); w.Write((ushort)0); });
+            file("18", w => { w.Write((ushort)0x18); w.Write((ushort)16); w.Write(0u); w.Write((ushort)1); w.Write((ushort)0); w.Write(0u); });
+        }
+
+        [Fact]
+        public void FullConversionTakesEachFilesSettings()
+        {
+            string source = TestDir.Make(), dest = TestDir.Make();
+            WriteSysdefs(source);
+            Assert.DoesNotContain("The conversion failed.", Convert("CExpertBinaryConvert", source, dest));
+            XElement na = XDocument.Load(Path.Combine(dest, "configuration.xml")).Root.Elements("Node").Single();
+            Assert.Equal("192.168.10.5", (string)na.Element("Property").Element("PageConf").Element("DataConf").Attribute("data"));
+            Assert.Equal(new[] { "SLOT-1", "SLOT-2", "SLOT-3", "SLOT-4", "PU-1" }, na.Elements("Node").Select(n => (string)n.Element("Model")));
         }
 
         private static string Convert(string type, string source, string dest)
