@@ -289,5 +289,69 @@ namespace Suite.Tests
             Assert.Equal("1,0-10V,,2,0-10V,100", (string)pages.Elements("PageConf").ElementAt(1).Element("DataConf").Attribute("data"));
             Assert.Equal("0,1,2,3,8", (string)pages.Elements("PageConf").ElementAt(2).Element("DataConf").Attribute("data"));
         }
+
+        [Fact]
+        public void InPlaceEditorsSetValuesAndTheCheckRefusesOneOutOfRange()
+        {
+            string path = NewConfig();
+            string[] errors = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Select("Station", "Slot 1", "DI");
+                ListView page = ((ListView[])typeof(Form1).GetField("m_listViewList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(t.Form))[0];
+                Action<string, Type, Action<Control>> edit = (label, editor, set) =>
+                {
+                    ListViewItem item = page.Items.Cast<ListViewItem>().First(i => i.Text == label);
+                    item.Selected = true;
+                    Invoke(t.Form, "callListViewEditor", item, 0, item.Index, item.Index);
+                    Control box = page.Controls.Cast<Control>().Last(c => c.GetType() == editor);
+                    set(box);
+                    Invoke(box, "Finish", box.Text);
+                };
+                edit("Filter", typeof(ClistViewEditer.ListViewInputCombobox), c => ((ComboBox)c).SelectedIndex = 1);
+                edit("Offset", typeof(ClistViewEditer.ListViewInputBox), c => c.Text = "150");
+                t.Click("DefinitionCheckToolStripMenuItem");
+                errors = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
+                edit("Offset", typeof(ClistViewEditer.ListViewInputBox), c => c.Text = "42");
+            });
+            Assert.Contains(errors, e => e.Contains("out of its range"));
+            XElement setting = Node(path, "DI-16").Element("Property").Element("PageConf");
+            Assert.Equal(new[] { "1", "42" }, setting.Elements("DataConf").Select(d => (string)d.Attribute("data")));
+        }
+
+        [Fact]
+        public void DuplicateNumbersRenumberAndBatchNotEquipped()
+        {
+            string path = NewConfig();
+            string[] slot1 = null, duplicate = null, renumbered = null;
+            ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16", 2));
+                t.Click("InsertToolStripMenuItem");
+                // A second module with the number already used is refused by the check until renumbered.
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DO-16", 2));
+                t.Click("InsertToolStripMenuItem");
+                t.Click("DefinitionCheckToolStripMenuItem");
+                duplicate = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
+                t.Select("Station", "Slot 1", "DO");
+                t.Dialogs.Add((Action<Form>)(f => { NumericUpDown n = FormDriver.Get<NumericUpDown>(f, "numericUpDown"); n.Controls[1].Text = "3"; n.Value = 3; FormDriver.Click(f, "buttonOK"); }));
+                t.Click("propertyToolStripMenuItem");
+                t.Click("DefinitionCheckToolStripMenuItem");
+                renumbered = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
+                slot1 = t.Tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+
+                t.Select("Station");
+                t.Click("TV_NoEquipmentBatchSettingToolStripMenuItem");
+            });
+            Assert.Equal(2, slot1.Length);
+            Assert.Contains(duplicate, e => e.Contains("more than once"));
+            Assert.Equal(new[] { "No definition errors." }, renumbered);
+            Assert.All(XDocument.Load(path).Descendants("Implement"), i => Assert.Equal("true", i.Value.ToLower()));
+        }
     }
 }

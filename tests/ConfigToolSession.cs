@@ -79,7 +79,7 @@ namespace Suite.Tests
             if (s._error == null && s.Dialogs.Errors.Count > 0)
                 s._error = s.Dialogs.Errors[0];
             if (hung != null)
-                throw new Exception("hung with " + hung, s._error);
+                throw new Exception("hung with " + hung + " after " + string.Join("; ", s.Dialogs.Texts), s._error);
             if (s._error != null)
                 throw new Exception("script failed", s._error);
             return s;
