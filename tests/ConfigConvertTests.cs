@@ -137,5 +137,23 @@ namespace Suite.Tests
             WriteSysdef70(source);
             Assert.Contains("The conversion failed.", Convert("CExpertBinaryConvert", source, dest));
         }
+
+        [Fact]
+        public void ModeTwoOpensTheEditorOnTheConfiguration()
+        {
+            string config = ConfigToolTests.ConfigPath();
+            Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(config, "Expert", "4.0.0", 1UL, "Station one"));
+            // args[1] is the country and the catalogue both; args[4] the protect flag and the calling application.
+            ProcessStartInfo psi = new ProcessStartInfo("mono", string.Join(" ", new[] { "CnfTools.exe", "2", Path.Combine(Bin, "productInfo.xml"), config, "-", "true", "4.0.0", "1" }.Select(a => "\"" + a + "\"")))
+            {
+                WorkingDirectory = Bin, UseShellExecute = false,
+            };
+            using (Process p = Process.Start(psi))
+            {
+                // The editor's window keeps the program running until it is closed.
+                Assert.False(p.WaitForExit(8000));
+                p.Kill();
+            }
+        }
     }
 }
