@@ -291,7 +291,7 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void InPlaceEditorsSetValuesAndTheCheckRefusesOneOutOfRange()
+        public void InPlaceEditorsSetValuesTheCheckRefusesOneOutOfRangeAndValuesCopy()
         {
             string path = NewConfig();
             string[] errors = null;
@@ -316,10 +316,20 @@ namespace Suite.Tests
                 t.Click("DefinitionCheckToolStripMenuItem");
                 errors = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
                 edit("Offset", typeof(ClistViewEditer.ListViewInputBox), c => c.Text = "42");
+
+                // The settings are copied onto a second input module.
+                t.Click("Property_CopyToolStripMenuItem");
+                t.Select("Station", "Slot 2");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Select("Station", "Slot 2", "DI");
+                // Opening the page's context menu enables Paste while the clipboard holds values.
+                Invoke(t.Form, "propertyContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
+                t.Click("Property_PasteToolStripMenuItem");
             });
             Assert.Contains(errors, e => e.Contains("out of its range"));
-            XElement setting = Node(path, "DI-16").Element("Property").Element("PageConf");
-            Assert.Equal(new[] { "1", "42" }, setting.Elements("DataConf").Select(d => (string)d.Attribute("data")));
+            foreach (XElement di in XDocument.Load(path).Descendants("Node").Where(n => (string)n.Element("Model") == "DI-16"))
+                Assert.Equal(new[] { "1", "42" }, di.Element("Property").Element("PageConf").Elements("DataConf").Select(d => (string)d.Attribute("data")));
         }
 
         [Fact]
