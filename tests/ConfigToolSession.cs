@@ -6,8 +6,8 @@ using CONFIGTOOL;
 namespace Suite.Tests
 {
     // Starts CONFIGTOOL's editor the way the engineering tool does (Cdll.run) and works its window
-    // from WinForms timers on the same thread: the script runs once Form1 is shown, the dialogs it
-    // opens are answered in order through Dialogs, and the window is closed after the script.
+    // through steps posted to it: the script runs once Form1 is shown, the dialogs it opens are
+    // answered in order through Dialogs, and the window is closed after the script.
     internal sealed class ConfigToolSession
     {
         public readonly Dialogs Dialogs;

@@ -5,12 +5,10 @@ namespace ConfigConvert.Common
     {
         public struct Word
         {
-            public byte HighByte;
             public byte LowByte;
 
             public Word(ushort Value)
             {
-                HighByte = (byte)(Value >> 8);
                 LowByte = (byte)Value;
             }
         }

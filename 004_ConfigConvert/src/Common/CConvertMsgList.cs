@@ -19,7 +19,7 @@ namespace ConfigConvert.Common
                 case 7: format = "The model {0} is not in the catalogue."; break;
                 case 8: format = "The category {0} of the model {1} is not in the catalogue."; break;
                 case 11: format = "The I/O kind {0} is not in the catalogue."; break;
-                default: format = "Message {0}."; return string.Format(format, MsgID);
+                default: return string.Format("Message {0}.", MsgID);
             }
             return string.Format(format, ValueList ?? new string[0]);
         }
