@@ -230,6 +230,11 @@ namespace Suite.Tests
             Assert.Equal("0 / 4096", words);
         }
 
+        private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
+        }
+
         private static T Find<T>(Control root) where T : Control
         {
             return Dialogs.AllControls(root).OfType<T>().First();
@@ -288,6 +293,53 @@ namespace Suite.Tests
             XElement pages = Node(path, "DI-16").Element("Property");
             Assert.Equal("1,0-10V,,2,0-10V,100", (string)pages.Elements("PageConf").ElementAt(1).Element("DataConf").Attribute("data"));
             Assert.Equal("0,1,2,3,8", (string)pages.Elements("PageConf").ElementAt(2).Element("DataConf").Attribute("data"));
+        }
+
+        [Fact]
+        public void IoGroupPageSetsBitsThroughItsDetailDialogs()
+        {
+            string path = NewConfig();
+            string outputs = null;
+            ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
+            {
+                foreach (string model in new[] { "DIO-16", "AO-4" })
+                {
+                    t.Select("Station", "Slot 2");
+                    t.Dialogs.Add(Pick(model));
+                    t.Click("InsertToolStripMenuItem");
+                }
+                t.Select("Station");
+                TabControl tabs = t.Get<TabControl>("tabControl1");
+                tabs.SelectedIndex = 3;
+                Application.DoEvents();
+                IOGroupSetting io = Find<IOGroupSetting>(tabs.TabPages[3]);
+                // Puts the module in a group list with the given button, then opens its detail dialog.
+                Action<string, string, string, string, Action<Form>> group = (model, insert, list, detail, answer) =>
+                {
+                    foreach (string tree in new[] { "treeView1", list })
+                    {
+                        TreeView view = FormDriver.Get<TreeView>(io, tree);
+                        view.SelectedNode = AllNodes(view.Nodes).First(n => n.Text.EndsWith(model));
+                        if (tree != list) FormDriver.Click(io, insert);
+                    }
+                    t.Dialogs.Add(answer);
+                    FormDriver.Click(io, detail);
+                };
+                group("DIO-16", "buttonInsertOut", "treeViewOut", "buttonDetail", f => { FormDriver.Get<CheckBox>(f, "button_bit00").Checked = false; FormDriver.Click(f, "button_OK"); });
+                group("AO-4", "buttonInsertOut", "treeViewOut", "buttonDetail", f => { FormDriver.Get<CheckBox>(f, "button_bit01").Checked = false; FormDriver.Click(f, "button_OK"); });
+                group("DIO-16", "buttonInsertIn", "treeViewIn", "buttonInput", f => { FormDriver.Get<RadioButton>(f, "radioButton2").Checked = true; FormDriver.Click(f, "button_OK"); });
+                TreeView outTree = FormDriver.Get<TreeView>(io, "treeViewOut");
+                outTree.SelectedNode = AllNodes(outTree.Nodes).First(n => n.Text.EndsWith("DIO-16"));
+                FormDriver.Click(io, "buttonRemoveOut");
+                outputs = string.Join(",", FormDriver.Get<TreeView>(io, "treeViewOut").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                t.Click("ExitToolStripMenuItem");
+            });
+            Assert.Equal(new[] { "Form IOGroup DOBIT", "Form IOGroup AOWEX", "Form IOGroup INREF" }, s.Dialogs.Texts.Skip(2).Take(3));
+            // At the P level: the digital module's input refers to its output bits (all but bit 0), then its output is removed; the analog module keeps words 0, 2 and 3.
+            XElement dio = Node(path, "DIO-16").Elements("IOGroup").Single(g => (string)g.Attribute("TaskLv") == "0");
+            Assert.Equal("1,0,ffffffff,00000000", string.Join(",", new[] { "In", "Out", "InBit", "OutBit" }.Select(a => dio.Attribute(a).Value)));
+            Assert.True(outputs.Contains("AO-4") && !outputs.Contains("DIO"), outputs);
+            Assert.Equal("ffff0000ffffffff", (string)Node(path, "AO-4").Elements("IOGroup").Single(g => (string)g.Attribute("TaskLv") == "0").Attribute("OutBit"));
         }
 
         [Fact]
