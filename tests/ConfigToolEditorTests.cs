@@ -276,18 +276,27 @@ namespace Suite.Tests
                 FormDriver.Get<ToolStripItem>(grid, "toolStripMenuItem_Delete").PerformClick();
                 gridAfterDelete = Convert.ToString(grid.Rows[0].Cells[2].Value);
 
-                // The adapter's fail-soft page: insert all; its I/O group page lists the project's task levels.
+                // The adapter's fail-soft page: insert all, remove one, remove all; its I/O group page lists the project's task levels.
                 t.Select("Station");
+                tabs.SelectedIndex = 4;
+                Application.DoEvents();
                 FailSoftOperationSetting fs = Find<FailSoftOperationSetting>(tabs.TabPages[4]);
                 FormDriver.Click(fs, "buttonInsertAll");
-                failSoft = string.Join(",", FormDriver.Get<TreeView>(fs, "treeView_FailSoft").Nodes.Cast<TreeNode>().Select(n => n.Text));
+                TreeView failSoftTree = FormDriver.Get<TreeView>(fs, "treeView_FailSoft");
+                failSoft = string.Join(",", AllNodes(failSoftTree.Nodes).Select(n => n.Text));
+                failSoftTree.SelectedNode = AllNodes(failSoftTree.Nodes).First(n => n.Text.EndsWith("DI-16"));
+                FormDriver.Click(fs, "buttonRemove");
+                failSoft += ";" + string.Join(",", AllNodes(failSoftTree.Nodes).Select(n => n.Text));
+                FormDriver.Click(fs, "buttonInsertAll");
+                FormDriver.Click(fs, "buttonRemoveAll");
+                failSoft += ";" + string.Join(",", AllNodes(failSoftTree.Nodes).Select(n => n.Text));
                 IOGroupSetting io = Find<IOGroupSetting>(tabs.TabPages[3]);
                 levels = string.Join(",", FormDriver.Get<ComboBox>(io, "comboBox_level").Items.Cast<object>());
                 t.Click("ExitToolStripMenuItem");
             });
             Assert.Equal("0-10V,100", gridRow2);
             Assert.Equal("", gridAfterDelete);
-            Assert.Contains("DI-16", failSoft);
+            Assert.Equal("1 DI 16 DI-16;;", failSoft);
             Assert.Contains("ES0 priority level", levels);
             Assert.Equal(new[] { "Insert Module", "Form Structure Definition Text", "Definition check" }, s.Dialogs.Texts);
             XElement pages = Node(path, "DI-16").Element("Property");
@@ -385,10 +394,139 @@ namespace Suite.Tests
         }
 
         [Fact]
+        public void AddressAndSpinEditorsSetTheStationsValues()
+        {
+            string path = NewConfig();
+            string[] errors = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station");
+                ListView[] pages = (ListView[])typeof(Form1).GetField("m_listViewList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(t.Form);
+                Action<int, string, Type, Action<Control>> edit = (tab, label, editor, set) =>
+                {
+                    t.Get<TabControl>("tabControl1").SelectedIndex = tab;
+                    Application.DoEvents();
+                    ListViewItem item = pages[tab].Items.Cast<ListViewItem>().First(i => i.Text == label);
+                    item.Selected = true;
+                    // Enter on the focused list opens the editor of its selected row.
+                    pages[tab].Focus();
+                    Invoke(t.Form, "listView_PreviewKeyDown", pages[tab], new PreviewKeyDownEventArgs(Keys.Return));
+                    Control box = pages[tab].Controls.Cast<Control>().Last(c => c.GetType() == editor);
+                    set(box);
+                    Invoke(box, "Finish", box is C3IPAddressBox ? ((C3IPAddressBox)box).getText() : box.Text);
+                };
+                edit(0, "IP address", typeof(ClistViewEditer.ListViewIPAddress), c => c.Text = "10.0.0.7");
+                edit(2, "Node address", typeof(ClistViewEditer.ListView3IPAddress), c => ((C3IPAddressBox)c).setText("2.3.4"));
+                // A spin value above its maximum is held at the maximum.
+                edit(2, "Scan time", typeof(ClistViewEditer.ListViewNumericUpDown), c => c.Text = "250");
+                t.Click("DefinitionCheckToolStripMenuItem");
+                errors = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
+            });
+            Assert.Equal(new[] { "No definition errors." }, errors);
+            XElement props = Node(path, "NA-100").Element("Property");
+            Assert.Equal("10.0.0.7", (string)props.Elements("PageConf").ElementAt(0).Element("DataConf").Attribute("data"));
+            Assert.Equal(new[] { "2.3.4.***", "100" }, props.Elements("PageConf").ElementAt(2).Elements("DataConf").Skip(2).Select(d => (string)d.Attribute("data")));
+        }
+
+        [Fact]
+        public void CombinationGridExportsAndImportsCsv()
+        {
+            string path = NewConfig();
+            string csv = Path.Combine(Path.GetDirectoryName(path), "channels.csv");
+            string exported = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Select("Station", "Slot 1", "DI");
+                TabControl tabs = t.Get<TabControl>("tabControl1");
+                tabs.SelectedIndex = 1;
+                Application.DoEvents();
+                DataGridViewPlus grid = Find<DataGridViewPlus>(tabs.TabPages[1]);
+                // The file dialog is answered as a user does: the file name typed, then its button.
+                Action<string, string> file = (item, button) =>
+                {
+                    t.Dialogs.Add((Action<Form>)(f =>
+                    {
+                        Dialogs.AllControls(f).OfType<ComboBox>().First(c => c.Text.EndsWith(".csv")).Text = csv;
+                        Dialogs.AllControls(f).OfType<Button>().First(b => b.Text == button).PerformClick();
+                    }));
+                    FormDriver.Get<ToolStripItem>(grid, item).PerformClick();
+                };
+                file("toolStripMenuItem_Export", "Save");
+                exported = File.ReadAllText(csv);
+                File.WriteAllText(csv, exported.Replace("100", "250").Replace("CH 2,,", "CH 2,4-20mA,300"));
+                file("toolStripMenuItem_Inport", "Open");
+                t.Click("ExitToolStripMenuItem");
+            });
+            Assert.StartsWith("Channel,Range,Scale", exported);
+            Assert.Contains("CH 1,0-10V,100", exported);
+            Assert.Equal("1,0-10V,250,2,4-20mA,300", (string)Node(path, "DI-16").Element("Property").Elements("PageConf").ElementAt(1).Element("DataConf").Attribute("data"));
+        }
+
+        [Fact]
+        public void NodeCopiedInOneConfigurationPastesIntoAnother()
+        {
+            string first = NewConfig(), second = NewConfig();
+            ConfigToolSession.Run(first, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Select("Station", "Slot 1", "DI");
+                t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "UserNameTextBox").Text = "Inputs A"; FormDriver.Click(f, "buttonOK"); }));
+                t.Click("propertyToolStripMenuItem");
+                t.Select("Station", "Slot 1", "Inputs");
+                t.Click("CopyToolStripMenuItem");
+                t.Click("ExitToolStripMenuItem");
+            });
+            ConfigToolSession.Run(second, false, t =>
+            {
+                t.Select("Station", "Slot 2");
+                t.Click("PasteToolStripMenuItem");
+                t.Click("ExitToolStripMenuItem");
+            });
+            XElement pasted = Node(second, "DI-16");
+            Assert.Equal("Inputs A", (string)pasted.Element("UserName"));
+            Assert.Equal("SLOT-2", (string)pasted.Parent.Element("Model"));
+        }
+
+        [Fact]
+        public void DragAndDropMovesANodeToAnotherSlot()
+        {
+            string path = NewConfig();
+            string[] slot1 = null, slot2 = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                t.Select("Station", "Slot 1");
+                t.Dialogs.Add(Pick("DI-16"));
+                t.Click("InsertToolStripMenuItem");
+                t.Form.Activate();
+                Application.DoEvents();
+                // The mouse drags the module from slot 1 onto slot 2 (xdotool drives the X server's pointer).
+                TreeNode from = t.Select("Station", "Slot 1", "DI"), to = t.Select("Station", "Slot 2");
+                System.Drawing.Point a = t.Tree.PointToScreen(new System.Drawing.Point(from.Bounds.X + 10, from.Bounds.Y + from.Bounds.Height / 2));
+                System.Drawing.Point b = t.Tree.PointToScreen(new System.Drawing.Point(to.Bounds.X + 10, to.Bounds.Y + to.Bounds.Height / 2));
+                string args = string.Format("mousemove {0} {1} sleep 0.2 mousedown 1 sleep 0.2 mousemove {0} {2} sleep 0.3 mousemove {3} {4} sleep 0.3 mousemove {3} {5} sleep 0.5 mouseup 1", a.X, a.Y, a.Y + 6, b.X, b.Y + 2, b.Y);
+                System.Diagnostics.Process mouse = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false });
+                for (int i = 0; i < 100 && !mouse.HasExited; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                slot1 = t.Tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                slot2 = t.Tree.Nodes[0].Nodes[1].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                t.Click("ExitToolStripMenuItem");
+            });
+            Assert.Empty(slot1);
+            Assert.Single(slot2);
+            Assert.Equal("SLOT-2", (string)Node(path, "DI-16").Parent.Element("Model"));
+        }
+
+        [Fact]
         public void DuplicateNumbersRenumberAndBatchNotEquipped()
         {
             string path = NewConfig();
             string[] slot1 = null, duplicate = null, renumbered = null;
+            bool flagged = false;
             ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
             {
                 t.Select("Station", "Slot 1");
@@ -407,13 +545,20 @@ namespace Suite.Tests
                 renumbered = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
                 slot1 = t.Tree.Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
 
+                // Batch not equipped on the station; a slot under it can't be released alone, the station can.
                 t.Select("Station");
                 t.Click("TV_NoEquipmentBatchSettingToolStripMenuItem");
+                t.Select("Station", "Slot 1");
+                t.Click("NoEquipmentBatchReleaseToolStripMenuItem");
+                flagged = AllNodes(t.Tree.Nodes).All(CconfigFileReader.getImplement);
+                t.Select("Station");
+                t.Click("NoEquipmentBatchReleaseToolStripMenuItem");
             });
             Assert.Equal(2, slot1.Length);
             Assert.Contains(duplicate, e => e.Contains("more than once"));
             Assert.Equal(new[] { "No definition errors." }, renumbered);
-            Assert.All(XDocument.Load(path).Descendants("Implement"), i => Assert.Equal("true", i.Value.ToLower()));
+            Assert.True(flagged);
+            Assert.All(XDocument.Load(path).Descendants("Implement"), i => Assert.Equal("false", i.Value.ToLower()));
         }
     }
 }

@@ -40,7 +40,8 @@ namespace CONFIGTOOL
 
         public string getText()
         {
-            return numTextBoxEditingControl1.Text + "." + numTextBoxEditingControl2.Text + "." + numTextBoxEditingControl3.Text;
+            // The fourth part is the fixed "***" that the definition check expects (isIPaddress3).
+            return numTextBoxEditingControl1.Text + "." + numTextBoxEditingControl2.Text + "." + numTextBoxEditingControl3.Text + ".***";
         }
     }
 }

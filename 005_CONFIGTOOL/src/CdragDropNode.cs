@@ -50,7 +50,9 @@ namespace CONFIGTOOL
                 // null once it leaves the tree.
                 node = ((TreeNode)e.Item).Parent;
                 //ドロップ先に移動
-                tree.Nodes.Remove((TreeNode)e.Item);
+                // The node removes itself: the tree's root collection holds it only at the top level
+                // (Mono's Nodes.Remove leaves a node of another collection in place).
+                ((TreeNode)e.Item).Remove();
 
                 // Called on the old parent after removal so that the parent is handled without the
                 // moved node.
