@@ -138,21 +138,31 @@ namespace Suite.Tests
             Assert.Contains("The conversion failed.", Convert("CExpertBinaryConvert", source, dest));
         }
 
-        [Fact]
-        public void ModeTwoOpensTheEditorOnTheConfiguration()
+        [Theory]
+        // Mode 2: args[1] is the country and the catalogue both; args[4] the protect flag and the calling application.
+        [InlineData(true, "2", "{catalogue}", "{config}", "-", "true", "4.0.0", "1")]
+        // Mode 5: the country, catalogue, configuration, protect, application, revision and adapter number, with the engineering tool's folder.
+        [InlineData(true, "5", "en", "{catalogue}", "{config}", "false", "Expert", "4.0.0", "1")]
+        // Modes 6 and 7 only read the catalogue named by args[1].
+        [InlineData(false, "6", "{catalogue}", "-", "-", "false", "-", "1")]
+        [InlineData(false, "7", "{catalogue}", "-", "-", "false", "-", "1")]
+        public void ModesHandTheirArgumentsToConfigToolsDll(bool window, params string[] args)
         {
             string config = ConfigToolTests.ConfigPath();
             Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(config, "Expert", "4.0.0", 1UL, "Station one"));
-            // args[1] is the country and the catalogue both; args[4] the protect flag and the calling application.
-            ProcessStartInfo psi = new ProcessStartInfo("mono", string.Join(" ", new[] { "CnfTools.exe", "2", Path.Combine(Bin, "productInfo.xml"), config, "-", "true", "4.0.0", "1" }.Select(a => "\"" + a + "\"")))
+            args = args.Select(a => a.Replace("{catalogue}", Path.Combine(Bin, "productInfo.xml")).Replace("{config}", config)).ToArray();
+            ProcessStartInfo psi = new ProcessStartInfo("mono", "CnfTools.exe " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
-                WorkingDirectory = Bin, UseShellExecute = false,
+                WorkingDirectory = Bin, UseShellExecute = false, RedirectStandardError = true,
             };
             using (Process p = Process.Start(psi))
             {
-                // The editor's window keeps the program running until it is closed.
-                Assert.False(p.WaitForExit(8000));
-                p.Kill();
+                // The editor's window keeps the program running until it is closed; the catalogue reads end at once.
+                Assert.Equal(!window, p.WaitForExit(8000));
+                if (window)
+                    p.Kill();
+                else
+                    Assert.Equal("", p.StandardError.ReadToEnd());
             }
         }
     }
