@@ -5,7 +5,7 @@ using CONFIGTOOL;
 
 namespace Suite.Tests
 {
-    // Starts CONFIGTOOL's editor the way the engineering tool does (Cdll.run) and works its window
+    // Starts CONFIGTOOL's editor the way the engineering tool does (Cdll.run, or the given start) and works its window
     // through steps posted to it: the script runs once Form1 is shown, the dialogs it opens are
     // answered in order through Dialogs, and the window is closed after the script.
     internal sealed class ConfigToolSession
@@ -23,7 +23,7 @@ namespace Suite.Tests
             Dialogs = new Dialogs() { Skip = f => f is Form1, Default = f => f is Form3 ? "Close with errors" : "OK" };
         }
 
-        public static ConfigToolSession Run(string config, bool protect, Action<ConfigToolSession> script, ulong mode = 0)
+        public static ConfigToolSession Run(string config, bool protect, Action<ConfigToolSession> script, ulong mode = 0, Func<long> start = null)
         {
             ConfigToolSession s = new ConfigToolSession();
             s.Dialogs.Stop();
@@ -73,7 +73,7 @@ namespace Suite.Tests
             }, null, 100, 100);
             using (s.Dialogs)
             {
-                s.Result = new Cdll().run(mode, ConfigToolTests.Catalogue, config, protect, "Expert", "4.0.0", 1, 1);
+                s.Result = start != null ? start() : new Cdll().run(mode, ConfigToolTests.Catalogue, config, protect, "Expert", "4.0.0", 1, 1);
             }
             pump.Dispose();
             if (s._error == null && s.Dialogs.Errors.Count > 0)

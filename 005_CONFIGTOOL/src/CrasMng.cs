@@ -866,8 +866,10 @@ namespace CONFIGTOOL
                     }
                     else if (sharedData.wMwtCondition == 3)
                     {
-                        stopThreads();
+                        // The window's thread is ended first: on the reading thread, stopThreads
+                        // ends the caller itself.
                         Cdll.StopThread();
+                        stopThreads();
                         Form1.stopWRLthread();
                         break;
                     }

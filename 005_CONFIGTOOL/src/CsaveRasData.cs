@@ -226,14 +226,12 @@ namespace CONFIGTOOL
             args[1] = moduleData;
             CrasMng.SreadRasData rasData = new CrasMng.SreadRasData();
             CFailureDiagnosis.SrasData nas;
-            // A single readData is reused for every tab, so its rasData list keeps growing. After
-            // tab n it holds the entries of tabs 0..n, and the reads queued through
-            // addReadRasListList act on that cumulative list.
+            // Each tab gets its own list of reads, queued alone and removed once its text is made.
             CrasMng.SreadRasList readData = new CrasMng.SreadRasList();
-            readData.rasData = new List<CrasMng.SreadRasData>();
             for (int nTabNo = 0; nTabNo < moduleData.aFDdata.Length; nTabNo++)
             {
                 args[2] = nTabNo;
+                readData.rasData = new List<CrasMng.SreadRasData>();
                 szSaveData += "***  " + moduleData.aFDdata[nTabNo].szTabName + "  ***\r\n";
                 foreach (int nRasNo in moduleData.aFDdata[nTabNo].aRasNo)
                 {
@@ -257,14 +255,12 @@ namespace CONFIGTOOL
                 rm.addReadRasListList(readData);
                 rm.SaveRas();
                 // The result is always taken from index 0 of the read list, which was cleared in
-                // the constructor and is emptied again after each node.
+                // the constructor and is emptied again after each tab.
                 szSaveData += OnSaveRefreshWorker(rm.aReadRasListList[0], moduleData, nTabNo, nSlotNo);
+                rm.removeReadRasListList();
             }
             szSaveData += "--------------------------------------------------\r\n";
             sw.WriteLine(szSaveData);
-
-            // Clears the read list so the next node's index 0 refers to its own reads.
-            rm.removeReadRasListList();
         }
 
         // result: done read rasData

@@ -4767,6 +4767,8 @@ namespace CONFIGTOOL
                 this.Invoke(new formRewriteDelegate(formCloseWorker));
                 return;
             }
+            // The save disabled the form (callSaveRas), and Mono ignores Close on a disabled form.
+            this.Enabled = true;
             this.Close();
         }
 
