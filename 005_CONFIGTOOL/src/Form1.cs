@@ -4865,7 +4865,7 @@ namespace CONFIGTOOL
             szTemp_configFile = Directory.GetParent(szTemp_configFile).ToString();
             szTemp_configFile = Directory.GetParent(szTemp_configFile).ToString();
             szIOFILE = szTemp_configFile;
-            szIOFILE = szIOFILE.Substring(szIOFILE.LastIndexOf(@"\") + 1);
+            szIOFILE = szIOFILE.Substring(szIOFILE.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             szTemp_configFile = Directory.GetParent(szTemp_configFile).ToString();
             szTemp_configFile = Directory.GetParent(szTemp_configFile).ToString();
             szIOPATH = szTemp_configFile;

@@ -66,7 +66,8 @@ int GetLocaleInfo(LCID lcid, unsigned type, char *buf, int cch) { return GetLoca
  * INI files, read the way Windows reads them: sections and keys match without regard to case,
  * the first match wins, blanks around names and values are dropped, and one pair of quotes
  * around a value is removed. A missing file, section or key gives the default. Backslashes in
- * the path are taken as folder separators. Returns the number of characters copied.
+ * the path are taken as folder separators, and names match without regard to case. Returns the
+ * number of characters copied.
  */
 #include <stdio.h>
 #include <ctype.h>
@@ -94,6 +95,48 @@ static int copy_out(const char *value, char *buf, int size)
     return n;
 }
 
+/*
+ * Windows finds files without regard to case: a path that does not exist as written is looked up
+ * folder by folder, each name matched without regard to case (a name with no match, such as a
+ * file still to be made, is kept as written).
+ */
+#include <dirent.h>
+#include <unistd.h>
+
+static void match_case(char *path, size_t size)
+{
+    if (access(path, F_OK) == 0)
+        return;
+    char out[4096] = "";
+    char *rest = path, *name;
+    if (*rest == '/')
+        strcpy(out, "/");
+    while ((name = strsep(&rest, "/")) != NULL) {
+        if (!*name)
+            continue;
+        char dir[4096];
+        snprintf(dir, sizeof dir, "%s", *out ? out : ".");
+        char found[256];
+        snprintf(found, sizeof found, "%s", name);
+        char probe[4096];
+        snprintf(probe, sizeof probe, "%s%s%s", out, (*out && out[strlen(out) - 1] != '/') ? "/" : "", name);
+        if (access(probe, F_OK) != 0) {
+            DIR *d = opendir(dir);
+            struct dirent *e;
+            while (d && (e = readdir(d)) != NULL)
+                if (strcasecmp(e->d_name, name) == 0) {
+                    snprintf(found, sizeof found, "%s", e->d_name);
+                    break;
+                }
+            if (d)
+                closedir(d);
+        }
+        size_t n = strlen(out);
+        snprintf(out + n, sizeof out - n, "%s%s", (n && out[n - 1] != '/') ? "/" : "", found);
+    }
+    snprintf(path, size, "%s", out);
+}
+
 static int read_ini(const char *section, const char *key, char *out, int size, const char *path)
 {
     if (!section || !key)
@@ -103,6 +146,7 @@ static int read_ini(const char *section, const char *key, char *out, int size, c
     for (char *p = file; *p; p++)
         if (*p == '\\')
             *p = '/';
+    match_case(file, sizeof file);
     FILE *f = fopen(file, "r");
     if (!f)
         return -1;
@@ -237,3 +281,149 @@ unsigned GetPrivateProfileInt(const char *section, const char *key, int def, con
 
 /* The tree's overlay images: there is no native image list here, so each call is answered as done. */
 int ImageList_SetOverlayImage(intptr_t himl, int image, int overlay) { (void)himl; (void)image; (void)overlay; return 1; }
+
+/* A Windows path with backslashes as a Linux one. */
+static void unix_path(const char *in, char *out, size_t size)
+{
+    snprintf(out, size, "%s", in ? in : "");
+    for (char *p = out; *p; p++)
+        if (*p == '\\')
+            *p = '/';
+}
+
+/*
+ * INI files written the way Windows writes them: the key's line is replaced in its section (names
+ * matched without regard to case), or added at the section's end, or the section is added at the
+ * file's end; the file is made when missing. Returns nonzero when written.
+ */
+unsigned WritePrivateProfileStringA(const char *section, const char *key, const char *value, const char *path)
+{
+    if (!section || !key || !value)
+        return 0;
+    char file[4096];
+    unix_path(path, file, sizeof file);
+    match_case(file, sizeof file);
+    char *text = NULL;
+    size_t len = 0;
+    FILE *f = fopen(file, "r");
+    if (f) {
+        fseek(f, 0, SEEK_END);
+        len = (size_t)ftell(f);
+        fseek(f, 0, SEEK_SET);
+        text = malloc(len + 1);
+        len = fread(text, 1, len, f);
+        fclose(f);
+    } else {
+        text = malloc(1);
+    }
+    text[len] = 0;
+    f = fopen(file, "w");
+    if (!f) {
+        free(text);
+        return 0;
+    }
+    int in_section = 0, done = 0;
+    char *line = text;
+    while (*line) {
+        char *next = strchr(line, '\n');
+        size_t n = next ? (size_t)(next - line + 1) : strlen(line);
+        char copy[4096];
+        snprintf(copy, sizeof copy, "%.*s", (int)n, line);
+        char *s = trim(copy);
+        if (*s == '[') {
+            if (in_section && !done) {
+                fprintf(f, "%s=%s\n", key, value);
+                done = 1;
+            }
+            char *end = strchr(s, ']');
+            if (end)
+                *end = 0;
+            in_section = strcasecmp(trim(s + 1), section) == 0;
+        } else if (in_section && !done) {
+            char *eq = strchr(s, '=');
+            if (eq) {
+                *eq = 0;
+                if (strcasecmp(trim(s), key) == 0) {
+                    fprintf(f, "%s=%s\n", key, value);
+                    done = 1;
+                    line += n;
+                    continue;
+                }
+            }
+        }
+        fwrite(line, 1, n, f);
+        if (!next && n && line[n - 1] != '\n')
+            fputc('\n', f);
+        line += n;
+    }
+    if (!done) {
+        if (!in_section)
+            fprintf(f, "[%s]\n", section);
+        fprintf(f, "%s=%s\n", key, value);
+    }
+    fclose(f);
+    free(text);
+    return 1;
+}
+
+unsigned WritePrivateProfileString(const char *section, const char *key, const char *value, const char *path)
+{
+    return WritePrivateProfileStringA(section, key, value, path);
+}
+
+/*
+ * Libraries loaded by path (a native shared object may stand for a Windows DLL), and their
+ * functions by name; a decorated stdcall name such as "_name@12" is also looked up as "name".
+ * LoadLibraryEx takes the path in UTF-16 (CharSet.Unicode).
+ */
+#include <dlfcn.h>
+#include <stdint.h>
+
+static void *load_library(const uint16_t *wide)
+{
+    char path[4096];
+    size_t n = 0;
+    for (; wide && wide[n] && n < sizeof path - 1; n++)
+        path[n] = wide[n] == '\\' ? '/' : (char)(wide[n] < 0x80 ? wide[n] : '?');
+    path[n] = 0;
+    return dlopen(path, RTLD_NOW | RTLD_LOCAL);
+}
+
+void *LoadLibraryEx(const uint16_t *path, intptr_t file, unsigned flags) { (void)file; (void)flags; return load_library(path); }
+void *LoadLibraryExW(const uint16_t *path, intptr_t file, unsigned flags) { (void)file; (void)flags; return load_library(path); }
+
+void *GetProcAddress(void *module, const char *name)
+{
+    if (!module || !name)
+        return NULL;
+    void *p = dlsym(module, name);
+    if (!p && name[0] == '_') {
+        char plain[256];
+        snprintf(plain, sizeof plain, "%s", name + 1);
+        char *at = strchr(plain, '@');
+        if (at)
+            *at = 0;
+        p = dlsym(module, plain);
+    }
+    return p;
+}
+
+int FreeLibrary(void *module) { return module && dlclose(module) == 0; }
+
+/*
+ * A program started from its command line (Windows quoting, which the shell reads the same way
+ * for plain paths); it runs on without being waited for. Returns nonzero when started.
+ */
+#include <spawn.h>
+extern char **environ;
+
+int CreateProcess(const char *app, const char *cmdline, intptr_t pa, intptr_t ta, int inherit, int flags,
+                  intptr_t env, const char *dir, void *si, void *pi)
+{
+    (void)pa; (void)ta; (void)inherit; (void)flags; (void)env; (void)dir; (void)si; (void)pi;
+    char command[8192];
+    unix_path(cmdline && *cmdline ? cmdline : app, command, sizeof command);
+    char *argv[] = { "/bin/sh", "-c", command, NULL };
+    pid_t pid;
+    return posix_spawn(&pid, "/bin/sh", NULL, NULL, argv, environ) == 0;
+}
