@@ -427,3 +427,8 @@ int CreateProcess(const char *app, const char *cmdline, intptr_t pa, intptr_t ta
     pid_t pid;
     return posix_spawn(&pid, "/bin/sh", NULL, NULL, argv, environ) == 0;
 }
+
+/* The screen's device context and its resolution: one screen at 96 dots per inch (LOGPIXELSX 88, LOGPIXELSY 90). */
+int GetDC(intptr_t hwnd) { (void)hwnd; return 1; }
+int ReleaseDC(intptr_t hwnd, int hdc) { (void)hwnd; (void)hdc; return 1; }
+int GetDeviceCaps(int hdc, int index) { (void)hdc; return index == 88 || index == 90 ? 96 : 0; }
