@@ -36,6 +36,10 @@ namespace Suite.Tests
                 var field = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 Texts.Add(field != null ? (string)field.GetValue(f) : f.Text);
                 f.Tag = "answered";
+                // A dialog object shown again (Mono's file dialogs keep their form) is a new question.
+                EventHandler shown = null;
+                shown = delegate { if (!f.Visible) { f.Tag = null; f.VisibleChanged -= shown; } };
+                f.VisibleChanged += shown;
                 Action<Form> act = want as Action<Form>;
                 Button b = AllControls(f).OfType<Button>().FirstOrDefault(x => x.Text.Replace("&", "") == want as string);
                 // Posted, not run in the tick: what the answer opens next is answered by this timer too.

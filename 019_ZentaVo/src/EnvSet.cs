@@ -1,16 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Windows.Forms;
 
 namespace ZentaVo
 {
 	/// <summary>
 	/// The utility's settings: the folders (the engineering tool's projects and the parameter
 	/// files), the transfer checks, the operation log, the POUs and parameter attributes shown, and
-	/// whether they are kept in the project (the ppj's Env block) too. They are kept in ZentaVo.env
-	/// beside the program, one "name=value" line each, hidden POUs and attributes as "POU=name" and
-	/// "Attr=name" lines.
+	/// whether they are kept in the project (the ppj's Env block) too. They are kept in the user's
+	/// application data folder (ZentaVo/ZentaVo.env), one "name=value" line each, hidden POUs and
+	/// attributes as "POU=name" and "Attr=name" lines.
 	/// </summary>
 	public class EnvSet
 	{
@@ -44,7 +43,7 @@ namespace ZentaVo
 
 		public static string FilePath
 		{
-			get { return Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "ZentaVo.env"); }
+			get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ZentaVo", "ZentaVo.env"); }
 		}
 
 		public EnvSet()
@@ -85,6 +84,7 @@ namespace ZentaVo
 			};
 			m_lstHiddenPou.ForEach(s => lines.Add("POU=" + s));
 			m_lstHiddenAttr.ForEach(s => lines.Add("Attr=" + s));
+			Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
 			File.WriteAllLines(FilePath, lines.ToArray());
 		}
 

@@ -1,0 +1,149 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using ZentaVo;
+using Xunit;
+
+namespace Suite.Tests
+{
+    // 019 ZentaVo, started as its Main starts it, on a copy of the sample compiler output in
+    // stubs/samples/zentavo, with the controller link stand-in (stubs/dcilib).
+    public class ZentaVoTests
+    {
+        private static readonly string Samples = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/samples/zentavo"));
+
+        private static string Project()
+        {
+            string dir = TestDir.Make();
+            foreach (string f in Directory.GetFiles(Samples, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(dir, f.Substring(Samples.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(f, to);
+            }
+            return dir;
+        }
+
+        private static string[] Tree(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n.Text }.Concat(Tree(n.Nodes))).ToArray();
+        }
+
+        /// <summary>File → New on the sample, saved as Sample.ppj beside it.</summary>
+        private static string NewProject(ZentaVoSession t, string dir)
+        {
+            string ppj = Path.Combine(dir, "Sample.ppj");
+            t.Dialogs.Add(ZentaVoSession.File(Path.Combine(dir, "Sample.mwt"), "Open"), ZentaVoSession.File(ppj, "Save"));
+            t.Click("miNew");
+            return ppj;
+        }
+
+        [Fact]
+        public void StartsWithItsMenusTreePanelAndTheControllerConnected()
+        {
+            string[] menus = null;
+            int connection = -1;
+            bool tree = false;
+            ZentaVoSession.Run(t =>
+            {
+                menus = t.Form.Menu.MenuItems.Cast<MenuItem>().Where(m => m.Visible).Select(m => m.Text).ToArray();
+                tree = t.Get<TreeView>("m_treePrj").Visible;
+                connection = t.Get<SxInterface>("m_SxIf").ConnectionID;
+            });
+            Assert.Equal(new[] { "ファイル(&F)", "編集(&E)", "ツール(&T)", "ウィンドウ(&W)", "ヘルプ(&H)" }, menus);
+            Assert.True(tree);
+            Assert.True(connection >= 0);
+        }
+
+        [Fact]
+        public void NewBuildsTheTreeSaveAsWritesTheProjectOpenReadsItBackAndCloseAsksToSave()
+        {
+            string dir = Project(), ppj = null;
+            string[] tree = null, reopened = null, closed = null;
+            ZentaVoSession s = ZentaVoSession.Run(t =>
+            {
+                ppj = NewProject(t, dir);
+                tree = Tree(t.Get<TreeView>("m_treePrj").Nodes);
+                t.Dialogs.Add(ZentaVoSession.File(ppj, "Open"));
+                t.Click("miOpen");
+                reopened = Tree(t.Get<TreeView>("m_treePrj").Nodes);
+                t.Form.SetPrjModified();
+                File.Delete(ppj);
+                t.Dialogs.Add("Yes");
+                t.Click("miClose");
+                closed = Tree(t.Get<TreeView>("m_treePrj").Nodes);
+            });
+            Assert.Equal(new[] { "Sample.mwt", "Config1", "Res1", "DEFAULT", "Main", "MainInst", "MotorCtl", "Motor1", "Motor2" }, tree);
+            Assert.Equal(tree, reopened);
+            Assert.Empty(closed);
+            // Yes to the question saved the project again.
+            Assert.Equal(4, s.Dialogs.Texts.Count);
+            Assert.Contains("DEFAULT.MainInst.Motor2", File.ReadAllText(ppj));
+        }
+
+        [Fact]
+        public void ExportWritesACsvPerPouImportReadsItBackAndAnUnknownPouStops()
+        {
+            string dir = Project(), param = TestDir.Make();
+            string exported = null;
+            ZentaVoSession s = ZentaVoSession.Run(t =>
+            {
+                NewProject(t, dir);
+                t.Dialogs.Add("Yes", "OK");
+                t.Click("miExport");
+                exported = File.ReadAllText(Path.Combine(param, "MotorCtl.CSV"));
+                File.WriteAllText(Path.Combine(param, "MotorCtl.CSV"), exported.Replace("Motor1,VAR INPUT,Speed,,", "Motor1,VAR INPUT,Speed,1500,"));
+                t.Dialogs.Add(ZentaVoSession.File(Path.Combine(param, "MotorCtl.CSV"), "Open"), "OK");
+                t.Click("miInport");
+                File.WriteAllText(Path.Combine(param, "Other.CSV"), exported.Replace("MotorCtl", "PumpCtl"));
+                t.Dialogs.Add(ZentaVoSession.File(Path.Combine(param, "Other.CSV"), "Open"), "OK");
+                t.Click("miInport");
+                t.Click("miSave");
+            }, "ParamFolder=" + param);
+            Assert.StartsWith("N0,POU名称,インスタンス名", exported);
+            Assert.Contains("1,MotorCtl,DEFAULT.MainInst.Motor1,VAR INPUT,Speed,,INT", exported);
+            Assert.Contains(s.Dialogs.Texts, m => m.Contains("PumpCtl"));
+            // The value imported for Motor1 is in the project saved after it.
+            Assert.Contains(",1500,", File.ReadAllText(Path.Combine(dir, "Sample.ppj")));
+        }
+
+        [Fact]
+        public void SettingsDialogsAboutWindowMenuAndTheTreeFoldButton()
+        {
+            string dir = Project(), param = TestDir.Make();
+            string config = null, version = null, windows = null, fold = null;
+            int connection = -1, folded = 0, width = 0;
+            ZentaVoSession.Run(t =>
+            {
+                t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "txtParam").Text = param; FormDriver.Click(f, "btnOK"); }));
+                t.Click("miFolder");
+                t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "txtConfig").Text = "Other.ini"; FormDriver.Click(f, "btnOK"); }));
+                t.Click("miPLC");
+                config = t.Form.m_frmSx.ConnectConfig;
+                connection = t.Get<SxInterface>("m_SxIf").ConnectionID;
+                t.Dialogs.Add((Action<Form>)(f => { version = FormDriver.Get<Label>(f, "lblVersion").Text; ((Button)f.AcceptButton).PerformClick(); }));
+                t.Click("miAbout");
+
+                NewProject(t, dir);
+                t.Get<MenuItem>("miSelectFB").MenuItems[0].PerformClick();
+                // The Window menu lists the open editors when it opens.
+                typeof(MenuItem).GetMethod("OnPopup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(t.Get<MenuItem>("miWindow"), new object[] { EventArgs.Empty });
+                windows = string.Join(",", t.Get<MenuItem>("miWindow").MenuItems.Cast<MenuItem>().Select(m => m.Text));
+
+                Panel tree = t.Get<Panel>("pnlTrV");
+                width = tree.Width;
+                t.Get<Button>("btnTrVShrink").PerformClick();
+                folded = tree.Width;
+                fold = t.Get<Button>("btnTrVShrink").Text;
+            });
+            Assert.Contains("ParamFolder=" + param, File.ReadAllLines(EnvSet.FilePath));
+            Assert.Equal("Other.ini", config);
+            Assert.True(connection >= 0);
+            Assert.False(string.IsNullOrEmpty(version));
+            Assert.Contains("&1 Main", windows);
+            Assert.True(folded < width);
+            Assert.Equal("+", fold);
+        }
+    }
+}
