@@ -153,7 +153,7 @@ namespace Suite.Tests
             args = args.Select(a => a.Replace("{catalogue}", Path.Combine(Bin, "productInfo.xml")).Replace("{config}", config)).ToArray();
             ProcessStartInfo psi = new ProcessStartInfo("mono", "CnfTools.exe " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
             {
-                WorkingDirectory = Bin, UseShellExecute = false, RedirectStandardError = true,
+                WorkingDirectory = Bin, UseShellExecute = false,
             };
             using (Process p = Process.Start(psi))
             {
@@ -162,7 +162,7 @@ namespace Suite.Tests
                 if (window)
                     p.Kill();
                 else
-                    Assert.Equal("", p.StandardError.ReadToEnd());
+                    Assert.Equal(0, p.ExitCode);
             }
         }
     }

@@ -11,7 +11,7 @@ namespace Suite.Tests
     // stubs/samples/zentavo, with the controller link stand-in (stubs/dcilib).
     public class ZentaVoTests
     {
-        private static readonly string Samples = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/samples/zentavo"));
+        private static readonly string Samples = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/samples/zentavo"));
 
         private static string Project()
         {
