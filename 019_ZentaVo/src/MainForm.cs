@@ -1165,13 +1165,13 @@ namespace ZentaVo
 			string sPath = m_VarEnum.D300WinResourcePath;
 			// D300WinResourcePath ends in "\", so five cuts drop the empty tail and then four
 			// folder levels. For example, "D:\P\Prj\C\R\S\" becomes "D:\P\Prj", and the project
-			// file looked for is "D:\P\Prj.mwt". A path with fewer than five "\" makes LastIndexOf
-			// return -1, and Substring then throws.
+			// file looked for is "D:\P\Prj.mwt". Either separator counts, as the folders of a path
+			// read on Linux end in "/".
 			int	iEndIndex = 0;
 			//mwtまでのパスを作る
 			for (int iLoop = 0; iLoop < 5; iLoop ++)
 			{
-				iEndIndex = sPath.LastIndexOf(@"\");
+				iEndIndex = sPath.LastIndexOfAny(new char[] { '\\', '/' });
 				sPath = sPath.Substring(0, iEndIndex);
 			}
 			CloseAllWindows();

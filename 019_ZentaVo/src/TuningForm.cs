@@ -2004,7 +2004,7 @@ namespace ZentaVo
 			// 変更不可のパラメータならここで終了
 			if(1 == iCol)
 			{
-				string strChangeable = m_lstVarInf.GetItem(iRow-1).Changeable;
+				string strChangeable = GetDisplayedItem(iRow).Changeable;
 				if(!m_frmMain.m_EnvSet.CheckChangeable(strChangeable))
 				{
 					txtGridEdit.Visible = false;
@@ -2027,6 +2027,23 @@ namespace ZentaVo
 			axMSFlexGrid1.ScrollBars = MSFlexGridLib.ScrollBarsSettings.flexScrollBarNone;
 		}
 
+		/// <summary>
+		/// The variable in grid row iRow (from 1): the grid holds only the variables whose
+		/// attribute is displayed, in list order.
+		/// </summary>
+		private VarInf GetDisplayedItem(int iRow)
+		{
+			for (int i = 0; i < m_lstVarInf.Count; i++)
+			{
+				VarInf tgtVarInf = m_lstVarInf.GetItem(i);
+				if (m_frmMain.m_EnvSet.ParamAttrDisplayed(VarTypes.TranslateVarType(tgtVarInf.BlockType)) && --iRow == 0)
+				{
+					return tgtVarInf;
+				}
+			}
+			return null;
+		}
+
         /// <summary>
         /// txtGridEditでEnterkeyが押された時の処理
         /// </summary>
@@ -2044,7 +2061,7 @@ namespace ZentaVo
 				if(1 == iCol)
 				{
                     // パラメータ値を設定
-					if(m_lstVarInf.SetNewParamValue(m_lstVarInf.GetItem(iRow-1).Name, ref strValue))
+					if(m_lstVarInf.SetNewParamValue(GetDisplayedItem(iRow).Name, ref strValue))
 					{
 						// データ格納
 						axMSFlexGrid1.Text = strValue;

@@ -145,5 +145,92 @@ namespace Suite.Tests
             Assert.True(folded < width);
             Assert.Equal("+", fold);
         }
+
+        /// <summary>Types a value into a cell of the editor's grid, as a user does.</summary>
+        private static void Type(DataGridView grid, int row, int col, string text)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[col];
+            grid.BeginEdit(true);
+            grid.EditingControl.Text = text;
+            grid.EndEdit();
+            Application.DoEvents();
+        }
+
+        private static string[] Column(DataGridView grid, int col)
+        {
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToString(r.Cells[col].Value)).ToArray();
+        }
+
+        [Fact]
+        public void EditorEditsAValueRefusesOneOutOfRangeWritesAndReadAllReadsItBack()
+        {
+            string dir = Project();
+            string[] before = null, read = null, edited = null, after = null;
+            ZentaVoSession s = ZentaVoSession.Run(t =>
+            {
+                NewProject(t, dir);
+                // Edit → POU select → MotorCtl (the second POU).
+                t.Get<MenuItem>("miSelectFB").MenuItems[1].PerformClick();
+                Form editor = t.Form.MdiChildren.Single(f => f.Name == "EditorForm");
+                DataGridView grid = FormDriver.Get<DataGridView>(editor, "grid");
+                before = Column(grid, 5);
+                FormDriver.Get<ToolStripButton>(editor, "btnRead").PerformClick();
+                read = Column(grid, 5);
+                t.Dialogs.Add("OK");
+                Type(grid, 0, 5, "99999");
+                Type(grid, 0, 5, "1500");
+                Type(grid, 5, 5, "2.5");
+                edited = Column(grid, 5);
+                t.Dialogs.Add("OK");
+                FormDriver.Get<ToolStripButton>(editor, "btnWrite").PerformClick();
+            });
+            Assert.All(before, v => Assert.Equal("", v));
+            Assert.All(read, v => Assert.Equal("0", v));
+            Assert.Equal(new[] { "1500", "0", "0", "0", "0", "2.5", "0", "0" }, edited);
+            Assert.Contains(s.Dialogs.Texts, m => m.Contains("99999"));
+            Assert.Contains("書込を実行します。", s.Dialogs.Texts);
+            // The controller (stubs/dcilib, kept for the process) holds the values written: a new
+            // project's Edit → Read All reads them.
+            ZentaVoSession.Run(t =>
+            {
+                NewProject(t, Project());
+                t.Get<MenuItem>("miSelectFB").MenuItems[1].PerformClick();
+                t.Dialogs.Add("OK");
+                t.Click("miReadAll");
+                after = Column(FormDriver.Get<DataGridView>(t.Form.MdiChildren.Single(), "grid"), 5);
+            });
+            Assert.Equal(edited, after);
+        }
+
+        [Fact]
+        public void WriteAllSendsEveryInstanceAndRebuildKeepsTheValues()
+        {
+            string dir = Project();
+            string[] written = null, rebuilt = null;
+            string ppj = null, failed = null;
+            ZentaVoSession s = ZentaVoSession.Run(t =>
+            {
+                ppj = NewProject(t, dir);
+                t.Get<MenuItem>("miSelectFB").MenuItems[1].PerformClick();
+                DataGridView grid = FormDriver.Get<DataGridView>(t.Form.MdiChildren.Single(), "grid");
+                Type(grid, 4, 5, "77");
+                // The instance whose other values, still empty, differ from what the controller
+                // reads back after the write is listed as failed.
+                t.Dialogs.Add("OK", (Action<Form>)(f => { failed = string.Join(",", FormDriver.Get<ListBox>(f, "lstBoxPOUs").Items.Cast<object>()); FormDriver.Click(f, "btnOK"); }));
+                t.Click("miWriteAll");
+                written = Column(grid, 5);
+                // File → Rebuild: saved first (OK), re-read from the compiler output, saved and reopened.
+                t.Dialogs.Add("OK");
+                t.Click("miReconfig");
+                t.Get<MenuItem>("miSelectFB").MenuItems[1].PerformClick();
+                rebuilt = Column(FormDriver.Get<DataGridView>(t.Form.MdiChildren.Single(), "grid"), 5);
+            });
+            Assert.Equal("MotorCtl", failed);
+            Assert.Equal("77", written[4]);
+            // Rebuild kept the value set, and the values the write's check read back.
+            Assert.Equal("77", rebuilt[4]);
+            Assert.Equal("0000", rebuilt[6]);
+            Assert.Contains("DEFAULT.MainInst.Motor2", File.ReadAllText(ppj));
+        }
     }
 }
