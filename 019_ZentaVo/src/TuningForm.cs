@@ -170,6 +170,12 @@ namespace ZentaVo
 			// Windows フォーム デザイナ サポートに必要です。
 			//
 			InitializeComponent();
+			// The buttons' image list (anchor off, on) has no stream in the resources (Mono writes
+			// none), so its two images are blank placeholders made here.
+			if (0 == imglstForBTN.Images.Count)
+			{
+				imglstForBTN.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(8, 8), new System.Drawing.Bitmap(8, 8) });
+			}
 			Text = lstVarInf.FBName;
 
 			m_frmMain  = frmMain;

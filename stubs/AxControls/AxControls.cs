@@ -11,13 +11,14 @@ using System.Windows.Forms;
 namespace AxRalvaRel
 {
     /// <summary>
-    /// A line graph of up to 9 series, 450 points across in 15 divisions, Y from 0 to lMaxY (values
-    /// outside are clipped), with a vertical cursor at CursorPos when bCursor is set.
+    /// A line graph of series 1 to 9 (9 is the caller's anchor line; 0 is accepted and never drawn),
+    /// 450 points across in 15 divisions, Y from 0 to lMaxY (values outside are clipped), with a
+    /// vertical cursor at CursorPos when bCursor is set.
     /// </summary>
     public class AxGraphCtl : Control, ISupportInitialize
     {
-        private const int Points = 450, Series = 9;
-        private static readonly Color[] Colors = { Color.Red, Color.Blue, Color.Green, Color.Magenta, Color.DarkOrange, Color.Teal, Color.Brown, Color.Purple, Color.Black };
+        private const int Points = 450, Series = 10;
+        private static readonly Color[] Colors = { Color.Red, Color.Blue, Color.Green, Color.Magenta, Color.DarkOrange, Color.Teal, Color.Brown, Color.Purple, Color.Black, Color.Gray };
         private readonly List<float>[] data = new List<float>[Series];
         private readonly bool[] enabled = new bool[Series];
         private int cursor;
@@ -42,21 +43,20 @@ namespace AxRalvaRel
             set { cursor = Math.Max(0, Math.Min(Points, value)); Invalidate(); }
         }
 
-        /// <summary>Series n (1-based) on or off.</summary>
-        public void Enable(int n, int on) { enabled[n - 1] = on != 0; Invalidate(); }
+        public void Enable(int n, int on) { enabled[n] = on != 0; Invalidate(); }
 
-        /// <summary>The colour of series n (0-based).</summary>
+        /// <summary>The colour of series n + 1.</summary>
         public Color get_clrGraph(int n) { return Colors[n % Series]; }
 
         public void AppendData(int n, float y)
         {
-            List<float> d = data[n - 1];
+            List<float> d = data[n];
             if (d.Count == Points)
                 d.RemoveAt(0);
             d.Add(y);
         }
 
-        public void ClearData(int n) { data[n - 1].Clear(); }
+        public void ClearData(int n) { data[n].Clear(); }
 
         public void ClearAllData()
         {
@@ -78,11 +78,11 @@ namespace AxRalvaRel
                     e.Graphics.DrawLine(grid, i * w / 15, 0, i * w / 15, h);
             e.Graphics.DrawRectangle(Pens.Gray, 0, 0, w, h);
             Func<float, float> y = v => h - Math.Max(0, Math.Min(lMaxY, v)) * h / Math.Max(1, lMaxY);
-            for (int s = 0; s < Series; s++)
+            for (int s = 1; s < Series; s++)
             {
                 if (!enabled[s] || data[s].Count < 2)
                     continue;
-                using (Pen pen = new Pen(Colors[s]))
+                using (Pen pen = new Pen(get_clrGraph(s - 1)))
                     for (int i = 1; i < data[s].Count; i++)
                         e.Graphics.DrawLine(pen, (i - 1) * w / (float)Points, y(data[s][i - 1]), i * w / (float)Points, y(data[s][i]));
             }

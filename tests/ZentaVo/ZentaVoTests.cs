@@ -232,5 +232,67 @@ namespace Suite.Tests
             Assert.Equal("0000", rebuilt[6]);
             Assert.Contains("DEFAULT.MainInst.Motor2", File.ReadAllText(ppj));
         }
+
+        private static void Invoke(object target, string method, params object[] args)
+        {
+            target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+        }
+
+        [Fact]
+        public void TuneSetsAValueSamplesTheGraphAndSavesTheSamples()
+        {
+            string dir = Project(), param = TestDir.Make(), csv = Path.Combine(param, "samples.CSV");
+            string[] values = null, set = null;
+            int samples = 0;
+            ZentaVoSession.Run(t =>
+            {
+                NewProject(t, dir);
+                // The tree's Tune command on the instance Motor1.
+                TreeView tree = t.Get<TreeView>("m_treePrj");
+                tree.SelectedNode = AllNodes(tree.Nodes).First(n => n.Text == "Motor1");
+                Application.DoEvents();
+                MenuItem tune = ((Menu)tree.ContextMenu).MenuItems.Cast<MenuItem>().Last();
+                tune.PerformClick();
+                Form tuning = t.Form.MdiChildren.Single(f => f is TuningForm);
+                var grid = FormDriver.Get<AxMSFlexGridLib.AxMSFlexGrid>(tuning, "axMSFlexGrid1");
+                Application.DoEvents();
+                values = Enumerable.Range(1, 4).Select(r => grid.get_TextMatrix(r, 1)).ToArray();
+                // Speed gets 300 and graph 1; then Set writes, checks and reads back.
+                TextBox edit = FormDriver.Get<TextBox>(tuning, "txtGridEdit");
+                foreach (var cell in new[] { Tuple.Create(1, "300"), Tuple.Create(3, "1") })
+                {
+                    grid.Row = 1;
+                    grid.Col = cell.Item1;
+                    edit.Text = cell.Item2;
+                    Invoke(tuning, "txtGridEdit_KeyPress", edit, new KeyPressEventArgs('\r'));
+                }
+                t.Dialogs.Add("OK");
+                FormDriver.Click(tuning, "btnSet");
+                set = Enumerable.Range(1, 4).Select(r => grid.get_TextMatrix(r, 1)).ToArray();
+                // Start sampling every second for a while, then stop and save the samples.
+                FormDriver.Get<NumericUpDown>(tuning, "updSample").Value = 1;
+                FormDriver.Click(tuning, "btnRestart");
+                DateTime end = DateTime.Now.AddSeconds(3.5);
+                while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                FormDriver.Click(tuning, "btnStop");
+                samples = (int)typeof(TuningForm).GetField("m_iDataCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tuning);
+                t.Dialogs.Add(ZentaVoSession.File(csv, "Save"));
+                FormDriver.Click(tuning, "btnSave");
+            }, "ParamFolder=" + param);
+            // Opening read the values (a new project holds none; other tests may have written some).
+            Assert.All(values, v => Assert.NotEqual("", v));
+            Assert.Equal(new[] { "300", "0", "0", "0" }, set);
+            Assert.True(samples >= 2, samples.ToString());
+            // The saved samples: the graphed name, then one value a sample, moving about 300.
+            string[] lines = File.ReadAllLines(csv);
+            Assert.Equal("Speed", lines[0]);
+            Assert.Equal(samples, lines.Length - 1);
+            Assert.All(lines.Skip(1), l => Assert.InRange(double.Parse(l, System.Globalization.CultureInfo.InvariantCulture), 289.0, 311.0));
+        }
+
+        private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
+        }
     }
 }
