@@ -290,6 +290,63 @@ namespace Suite.Tests
             Assert.All(lines.Skip(1), l => Assert.InRange(double.Parse(l, System.Globalization.CultureInfo.InvariantCulture), 289.0, 311.0));
         }
 
+        [Fact]
+        public void TuningCursorMeasureAndGraphSettingsSavedToThePtdAndTheProject()
+        {
+            string dir = Project(), param = TestDir.Make(), ptd = Path.Combine(param, "Panel1.ptd");
+            string ppj = null, anchored = null, measured = null;
+            int cursor0 = 0, cursor1 = 0;
+            ZentaVoSession.Run(t =>
+            {
+                ppj = NewProject(t, dir);
+                TreeView tree = t.Get<TreeView>("m_treePrj");
+                tree.SelectedNode = AllNodes(tree.Nodes).First(n => n.Text == "Motor2");
+                Application.DoEvents();
+                ((Menu)tree.ContextMenu).MenuItems.Cast<MenuItem>().Last().PerformClick();
+                Form tuning = t.Form.MdiChildren.Single(f => f is TuningForm);
+                var grid = FormDriver.Get<AxMSFlexGridLib.AxMSFlexGrid>(tuning, "axMSFlexGrid1");
+                var graph = FormDriver.Get<AxRalvaRel.AxGraphCtl>(tuning, "axGraphCtl1");
+                TextBox edit = FormDriver.Get<TextBox>(tuning, "txtGridEdit");
+                grid.Row = 2;
+                grid.Col = 3;
+                edit.Text = "1";
+                Invoke(tuning, "txtGridEdit_KeyPress", edit, new KeyPressEventArgs('\r'));
+                FormDriver.Get<NumericUpDown>(tuning, "updSample").Value = 1;
+                FormDriver.Click(tuning, "btnRestart");
+                DateTime end = DateTime.Now.AddSeconds(3.5);
+                while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                FormDriver.Click(tuning, "btnStop");
+                // Measure anchors at the cursor; the cursor buttons move it and the difference shows.
+                FormDriver.Click(tuning, "btnMeasurement");
+                anchored = FormDriver.Get<Label>(tuning, "lblMeasurement").Text;
+                cursor0 = graph.CursorPos;
+                FormDriver.Click(tuning, "btnRight");
+                FormDriver.Click(tuning, "btnRight");
+                cursor1 = graph.CursorPos;
+                measured = FormDriver.Get<Label>(tuning, "lblMeasurement").Text;
+                // Graph settings: samples taken are not kept (No), then the panel file is named.
+                Action<Form> fileOrNo = f =>
+                {
+                    if (Dialogs.AllControls(f).OfType<ComboBox>().Any())
+                        ZentaVoSession.File(ptd, "Save")(f);
+                    else
+                        Dialogs.AllControls(f).OfType<Button>().First(b => b.Text == "No").PerformClick();
+                };
+                t.Dialogs.Add(fileOrNo, fileOrNo);
+                FormDriver.Click(tuning, "btnPanelSet");
+                t.Click("miSave");
+            }, "ParamFolder=" + param);
+            Assert.Equal("0", anchored);
+            Assert.Equal(cursor0 + 2, cursor1);
+            Assert.Equal("4.00", measured);
+            // The panel: the names, the graph numbers (Gain on graph 1), the scales and the period.
+            Assert.Equal(new[] { "Speed,Gain,Mode,Actual", "0,1,0,0" }, File.ReadAllLines(ptd).Take(2));
+            Assert.Equal("1", File.ReadAllLines(ptd)[3]);
+            string project = File.ReadAllText(ppj).Replace("\r\n", "\n");
+            string motor2 = project.Substring(project.IndexOf("DEFAULT.MainInst.Motor2"));
+            Assert.Contains("\nPanel1\n", motor2.Substring(0, motor2.IndexOf("====")));
+        }
+
         private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(AllNodes(n.Nodes)));
