@@ -189,6 +189,8 @@ namespace Suite.Tests
             Assert.Equal(new[] { "1500", "0", "0", "0", "0", "2.5", "0", "0" }, edited);
             Assert.Contains(s.Dialogs.Texts, m => m.Contains("99999"));
             Assert.Contains("書込を実行します。", s.Dialogs.Texts);
+            // The operation log (on by default) has the change, in the project's log folder.
+            Assert.Contains(File.ReadAllLines(Path.Combine(dir, "Sample_Log", "MotorCtl.log")), l => l.Contains("DEFAULT.MainInst.Motor1,Speed") && l.Contains(",1500,"));
             // The controller (stubs/dcilib, kept for the process) holds the values written: a new
             // project's Edit → Read All reads them.
             ZentaVoSession.Run(t =>
@@ -203,14 +205,21 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void WriteAllSendsEveryInstanceAndRebuildKeepsTheValues()
+        public void WriteAllSendsEveryInstanceAndRebuildKeepsValuesAndComments()
         {
-            string dir = Project();
-            string[] written = null, rebuilt = null;
+            string dir = Project(), param = TestDir.Make();
+            string[] written = null, rebuilt = null, comments = null;
             string ppj = null, failed = null;
             ZentaVoSession s = ZentaVoSession.Run(t =>
             {
                 ppj = NewProject(t, dir);
+                // A comment for Speed, given through Export and Import.
+                t.Dialogs.Add("Yes", "OK");
+                t.Click("miExport");
+                string csv = Path.Combine(param, "MotorCtl.CSV");
+                File.WriteAllText(csv, File.ReadAllText(csv).Replace("1,MotorCtl,,VAR INPUT,Speed,,INT,,,", "1,MotorCtl,,VAR INPUT,Speed,,INT,,Set point,"));
+                t.Dialogs.Add(ZentaVoSession.File(csv, "Open"), "OK");
+                t.Click("miInport");
                 t.Get<MenuItem>("miSelectFB").MenuItems[1].PerformClick();
                 DataGridView grid = FormDriver.Get<DataGridView>(t.Form.MdiChildren.Single(), "grid");
                 Type(grid, 4, 5, "77");
@@ -224,12 +233,14 @@ namespace Suite.Tests
                 t.Click("miReconfig");
                 t.Get<MenuItem>("miSelectFB").MenuItems[1].PerformClick();
                 rebuilt = Column(FormDriver.Get<DataGridView>(t.Form.MdiChildren.Single(), "grid"), 5);
-            });
+                comments = Column(FormDriver.Get<DataGridView>(t.Form.MdiChildren.Single(), "grid"), 8);
+            }, "ParamFolder=" + param);
             Assert.Equal("MotorCtl", failed);
             Assert.Equal("77", written[4]);
             // Rebuild kept the value set, and the values the write's check read back.
             Assert.Equal("77", rebuilt[4]);
             Assert.Equal("0000", rebuilt[6]);
+            Assert.Equal("Set point", comments[0]);
             Assert.Contains("DEFAULT.MainInst.Motor2", File.ReadAllText(ppj));
         }
 
