@@ -18,7 +18,8 @@ namespace ZentaVo
 		private readonly Button btnOK = new Button { Name = "btnOK", Text = "OK", Location = new Point(214, 104), DialogResult = DialogResult.OK };
 		private readonly Button btnCancel = new Button { Name = "btnCancel", Text = "キャンセル", Location = new Point(295, 104), DialogResult = DialogResult.Cancel };
 
-		public string ConnectConfig = "DciLib.ini";
+		/// <summary>Empty for the link's default settings.</summary>
+		public string ConnectConfig = "";
 		public int DataSize = c_iLimitedDataSize;
 
 		public bool EnvSaveToPrj

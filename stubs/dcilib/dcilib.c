@@ -5,13 +5,16 @@
  * data type, which the caller changes between reads. A read gives back the text last written, or
  * 0 (an empty string for a string variable, data type with 0x80 or 0x09); the second read, which
  * the tuning graph samples, adds a value that changes with time to numbers. Values come back each
- * followed by a comma; strings are marked with '!'. All calls answer 0 when done.
+ * followed by a comma; strings are marked with '!'. All calls answer 0 when done. A connection
+ * to a communication settings file that does not exist fails (2), and reads and writes without a
+ * connection fail (3); no name means the default link.
  */
 #include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include <string.h>
 #include <time.h>
+#include <unistd.h>
 
 #define CODE 14
 #define MAXVARS 8192
@@ -49,13 +52,22 @@ static int is_string(const char *code)
 
 int DciInit(int mode) { (void)mode; return 0; }
 int DciExit(void) { return 0; }
-int DciConnectConfig(const char *conf, int *id) { (void)conf; connected = 1; *id = 1; return 0; }
+int DciConnectConfig(const char *conf, int *id)
+{
+    if (conf && *conf && access(conf, F_OK) != 0)
+        return 2;
+    connected = 1;
+    *id = 1;
+    return 0;
+}
 int DciDisconnectConfig(int id) { (void)id; connected = 0; return 0; }
 int DciSetLimitLcmdDatasize(int id, int size) { (void)id; (void)size; return 0; }
 
 static int read_variables(int id, const char *codes, char *csv, int *n, int moving)
 {
     (void)id;
+    if (!connected)
+        return 3;
     size_t cap = 40960, len = 0;
     csv[0] = 0;
     int count = (int)(strlen(codes) / CODE);
@@ -84,6 +96,8 @@ int DciReadVariables2(int id, const char *codes, char *csv, int *n) { return rea
 int DciWriteVariables(int id, const char *codes, const char *csv, int *n)
 {
     (void)id;
+    if (!connected)
+        return 3;
     int count = (int)(strlen(codes) / CODE);
     const char *p = csv;
     for (int i = 0; i < count; i++) {

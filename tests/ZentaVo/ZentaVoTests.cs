@@ -244,6 +244,22 @@ namespace Suite.Tests
             Assert.Contains("DEFAULT.MainInst.Motor2", File.ReadAllText(ppj));
         }
 
+        [Fact]
+        public void ACommunicationErrorIsLoggedInTheProjectsLogFolder()
+        {
+            string dir = Project();
+            ZentaVoSession.Run(t =>
+            {
+                NewProject(t, dir);
+                // Communication settings that do not exist: the link is lost, and Read All fails.
+                t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "txtConfig").Text = Path.Combine(dir, "missing.ini"); FormDriver.Click(f, "btnOK"); }));
+                t.Click("miPLC");
+                t.Dialogs.Add("OK", "OK");
+                t.Click("miReadAll");
+            });
+            Assert.Contains(File.ReadAllLines(Path.Combine(dir, "Sample_Log", "CommError.log")), l => l.Contains("Read") && l.Contains("CommErrorCode="));
+        }
+
         private static void Invoke(object target, string method, params object[] args)
         {
             target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
