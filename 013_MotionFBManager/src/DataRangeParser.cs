@@ -45,61 +45,61 @@ namespace MotionFBManager
 
             }
 
-            DataShape datashape = DataShape.Invalid;
+            DataShape datashape = DataShape.None;
             switch (datatypeTrim)
             {
                 case "BOOL":
-                    datashape = MnemLib.DataShape.BOOL;
+                    datashape = MnemLib.DataShape.XB;
                     break;
 
                 case "INT":
-                    datashape = MnemLib.DataShape.INT;
+                    datashape = MnemLib.DataShape.WI;
                     break;
 
                 case "DINT":
-                    datashape = MnemLib.DataShape.DINT;
+                    datashape = MnemLib.DataShape.DI;
                     break;
 
                 case "UINT":
-                    datashape = MnemLib.DataShape.UINT;
+                    datashape = MnemLib.DataShape.WU;
                     break;
 
                 case "UDINT":
-                    datashape = MnemLib.DataShape.UDINT;
+                    datashape = MnemLib.DataShape.DU;
                     break;
 
                 case "REAL":
-                    datashape = MnemLib.DataShape.REAL;
+                    datashape = MnemLib.DataShape.DR;
                     break;
 
                 case "TIME":
-                    datashape = MnemLib.DataShape.TIME;
+                    datashape = MnemLib.DataShape.DT;
                     break;
 
                 case "DATE":
-                    datashape = MnemLib.DataShape.DATE;
+                    datashape = MnemLib.DataShape.DD;
                     break;
 
                 case "TIME_OF_DAY":
                 case "TOD":
-                    datashape = MnemLib.DataShape.TOD;
+                    datashape = MnemLib.DataShape.DH;
                     break;
 
                 case "DATE_AND_TIME":
                 case "DT":
-                    datashape = MnemLib.DataShape.DT;
+                    datashape = MnemLib.DataShape.DM;
                     break;
 
                 case "WORD":
-                    datashape = MnemLib.DataShape.WORD;
+                    datashape = MnemLib.DataShape.WB;
                     break;
 
                 case "DWORD":
-                    datashape = MnemLib.DataShape.DWORD;
+                    datashape = MnemLib.DataShape.DB;
                     break;
 
                 default:
-                    datashape = MnemLib.DataShape.Invalid;
+                    datashape = MnemLib.DataShape.None;
                     break;
             }
 
@@ -112,7 +112,7 @@ namespace MotionFBManager
             }
             // The parsed value is not used; only success matters here.
             uint Val = 0;
-            return convertdata.TryParse(textTrim, ref Val);
+            return convertdata.TryParse(textTrim, out Val);
         }
 
         /// <summary>
@@ -144,61 +144,61 @@ namespace MotionFBManager
 
             }
 
-            DataShape datashape = DataShape.Invalid;
+            DataShape datashape = DataShape.None;
             switch (datatypeTrim)
             {
                 case "BOOL":
-                    datashape = DataShape.BOOL;
+                    datashape = DataShape.XB;
                     break;
 
                 case "INT":
-                    datashape = DataShape.INT;
+                    datashape = DataShape.WI;
                     break;
 
                 case "DINT":
-                    datashape = DataShape.DINT;
+                    datashape = DataShape.DI;
                     break;
 
                 case "UINT":
-                    datashape = DataShape.UINT;
+                    datashape = DataShape.WU;
                     break;
 
                 case "UDINT":
-                    datashape = DataShape.UDINT;
+                    datashape = DataShape.DU;
                     break;
 
                 case "REAL":
-                    datashape = DataShape.REAL;
+                    datashape = DataShape.DR;
                     break;
 
                 case "TIME":
-                    datashape = DataShape.TIME;
+                    datashape = DataShape.DT;
                     break;
 
                 case "DATE":
-                    datashape = DataShape.DATE;
+                    datashape = DataShape.DD;
                     break;
 
                 case "TIME_OF_DAY":
                 case "TOD":
-                    datashape = DataShape.TOD;
+                    datashape = DataShape.DH;
                     break;
 
                 case "DATE_AND_TIME":
                 case "DT":
-                    datashape = DataShape.DT;
+                    datashape = DataShape.DM;
                     break;
 
                 case "WORD":
-                    datashape = DataShape.WORD;
+                    datashape = DataShape.WB;
                     break;
 
                 case "DWORD":
-                    datashape = DataShape.DWORD;
+                    datashape = DataShape.DB;
                     break;
 
                 default:
-                    datashape = DataShape.Invalid;
+                    datashape = DataShape.None;
                     break;
             }
 
@@ -212,15 +212,15 @@ namespace MotionFBManager
             uint LowVal = 0;
             uint settingVal = 0;
 
-            if (!convertdata.TryParse(upTextTrim, ref UpVal))
+            if (!convertdata.TryParse(upTextTrim, out UpVal))
             {
                 return false;
             }
-            if (!convertdata.TryParse(lowTextTrim, ref LowVal))
+            if (!convertdata.TryParse(lowTextTrim, out LowVal))
             {
                 return false;
             }
-            if (!convertdata.TryParse(settingTextTrim, ref settingVal))
+            if (!convertdata.TryParse(settingTextTrim, out settingVal))
             {
                 return false;
             }

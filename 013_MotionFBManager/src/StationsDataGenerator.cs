@@ -1,7 +1,7 @@
 using System;
-using SysconfigInfo.SysconfigAccessor;
+using static SysconfigInfo.SysconfigAccessor;
 using SysconfigInfo;
-using SysconfigInfo.SyscnfESAccessor;
+using static SysconfigInfo.SyscnfESAccessor;
 using MotionFBManager.Properties;
 
 namespace MotionFBManager

@@ -1,8 +1,8 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using SysconfigInfo;
-using SysconfigInfo.SysconfigAccessor;
-using SysconfigInfo.SyscnfESAccessor;
+using static SysconfigInfo.SysconfigAccessor;
+using static SysconfigInfo.SyscnfESAccessor;
 using MotionFBManager.Property;
 
 namespace MotionFBManager.UI

@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace DataGridViewAutoFilter
+{
+    /// <summary>A text column whose header filters the grid's rows by one of the column's values.</summary>
+    public class DataGridViewAutoFilterTextBoxColumn : DataGridViewTextBoxColumn
+    {
+        public DataGridViewAutoFilterTextBoxColumn()
+        {
+            HeaderCell = new DataGridViewAutoFilterColumnHeaderCell(null, null);
+        }
+    }
+
+    /// <summary>
+    /// A column header that, when clicked, drops down "(All)" and the column's distinct values; the
+    /// value chosen filters the grid's BindingSource, together with the choices of the other such
+    /// headers of the grid. The "(All)" text follows the culture given.
+    /// </summary>
+    public class DataGridViewAutoFilterColumnHeaderCell : DataGridViewColumnHeaderCell
+    {
+        private readonly string m_strAll;
+        private string m_strSelected;
+
+        public DataGridViewAutoFilterColumnHeaderCell(DataGridViewColumnHeaderCell oldHeaderCell, string cultureName)
+        {
+            if (oldHeaderCell != null)
+            {
+                Value = oldHeaderCell.Value;
+                Style = oldHeaderCell.Style;
+                ToolTipText = oldHeaderCell.ToolTipText;
+            }
+            m_strAll = cultureName == "ja-JP" ? "(すべて)" : "(All)";
+        }
+
+        /// <summary>The value the rows are filtered by, null for all.</summary>
+        public string SelectedValue
+        {
+            get { return m_strSelected; }
+        }
+
+        protected override void OnMouseDown(DataGridViewCellMouseEventArgs e)
+        {
+            base.OnMouseDown(e);
+            if (e.Button != MouseButtons.Left || DataGridView == null || OwningColumn == null)
+            {
+                return;
+            }
+            ContextMenuStrip menu = new ContextMenuStrip();
+            menu.Items.Add(m_strAll, null, delegate { Select(null); });
+            foreach (string value in Values())
+            {
+                string chosen = value;
+                menu.Items.Add(value, null, delegate { Select(chosen); });
+            }
+            menu.Show(DataGridView, DataGridView.GetCellDisplayRectangle(ColumnIndex, -1, false).Location);
+        }
+
+        /// <summary>The column's distinct values in the bound list, sorted.</summary>
+        public IEnumerable<string> Values()
+        {
+            BindingSource source = DataGridView.DataSource as BindingSource;
+            System.Data.DataTable table = source == null ? null : source.DataSource as System.Data.DataTable;
+            if (table == null || !table.Columns.Contains(OwningColumn.DataPropertyName))
+            {
+                return new string[0];
+            }
+            return table.Rows.Cast<System.Data.DataRow>().Select(r => System.Convert.ToString(r[OwningColumn.DataPropertyName])).Distinct().OrderBy(v => v).ToArray();
+        }
+
+        /// <summary>Filters the rows by this value (null for all), keeping the other headers' choices.</summary>
+        public void Select(string value)
+        {
+            m_strSelected = value;
+            BindingSource source = DataGridView.DataSource as BindingSource;
+            if (source == null)
+            {
+                return;
+            }
+            source.Filter = string.Join(" AND ", DataGridView.Columns.Cast<DataGridViewColumn>()
+                .Select(c => c.HeaderCell as DataGridViewAutoFilterColumnHeaderCell)
+                .Where(h => h != null && h.m_strSelected != null)
+                .Select(h => string.Format("[{0}] = '{1}'", h.OwningColumn.DataPropertyName, h.m_strSelected.Replace("'", "''"))));
+        }
+    }
+}
