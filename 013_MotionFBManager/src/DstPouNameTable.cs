@@ -121,11 +121,11 @@ namespace MotionFBManager
                 retVal = (ErrorCode)expertIF.GetApplication(ref applicationWrapper);
                 switch (retVal)
                 {
-                    case ErrorCode.CanNotConnectApplication:
+                    case ErrorCode.CANNOT_CONNECT:
                         MsgUtility.ShowOkError(MotionFBManager.Properties.Resources.UI_MESSAGE_COULD_NOT_CONNECT_TO_EXPERT);
                         return string.Empty;
 
-                    case ErrorCode.ProjectNotOpen:
+                    case ErrorCode.CANNOT_OPEN_PRJ:
                         MsgUtility.ShowOkError(MotionFBManager.Properties.Resources.UI_MESSAGE_PROJECT_COULD_NOT_BE_OPEND);
                         return string.Empty;
 

@@ -139,13 +139,13 @@ namespace MotionFBManager
                         // ブロック種別ごとに端子を振り分ける
                         switch (terminal.BlockType)
                         {
-                            case Terminal.AdeVariableBlockType.VIN:
+                            case LibraryRegistrationInfo.Terminal.AdeVariableBlockType.VIN:
                                 inTerminalsInfo.Add(terminal);
                                 break;
-                            case Terminal.AdeVariableBlockType.VINOUT:
+                            case LibraryRegistrationInfo.Terminal.AdeVariableBlockType.VINOUT:
                                 inoutTerminalsInfo.Add(terminal);
                                 break;
-                            case Terminal.AdeVariableBlockType.VOUT:
+                            case LibraryRegistrationInfo.Terminal.AdeVariableBlockType.VOUT:
                                 outTerminalsInfo.Add(terminal);
                                 break;
                         }

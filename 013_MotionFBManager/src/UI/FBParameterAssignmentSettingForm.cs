@@ -143,7 +143,7 @@ namespace MotionFBManager.UI
 
 				foreach (SysconfigInfo.SyscnfInfo.ResourceProcessorType resource in _config.ResourceProcessorTypes)
 				{
-					if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.SYMBOLIC))
+					if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkM))
 					{
 						if (!string.IsNullOrEmpty(resource.ESBusNo))
 						{
@@ -255,7 +255,7 @@ namespace MotionFBManager.UI
 			foreach (SysconfigInfo.SyscnfInfo.ResourceProcessorType resource in _config.ResourceProcessorTypes)
 			{
 				// シンボリックメモリ対象の場合のみ処理する
-				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.SYMBOLIC))
+				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkM))
 				{
 					items = new FBParameterSetting();
 					items.StationNo = resource.StationNo;
@@ -337,7 +337,7 @@ namespace MotionFBManager.UI
 					instanceDwordArea = 0;
 					areaSize = 0;
 
-					foreach (Terminal terminal in station.Terminals)
+					foreach (MotionFBManager.Terminal terminal in station.Terminals)
 					{
 						// Any bit size other than 1, 32 or 1040 is counted as one 16-bit word.
 						switch (MotionFBManagerForm.getBitSize(terminal.DataType))
@@ -458,7 +458,7 @@ namespace MotionFBManager.UI
 			foreach (SysconfigInfo.SyscnfInfo.ResourceProcessorType resource in _config.ResourceProcessorTypes)
 			{
 				// シンボリックメモリ対象の場合のみ処理する
-				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.SYMBOLIC))
+				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkM))
 				{
 					// Same "ES" prefix as in CreateResourceList, so the key matches the row's
 					// ESBusNo.

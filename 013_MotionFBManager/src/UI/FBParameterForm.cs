@@ -351,13 +351,13 @@ namespace MotionFBManager.UI
             {
                 // Only these three codes stop loading. Any other result, success included, falls
                 // through and continues.
-                case LibraryRegistrationInfo.XmlErrorCode.NotFount:
+                case LibraryRegistrationInfo.XmlErrorCode.FILE_NOT_FOUND:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_OPEN_INFORMATION, Resources.UI_MESSAGE_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case LibraryRegistrationInfo.XmlErrorCode.DefferentFormatUnrecoverable:
+                case LibraryRegistrationInfo.XmlErrorCode.FAILED_DESERIALIZE:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_DEFFERENT_FORMAT_UNRECOVERABLE, Resources.UI_MESSAGE_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case LibraryRegistrationInfo.XmlErrorCode.FailedToFormatVersion:
+                case LibraryRegistrationInfo.XmlErrorCode.VERSION_FAILED:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_FORMAT_VERSION, Resources.UI_MESSAGE_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
                 default:
@@ -371,13 +371,13 @@ namespace MotionFBManager.UI
             // 処理結果を判定
             switch ((LibraryRegistrationInfo.XmlErrorCode)result)
             {
-                case LibraryRegistrationInfo.XmlErrorCode.NotFount:
+                case LibraryRegistrationInfo.XmlErrorCode.FILE_NOT_FOUND:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_OPEN_INFORMATION, Resources.UI_MESSAGE_SYSTEM_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case LibraryRegistrationInfo.XmlErrorCode.DefferentFormatUnrecoverable:
+                case LibraryRegistrationInfo.XmlErrorCode.FAILED_DESERIALIZE:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_DEFFERENT_FORMAT_UNRECOVERABLE, Resources.UI_MESSAGE_SYSTEM_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case LibraryRegistrationInfo.XmlErrorCode.FailedToFormatVersion:
+                case LibraryRegistrationInfo.XmlErrorCode.VERSION_FAILED:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_FORMAT_VERSION, Resources.UI_MESSAGE_SYSTEM_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
                 default:

@@ -257,12 +257,12 @@ namespace MotionFBManager.UI
             }
 
             // プログラム言語を選択する
-            switch ((Station.PrograngLanguageType) _station.ProgramLanguage)
+            switch ((Station.ProgramLanguageType) _station.ProgramLanguage)
             {
-                case Station.PrograngLanguageType.LD:
+                case Station.ProgramLanguageType.LD:
                     LDRadioButton.Checked = true;
                     break;
-                case Station.PrograngLanguageType.ST:
+                case Station.ProgramLanguageType.ST:
                     STRadioButton.Checked = true;
                     break;
             }
@@ -404,12 +404,12 @@ namespace MotionFBManager.UI
                     LDRadioButton.Enabled = true;
                     STRadioButton.Enabled = true;
 
-                    switch ((Station.PrograngLanguageType) _station.ProgramLanguage)
+                    switch ((Station.ProgramLanguageType) _station.ProgramLanguage)
                     {
-                        case Station.PrograngLanguageType.LD:
+                        case Station.ProgramLanguageType.LD:
                             LDRadioButton.Checked = true;
                             break;
-                        case Station.PrograngLanguageType.ST:
+                        case Station.ProgramLanguageType.ST:
                             STRadioButton.Checked = true;
                             break;
                     }
@@ -538,8 +538,8 @@ namespace MotionFBManager.UI
             }
 
             // ステータスと必須引数テーブルを初期化する
-            _station.Status = (int)Station.StationStatusType.Empty;
-            _station.RegistPou = (int)Station.RegistPouType.Empty;
+            _station.Status = (int)Station.StatusType.Unregistered;
+            _station.RegistPou = (int)Station.RegistPouType.New;
             // This must follow the instance-number assignment, because each terminal's parameter
             // name is built from that number.
             _station.Terminals = getTerminals(ref _libraries, _languageCode, row);
@@ -757,14 +757,14 @@ namespace MotionFBManager.UI
         {
             if (LDRadioButton.Checked == true)
             {
-                return (int)Station.PrograngLanguageType.LD;
+                return (int)Station.ProgramLanguageType.LD;
             }
             if (STRadioButton.Checked == true)
             {
-                return (int)Station.PrograngLanguageType.ST;
+                return (int)Station.ProgramLanguageType.ST;
             }
             // When neither button is checked, LD is used.
-            return (int)Station.PrograngLanguageType.LD;
+            return (int)Station.ProgramLanguageType.LD;
         }
 
         private void GetTaskSettings()
@@ -874,13 +874,13 @@ namespace MotionFBManager.UI
             int result = _LibrariesRegistrationXml.Load(_Utility.ResolvePath(@"..\..\CDGEDB\FBLibraries.xml"), ref _libraries);
             switch ((XmlErrorCode)result)
             {
-                case XmlErrorCode.FILE_OPEN_ERROR:
+                case XmlErrorCode.CANNOT_OPEN_FILE:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_OPEN_INFORMATION, Resources.UI_MESSAGE_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case XmlErrorCode.NON_CORRESPONDING_FORMAT:
+                case XmlErrorCode.FAILED_DESERIALIZE:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_DEFFERENT_FORMAT_UNRECOVERABLE, Resources.UI_MESSAGE_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case XmlErrorCode.INVALID_VERSION:
+                case XmlErrorCode.VERSION_FAILED:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_FORMAT_VERSION, Resources.UI_MESSAGE_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
             }
@@ -889,13 +889,13 @@ namespace MotionFBManager.UI
             result = _LibrariesRegistrationXml.Load(_Utility.ResolvePath(@"..\..\CDGEDB\SysFBLibraries.xml"), ref _sysLibraries);
             switch ((XmlErrorCode)result)
             {
-                case XmlErrorCode.FILE_OPEN_ERROR:
+                case XmlErrorCode.CANNOT_OPEN_FILE:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_OPEN_INFORMATION , Resources.UI_MESSAGE_SYSTEM_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case XmlErrorCode.NON_CORRESPONDING_FORMAT:
+                case XmlErrorCode.FAILED_DESERIALIZE:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_DEFFERENT_FORMAT_UNRECOVERABLE, Resources.UI_MESSAGE_SYSTEM_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
-                case XmlErrorCode.INVALID_VERSION:
+                case XmlErrorCode.VERSION_FAILED:
                     MsgUtility.ShowOkWaring(string.Format(Resources.UI_MESSAGE_FAILED_TO_FORMAT_VERSION, Resources.UI_MESSAGE_SYSTEM_LIBRARY_LIST_REGISTRATION_INFO));
                     return false;
             }
@@ -1391,12 +1391,12 @@ namespace MotionFBManager.UI
             // Any result not listed here is treated as readable.
             switch (syscnfInfo.SysconfigInfoResult)
             {
-                case SYS_CONF_RESULT.NO_FILE:
+                case SYS_CONF_RESULT.FILE_NOT_FOUND:
                     MsgUtility.ShowOkError(Resources.UI_MESSAGE_SYSCONF_FILE_NOT_FOUND);
                     return false;
-                case SYS_CONF_RESULT.INVALID_NAME_SPACE:
-                case SYS_CONF_RESULT.INVALID_VALUE:
-                case SYS_CONF_RESULT.NO_CHILD_NODE:
+                case SYS_CONF_RESULT.HEADDER_ERROR:
+                case SYS_CONF_RESULT.DATA_ERROR:
+                case SYS_CONF_RESULT.CANNOT_READ_FILE:
                     MsgUtility.ShowOkError(Resources.UI_MESSAGE_SYSCONF_CANNOT_READ_FILE);
                     return false;
             }
@@ -1598,7 +1598,7 @@ namespace MotionFBManager.UI
             }
 
             SysdefInfo.Sysdef02Accessor Sysdef02Accessor = new Sysdef02Accessor(searchPath);
-            if (Sysdef02Accessor.SysdefResult != SYS_DEF_RESULT.SUCCESS)
+            if (Sysdef02Accessor.SysdefResult != SYS_DEF_RESULT.OK)
             {
                 return (int)Sysdef02Accessor.SysdefResult;
             }
