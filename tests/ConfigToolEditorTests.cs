@@ -38,6 +38,14 @@ namespace Suite.Tests
             Assert.Equal(new[] { "Network", "Configuration", "Line", "I/O group", "Fail soft" }, tabs);
         }
     
+        /// <summary>Selects the parent node and inserts a module through Form2, answered by pick.</summary>
+        internal static void Insert(ConfigToolSession t, Action<Form> pick, params string[] parent)
+        {
+            t.Select(parent);
+            t.Dialogs.Add(pick);
+            t.Click("InsertToolStripMenuItem");
+        }
+
         /// <summary>Picks a model (and a number) in Form2 and presses OK.</summary>
         internal static Action<Form> Pick(string model, int no = -1)
         {
@@ -97,9 +105,7 @@ namespace Suite.Tests
             string errors = null;
             ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Select("Station", "Slot 1", "DI");
                 t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "UserNameTextBox").Text = "Inputs A"; FormDriver.Click(f, "buttonOK"); }));
                 t.Click("propertyToolStripMenuItem");
@@ -179,9 +185,7 @@ namespace Suite.Tests
             string table = null;
             ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Click("ATMakerToolStripMenuItem");
                 table = Clipboard.GetText();
             });
@@ -197,9 +201,7 @@ namespace Suite.Tests
             ConfigToolSession.Run(path, false, t =>
             {
                 visible = t.Get<ToolStripItem>("fileSaveToolStripMenuItem").Available;
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Click("fileSaveToolStripMenuItem");
                 saved = File.ReadAllText(path);
                 Assert.True(t.Form.Visible);
@@ -220,9 +222,7 @@ namespace Suite.Tests
             string words = null;
             ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("AIO-8"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("AIO-8"), "Station", "Slot 1");
                 t.Select("Station");
                 ListView page = t.Get<TabControl>("tabControl1").TabPages[0].Controls.OfType<ListView>().First();
                 words = page.Items.Cast<ListViewItem>().First(i => i.Text == "Copy area words").SubItems[1].Text;
@@ -247,9 +247,7 @@ namespace Suite.Tests
             string gridRow2 = null, gridAfterDelete = null, failSoft = null, levels = null;
             ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Select("Station", "Slot 1", "DI");
                 TabControl tabs = t.Get<TabControl>("tabControl1");
 
@@ -313,9 +311,7 @@ namespace Suite.Tests
             {
                 foreach (string model in new[] { "DIO-16", "AO-4" })
                 {
-                    t.Select("Station", "Slot 2");
-                    t.Dialogs.Add(Pick(model));
-                    t.Click("InsertToolStripMenuItem");
+                    Insert(t, Pick(model), "Station", "Slot 2");
                 }
                 t.Select("Station");
                 TabControl tabs = t.Get<TabControl>("tabControl1");
@@ -351,6 +347,23 @@ namespace Suite.Tests
             Assert.Equal("ffff0000ffffffff", (string)Node(path, "AO-4").Elements("IOGroup").Single(g => (string)g.Attribute("TaskLv") == "0").Attribute("OutBit"));
         }
 
+        /// <summary>
+        /// Edits a row of a property page in place as a user does: Enter on the page's focused list
+        /// opens the row's editor, set gives it the value, and the editor finishes.
+        /// </summary>
+        private static void Edit(ConfigToolSession t, int tab, string label, Type editor, Action<Control> set)
+        {
+            ListView page = ((ListView[])typeof(Form1).GetField("m_listViewList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(t.Form))[tab];
+            t.Get<TabControl>("tabControl1").SelectedIndex = tab;
+            Application.DoEvents();
+            page.Items.Cast<ListViewItem>().First(i => i.Text == label).Selected = true;
+            page.Focus();
+            Invoke(t.Form, "listView_PreviewKeyDown", page, new PreviewKeyDownEventArgs(Keys.Return));
+            Control box = page.Controls.Cast<Control>().Last(c => c.GetType() == editor);
+            set(box);
+            Invoke(box, "Finish", box is C3IPAddressBox ? ((C3IPAddressBox)box).getText() : box.Text);
+        }
+
         [Fact]
         public void InPlaceEditorsSetValuesTheCheckRefusesOneOutOfRangeAndValuesCopy()
         {
@@ -358,31 +371,17 @@ namespace Suite.Tests
             string[] errors = null;
             ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Select("Station", "Slot 1", "DI");
-                ListView page = ((ListView[])typeof(Form1).GetField("m_listViewList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(t.Form))[0];
-                Action<string, Type, Action<Control>> edit = (label, editor, set) =>
-                {
-                    ListViewItem item = page.Items.Cast<ListViewItem>().First(i => i.Text == label);
-                    item.Selected = true;
-                    Invoke(t.Form, "callListViewEditor", item, 0, item.Index, item.Index);
-                    Control box = page.Controls.Cast<Control>().Last(c => c.GetType() == editor);
-                    set(box);
-                    Invoke(box, "Finish", box.Text);
-                };
-                edit("Filter", typeof(ClistViewEditer.ListViewInputCombobox), c => ((ComboBox)c).SelectedIndex = 1);
-                edit("Offset", typeof(ClistViewEditer.ListViewInputBox), c => c.Text = "150");
+                Edit(t, 0, "Filter", typeof(ClistViewEditer.ListViewInputCombobox), c => ((ComboBox)c).SelectedIndex = 1);
+                Edit(t, 0, "Offset", typeof(ClistViewEditer.ListViewInputBox), c => c.Text = "150");
                 t.Click("DefinitionCheckToolStripMenuItem");
                 errors = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
-                edit("Offset", typeof(ClistViewEditer.ListViewInputBox), c => c.Text = "42");
+                Edit(t, 0, "Offset", typeof(ClistViewEditer.ListViewInputBox), c => c.Text = "42");
 
                 // The settings are copied onto a second input module.
                 t.Click("Property_CopyToolStripMenuItem");
-                t.Select("Station", "Slot 2");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 2");
                 t.Select("Station", "Slot 2", "DI");
                 // Opening the page's context menu enables Paste while the clipboard holds values.
                 Invoke(t.Form, "propertyContextMenuStrip_Opening", null, new System.ComponentModel.CancelEventArgs());
@@ -401,24 +400,10 @@ namespace Suite.Tests
             ConfigToolSession.Run(path, false, t =>
             {
                 t.Select("Station");
-                ListView[] pages = (ListView[])typeof(Form1).GetField("m_listViewList", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(t.Form);
-                Action<int, string, Type, Action<Control>> edit = (tab, label, editor, set) =>
-                {
-                    t.Get<TabControl>("tabControl1").SelectedIndex = tab;
-                    Application.DoEvents();
-                    ListViewItem item = pages[tab].Items.Cast<ListViewItem>().First(i => i.Text == label);
-                    item.Selected = true;
-                    // Enter on the focused list opens the editor of its selected row.
-                    pages[tab].Focus();
-                    Invoke(t.Form, "listView_PreviewKeyDown", pages[tab], new PreviewKeyDownEventArgs(Keys.Return));
-                    Control box = pages[tab].Controls.Cast<Control>().Last(c => c.GetType() == editor);
-                    set(box);
-                    Invoke(box, "Finish", box is C3IPAddressBox ? ((C3IPAddressBox)box).getText() : box.Text);
-                };
-                edit(0, "IP address", typeof(ClistViewEditer.ListViewIPAddress), c => c.Text = "10.0.0.7");
-                edit(2, "Node address", typeof(ClistViewEditer.ListView3IPAddress), c => ((C3IPAddressBox)c).setText("2.3.4"));
+                Edit(t, 0, "IP address", typeof(ClistViewEditer.ListViewIPAddress), c => c.Text = "10.0.0.7");
+                Edit(t, 2, "Node address", typeof(ClistViewEditer.ListView3IPAddress), c => ((C3IPAddressBox)c).setText("2.3.4"));
                 // A spin value above its maximum is held at the maximum.
-                edit(2, "Scan time", typeof(ClistViewEditer.ListViewNumericUpDown), c => c.Text = "250");
+                Edit(t, 2, "Scan time", typeof(ClistViewEditer.ListViewNumericUpDown), c => c.Text = "250");
                 t.Click("DefinitionCheckToolStripMenuItem");
                 errors = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
             });
@@ -436,9 +421,7 @@ namespace Suite.Tests
             string exported = null;
             ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Select("Station", "Slot 1", "DI");
                 TabControl tabs = t.Get<TabControl>("tabControl1");
                 tabs.SelectedIndex = 1;
@@ -471,9 +454,7 @@ namespace Suite.Tests
             string first = NewConfig(), second = NewConfig();
             ConfigToolSession.Run(first, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Select("Station", "Slot 1", "DI");
                 t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "UserNameTextBox").Text = "Inputs A"; FormDriver.Click(f, "buttonOK"); }));
                 t.Click("propertyToolStripMenuItem");
@@ -499,9 +480,7 @@ namespace Suite.Tests
             string[] slot1 = null, slot2 = null;
             ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16"));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
                 t.Form.Activate();
                 Application.DoEvents();
                 // The mouse drags the module from slot 1 onto slot 2 (xdotool drives the X server's pointer).
@@ -529,13 +508,9 @@ namespace Suite.Tests
             bool flagged = false;
             ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
             {
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DI-16", 2));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DI-16", 2), "Station", "Slot 1");
                 // A second module with the number already used is refused by the check until renumbered.
-                t.Select("Station", "Slot 1");
-                t.Dialogs.Add(Pick("DO-16", 2));
-                t.Click("InsertToolStripMenuItem");
+                Insert(t, Pick("DO-16", 2), "Station", "Slot 1");
                 t.Click("DefinitionCheckToolStripMenuItem");
                 duplicate = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
                 t.Select("Station", "Slot 1", "DO");

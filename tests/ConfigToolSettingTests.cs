@@ -48,9 +48,7 @@ namespace Suite.Tests
             Environment.SetEnvironmentVariable("OCI_PLC_STATE", plcState);
             ConfigToolSession s = ConfigToolSession.Run(config, false, t =>
             {
-                t.Select("Station", "Slot 3");
-                t.Dialogs.Add(ConfigToolEditorTests.Pick("IPU2-1"));
-                t.Click("InsertToolStripMenuItem");
+                ConfigToolEditorTests.Insert(t, ConfigToolEditorTests.Pick("IPU2-1"), "Station", "Slot 3");
                 t.Select("Station", "Slot 3", "IPU");
                 t.Dialogs.Add(answers);
                 t.Click("TV_SettingToolStripMenuItem");

@@ -21,6 +21,7 @@ namespace DataGridViewAutoFilter
     public class DataGridViewAutoFilterColumnHeaderCell : DataGridViewColumnHeaderCell
     {
         private readonly string m_strAll;
+        /// <summary>The value the rows are filtered by, null for all.</summary>
         private string m_strSelected;
 
         public DataGridViewAutoFilterColumnHeaderCell(DataGridViewColumnHeaderCell oldHeaderCell, string cultureName)
@@ -32,12 +33,6 @@ namespace DataGridViewAutoFilter
                 ToolTipText = oldHeaderCell.ToolTipText;
             }
             m_strAll = cultureName == "ja-JP" ? "(すべて)" : "(All)";
-        }
-
-        /// <summary>The value the rows are filtered by, null for all.</summary>
-        public string SelectedValue
-        {
-            get { return m_strSelected; }
         }
 
         protected override void OnMouseDown(DataGridViewCellMouseEventArgs e)
@@ -58,7 +53,7 @@ namespace DataGridViewAutoFilter
         }
 
         /// <summary>The column's distinct values in the bound list, sorted.</summary>
-        public IEnumerable<string> Values()
+        private IEnumerable<string> Values()
         {
             BindingSource source = DataGridView.DataSource as BindingSource;
             System.Data.DataTable table = source == null ? null : source.DataSource as System.Data.DataTable;
@@ -70,7 +65,7 @@ namespace DataGridViewAutoFilter
         }
 
         /// <summary>Filters the rows by this value (null for all), keeping the other headers' choices.</summary>
-        public void Select(string value)
+        private void Select(string value)
         {
             m_strSelected = value;
             BindingSource source = DataGridView.DataSource as BindingSource;
