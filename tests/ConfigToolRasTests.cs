@@ -110,7 +110,19 @@ namespace Suite.Tests
                 diagnosis.Start();
                 DateTime end = DateTime.Now.AddSeconds(15);
                 while (!minimised && diagnosis.IsAlive && DateTime.Now < end)
-                    minimised = Application.OpenForms.OfType<Form1>().Any(f => f.WindowState == FormWindowState.Minimized);
+                {
+                    // The window's thread changes the open forms while this one reads them. Its
+                    // minimised state is read from the setting that goes with it (no taskbar
+                    // button): without a window manager X reports the window as normal.
+                    try
+                    {
+                        minimised = Application.OpenForms.OfType<Form1>().Any(f => !f.ShowInTaskbar);
+                    }
+                    catch (InvalidOperationException)
+                    {
+                    }
+                    Thread.Sleep(10);
+                }
                 Assert.True(diagnosis.Join(15000));
                 Assert.True(wrl.WaitForExit(5000));
             }
