@@ -85,17 +85,22 @@ namespace WRL
             }
         }
 
+        /// <summary>The folder of a save asked for and not yet seen by the tool, else null.</summary>
+        private static string pendingSave;
+        private static bool answeredWithSave;
+
         private static CmemoryMappedFile.SharedData SaveRequest(CmemoryMappedFile.SharedData block, string folder)
         {
+            pendingSave = Path.GetFullPath(folder);
+            answeredWithSave = false;
             block.wMwtCondition = (ushort)CmemoryMappedFile.WRL_TO_TOOL_CONDITION.FILE_UPDATED;
-            block.stFilePath = Path.GetFullPath(folder);
+            block.stFilePath = pendingSave;
             return block;
         }
 
         /// <summary>
         /// Answers the tool's request: a status memory block (its size in bytes from a word address)
-        /// or a RAS block (its size in words), echoing what the tool checks. A pending save request
-        /// ends with the first answer, since the tool has begun to read for it.
+        /// or a RAS block (its size in words), echoing what the tool checks.
         /// </summary>
         private static CmemoryMappedFile.SharedData Answer(CmemoryMappedFile.SharedData block)
         {
@@ -117,9 +122,15 @@ namespace WRL
             // A RAS number the controller lacks is refused as a timed-out read (-7).
             block.wMwtStatus = words == null ? unchecked((ushort)-7) : (ushort)CmemoryMappedFile.STATUSCODES.SUCCESS_END;
             block.byRasData = words == null ? null : words.SelectMany(w => new[] { (byte)w, (byte)(w >> 8) }).ToArray();
-            block.wMwtCondition = (ushort)CmemoryMappedFile.CONDITIONS.END;
+            // The tool writes back the whole block with each request, so a save request can be
+            // overwritten before the tool sees it: it goes with every answer until a request
+            // follows an answer that carried it (the tool checks the block in between).
+            if (answeredWithSave)
+                pendingSave = null;
+            answeredWithSave = pendingSave != null;
+            block.wMwtCondition = pendingSave != null ? (ushort)CmemoryMappedFile.WRL_TO_TOOL_CONDITION.FILE_UPDATED : (ushort)CmemoryMappedFile.CONDITIONS.END;
             block.wToolCondition = (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.WAITING;
-            block.stFilePath = null;
+            block.stFilePath = pendingSave;
             return block;
         }
     }
