@@ -14,7 +14,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
-using System.IO.MemoryMappedFiles;
 using System.Linq;
 using System.Threading;
 using CONFIGTOOL;
@@ -53,34 +52,44 @@ namespace WRL
                     lock (Commands) Commands.Enqueue(command.Trim());
             }) { IsBackground = true }.Start();
 
-            using (MemoryMappedFile file = MemoryMappedFile.CreateFromFile(CmemoryMappedFile.BlockPath(args[0]), FileMode.OpenOrCreate, null, CmemoryMappedFile.SIZE, MemoryMappedFileAccess.ReadWrite))
-            using (MemoryMappedViewAccessor view = file.CreateViewAccessor(0, CmemoryMappedFile.SIZE))
+            // Each look at the block is one guarded access, as the tool's are: a request written
+            // between a read and a write of this side would be lost.
+            CmemoryMappedFile mmf = new CmemoryMappedFile(args[0]);
+            mmf.CreateMemory(args[0]);
+            mmf.OpenMapView();
+            CmemoryMappedFile.SharedData block = new CmemoryMappedFile.SharedData();
+            if (args.Length > 2)
+                block = SaveRequest(block, args[2]);
+            mmf.WriteMemoryData(block);
+            mmf.CloseMapView();
+            Console.WriteLine("ready");
+            while (true)
             {
-                CmemoryMappedFile.SharedData block = new CmemoryMappedFile.SharedData();
-                if (args.Length > 2)
-                    block = SaveRequest(block, args[2]);
-                CmemoryMappedFile.Write(view, block);
-                Console.WriteLine("ready");
-                while (true)
+                Thread.Sleep(2);
+                string command = null;
+                lock (Commands)
+                    if (Commands.Count > 0)
+                        command = Commands.Dequeue();
+                mmf.OpenMapView();
+                try
                 {
-                    Thread.Sleep(2);
-                    block = CmemoryMappedFile.Read(view);
+                    block = mmf.ReadMemoryData();
                     if (block.wToolCondition == (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.SHUTDOWN)
                         return 0;
-                    string command = null;
-                    lock (Commands)
-                        if (Commands.Count > 0)
-                            command = Commands.Dequeue();
                     if (command == "stop")
                     {
                         block.wMwtCondition = (ushort)CmemoryMappedFile.CONDITIONS.TERMINATED;
-                        CmemoryMappedFile.Write(view, block);
+                        mmf.WriteMemoryData(block);
                         return 0;
                     }
                     if (command != null && command.StartsWith("save "))
-                        CmemoryMappedFile.Write(view, SaveRequest(block, command.Substring(5).Trim()));
+                        mmf.WriteMemoryData(SaveRequest(block, command.Substring(5).Trim()));
                     else if (block.wToolCondition == (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.READING_REQUEST)
-                        CmemoryMappedFile.Write(view, Answer(block));
+                        mmf.WriteMemoryData(Answer(block));
+                }
+                finally
+                {
+                    mmf.CloseMapView();
                 }
             }
         }

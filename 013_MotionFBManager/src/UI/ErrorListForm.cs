@@ -1,6 +1,7 @@
 namespace MotionFBManager.UI
 {
     using System;
+    using System.Collections.Generic;
     using System.ComponentModel;
     using System.Data;
     using System.Drawing;
@@ -16,12 +17,15 @@ namespace MotionFBManager.UI
         private PictureBox ErrorPictureBox;
         private Button OKButton;
         private ListBox ErrorListBox;
+        private readonly IEnumerable<KeyValuePair<string, string>> _errors;
 
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public ErrorListForm()
+        /// <param name="errors">The errors shown: the object (a station number, a name) and its message.</param>
+        public ErrorListForm(IEnumerable<KeyValuePair<string, string>> errors)
         {
+            this._errors = errors;
             this.InitializeComponent();
         }
 
@@ -44,27 +48,10 @@ namespace MotionFBManager.UI
             DataTable dataTable = new DataTable();
             dataTable.Columns.Add(new DataColumn("StationNo"));
             dataTable.Columns.Add(new DataColumn("ErrorText"));
-            DataRow row = dataTable.NewRow();
-            row.ItemArray = new object[]
+            foreach (KeyValuePair<string, string> error in this._errors)
             {
-                "2",
-                "2 : 回転割り出し"
-            };
-            dataTable.Rows.Add(row);
-            row = dataTable.NewRow();
-            row.ItemArray = new object[]
-            {
-                "253.0.3",
-                "253.0.3 :R YT-LE:位置決め"
-            };
-            dataTable.Rows.Add(row);
-            row = dataTable.NewRow();
-            row.ItemArray = new object[]
-            {
-                "251.0.1",
-                "253.0.1 : RYT-VE:位置指令/速度制御"
-            };
-            dataTable.Rows.Add(row);
+                dataTable.Rows.Add(error.Key, error.Key + " : " + error.Value);
+            }
             BindingSource dataSource = new BindingSource(dataTable, string.Empty);
             // The list shows the ErrorText column, and SelectedValue returns the StationNo of the
             // chosen row. Both members are set before DataSource so the binding already uses them
