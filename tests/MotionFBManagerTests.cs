@@ -30,7 +30,8 @@ namespace Suite.Tests
         private sealed class Session
         {
             public string Config, ProjectFile;
-            public readonly Dialogs Dialogs = new Dialogs();
+            // A question that the script does not answer is answered No (quit without saving).
+            public readonly Dialogs Dialogs = new Dialogs { Default = f => "No", Skip = f => f is MotionFBManager.UI.ProgressDialogForm };
             public Form Form;
 
             public Session()
@@ -38,6 +39,8 @@ namespace Suite.Tests
                 string dir = TestDir.Make();
                 Config = SysconfigSample.Write(Directory.CreateDirectory(Path.Combine(dir, "M_Config1")).FullName);
                 ProjectFile = Project(dir);
+                // The SX bus cycle: 2 x 0.5 ms.
+                File.WriteAllBytes(Path.Combine(Config, "SYSDEF02.BDF"), new byte[] { 0, 0, 0, 0, 2, 0, 0, 0 });
                 Dialogs.Stop();
             }
 
@@ -53,22 +56,31 @@ namespace Suite.Tests
                 CountryInfo country = new CountryInfo();
                 new CountryInfoAccessor().MakeDefaultFile(new CountryInfoAccessor().DefaultPath, ref country);
                 Exception error = null;
-                Form = new MotionFBManagerForm(new CommandLineArgs(Args(protect)), country);
+                // The answers go through a control of this thread: the screen can ask while it opens.
+                Control pump = new Control();
+                pump.CreateControl();
                 bool done = false;
                 Thread answers = new Thread(() =>
                 {
+                    // After 30 seconds every form still open is closed, the script's too.
                     DateTime end = DateTime.Now.AddSeconds(30);
-                    while (!done && DateTime.Now < end)
+                    while (!done)
                     {
                         Thread.Sleep(50);
-                        try { Form.BeginInvoke((MethodInvoker)Dialogs.Answer); } catch (InvalidOperationException) { }
+                        try
+                        {
+                            pump.BeginInvoke(DateTime.Now < end ? (MethodInvoker)Dialogs.Answer
+                                : delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close(); });
+                        }
+                        catch (InvalidOperationException)
+                        {
+                        }
                     }
-                    if (!done)
-                        Form.BeginInvoke((MethodInvoker)delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Reverse().ToList()) f.Close(); });
                 }) { IsBackground = true };
+                answers.Start();
+                Form = new MotionFBManagerForm(new CommandLineArgs(Args(protect)), country);
                 Form.Shown += delegate
                 {
-                    answers.Start();
                     Form.BeginInvoke((MethodInvoker)delegate
                     {
                         try { script(this); } catch (Exception e) { error = e; }
@@ -77,8 +89,9 @@ namespace Suite.Tests
                 };
                 Application.Run(Form);
                 done = true;
+                pump.Dispose();
                 if (error != null)
-                    throw new Exception("script failed", error);
+                    throw new Exception("script failed; dialogs: " + string.Join(" | ", Dialogs.Texts), error);
                 Assert.Empty(Dialogs.Errors);
             }
 
@@ -86,7 +99,7 @@ namespace Suite.Tests
 
             public string[] Row(int i)
             {
-                return Grid.Rows[i].Cells.Cast<DataGridViewCell>().Skip(1).Select(c => ((string)c.Value).TrimEnd((char)0)).ToArray();
+                return Grid.Rows[i].Cells.Cast<DataGridViewCell>().Skip(1).Select(c => c.Value as string).ToArray();
             }
 
             public void Select(int row)
@@ -111,7 +124,8 @@ namespace Suite.Tests
                 FormDriver.Get<TextBox>(f, "NewTaskNameTextBox").Text = task;
                 FormDriver.Get<TextBox>(f, "NewTaskIntervalTextBox").Text = interval;
                 DataGridView fbs = FormDriver.Get<DataGridView>(f, "FBDataGridView");
-                fbs.CurrentCell = fbs.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => c.Value as string == fb)).Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+                // The check box of the FB's row, as a click sets it.
+                ((System.Data.DataRowView)fbs.Rows.Cast<DataGridViewRow>().First(r => r.Cells["FBName"].Value as string == fb).DataBoundItem)["Select"] = true;
                 FormDriver.Click(f, "OKButton");
             };
         }
@@ -124,6 +138,47 @@ namespace Suite.Tests
             s.Run(t => rows = Enumerable.Range(0, t.Grid.Rows.Count).Select(t.Row).ToArray());
             Assert.Equal(new[] { "3", "SERVO1", "", "", "", "", "", "" }, rows[0]);
             Assert.Contains(rows, r => r[1] == "AMP0A" && r[2] == SysconfigSample.Cpu + " : _ESBus0");
+        }
+
+        [Fact]
+        public void AnFBIsAddedWithItsParametersRegisteredIntoTheProjectAndShownOnReopening()
+        {
+            Session s = new Session();
+            string[] added = null;
+            s.Run(t =>
+            {
+                t.Select(0);
+                t.Dialogs.Add(Relation("MTASK", "1", "MC_MoveAbs"));
+                t.Click("AddMenuItem");
+                added = t.Row(0);
+                // The parameters: an out-of-range value is refused with its message, then the
+                // value is stored.
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    DataGridView grid = FormDriver.Get<DataGridView>(f, "FBParameterDataGridView");
+                    grid.Rows[0].Cells["SettingValue"].Value = "200000";
+                    FormDriver.Click(f, "OKButton");
+                    grid.Rows[0].Cells["SettingValue"].Value = "500";
+                    FormDriver.Click(f, "OKButton");
+                }), "OK");
+                t.Click("ParameterMenuItem");
+                t.Dialogs.Add("Yes", "OK");
+                t.Click("RegisterMenuItem");
+            });
+            Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
+            Assert.Equal(new[] { "3", "SERVO1", SysconfigSample.Cpu, "MTASK", "MC_MoveAbs", "MC_MoveAbs_1_3" }, added.Take(6));
+            XDocument project = XDocument.Load(s.ProjectFile);
+            XElement resource = project.Descendants("Resource").Single();
+            XElement task = resource.Elements("Task").Single(e => (string)e.Attribute("Name") == "MTASK");
+            Assert.Equal(added[6], (string)task.Element("ProgramInstance").Attribute("Type"));
+            XElement pou = project.Descendants("Pou").Single(e => (string)e.Attribute("Name") == added[6]);
+            Assert.Contains(pou.Descendants("Variable"), v => (string)v.Attribute("Name") == "MC_MoveAbs_1_3" && (string)v.Attribute("DataType") == "MC_MoveAbs");
+            Assert.Contains(resource.Descendants("Variable"), v => (string)v.Attribute("Name") == "Position_1");
+            Assert.Contains("Position_1", File.ReadAllText(Path.Combine(s.Config, "FBParameter.xml")));
+            Assert.Contains("SettingValue=\"500\"", File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml")));
+            string[] reopened = null;
+            s.Run(t => reopened = t.Row(0));
+            Assert.Equal(added, reopened);
         }
     }
 }

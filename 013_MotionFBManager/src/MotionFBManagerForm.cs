@@ -228,12 +228,16 @@ namespace MotionFBManager
         {
             if (!MsgUtility.ConfirmQuestion(Resources.UI_MESSAGE_REGISTER_CONFIRM))
                 return;
+            // The tool's application with the project it has open.
             ApplicationWrapper app = new ApplicationWrapper();
-            ExpertIF.ExpertIF expert = new ExpertIF.ExpertIF();
-            if (expert.GetApplication(_cmd.projectPath, ref app) != (int)ErrorCode.Success)
+            switch ((ErrorCode)new ExpertIF.ExpertIF().GetApplication(ref app))
             {
-                MsgUtility.ShowOkError(Resources.UI_MESSAGE_COULD_NOT_CONNECT_TO_EXPERT);
-                return;
+                case ErrorCode.CANNOT_CONNECT:
+                    MsgUtility.ShowOkWaring(Resources.UI_MESSAGE_COULD_NOT_CONNECT_TO_EXPERT);
+                    return;
+                case ErrorCode.CANNOT_OPEN_PRJ:
+                    MsgUtility.ShowOkError(Resources.UI_MESSAGE_PROJECT_COULD_NOT_BE_OPEND);
+                    return;
             }
             StationGroupList groups = new StationGroupList();
             groups.Grouping(_motionFBList.Stations);

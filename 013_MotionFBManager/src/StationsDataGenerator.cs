@@ -26,7 +26,8 @@ namespace MotionFBManager
             // stations whose resource name is also unset.
             Station station = new Station();
             station.StationNo = item.LinkNo.ToString();
-            station.ServoName = item.ModuleName;
+            // Module names carry NUL padding, which the saved list (XML) cannot hold.
+            station.ServoName = item.ModuleName.Replace("\0", string.Empty);
             station.BusType = busType;
             stations.Add(station);
         }
@@ -41,7 +42,7 @@ namespace MotionFBManager
             string taskName = Resources.ES_BUS_TASK_PREFIX + esbus.ESBusNo.ToString();
             var registrationInfo = new Station();
             registrationInfo.StationNo = stationNo;
-            registrationInfo.ServoName = esitem.ModuleName;
+            registrationInfo.ServoName = esitem.ModuleName.Replace("\0", string.Empty);
             registrationInfo.BusType = busType;
             // Builds "resource : task". StationGroup splits on ':' to get ResourceName and
             // TaskPrefix back. The task name ends with the bus number.

@@ -245,25 +245,25 @@ namespace MotionFBManager.UI
             // 読み書きのためインデックスを設定
             for (int i = 0; i < FBParameterDataGridView.RowCount; i++)
             {
-                // A row is saved only when its hidden terminal name equals the name of the station
-                // terminal at the same index, so grid order must match station order. A row whose
-                // name differs leaves that station terminal unchanged.
-                if (_station.Terminals[i].TerminalName.Equals(FBParameterDataGridView[COL_TERMINAL_NAME, i].Value))
+                // The grid holds the Ctrl terminals only: each row is saved into the station
+                // terminal of its hidden terminal name.
+                MotionFBManager.Terminal terminal = _station.Terminals.Find(t => t.TerminalName.Equals(FBParameterDataGridView[COL_TERMINAL_NAME, i].Value));
+                if (terminal != null)
                 {
                     if (!string.IsNullOrEmpty((string)FBParameterDataGridView[COL_SETTING_VALUE, i].Value))
                     {
-                        _station.Terminals[i].SettingValue = FBParameterDataGridView[COL_SETTING_VALUE, i].Value.ToString();
+                        terminal.SettingValue = FBParameterDataGridView[COL_SETTING_VALUE, i].Value.ToString();
                     }
                     else
                     {
                         // A cleared cell overwrites any earlier value with an empty string rather
                         // than keeping it.
-                        _station.Terminals[i].SettingValue = string.Empty;
+                        terminal.SettingValue = string.Empty;
                     }
 
                     // The parameter name is the terminal name, an underscore, then the instance
                     // number; terminal X1 on instance 3 gives "X1_3".
-                    _station.Terminals[i].FBParameterName = FBParameterDataGridView[COL_TERMINAL_NAME, i].Value + "_" + _station.FBInstanceNumber.ToString();
+                    terminal.FBParameterName = FBParameterDataGridView[COL_TERMINAL_NAME, i].Value + "_" + _station.FBInstanceNumber.ToString();
                 }
             }
 

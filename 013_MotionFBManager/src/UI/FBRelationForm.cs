@@ -1246,6 +1246,9 @@ namespace MotionFBManager.UI
 
         private void DispDescriptionLabel(int rowIndex)
         {
+            // Mono's grid enters the first bound row while its columns are still being added.
+            if (!FBDataGridView.Columns.Contains(COL_DISCRIPTION))
+                return;
             FBDescriptionLabel.Text = FBDataGridView.Rows[rowIndex].Cells[COL_DISCRIPTION].Value.ToString();
         }
 

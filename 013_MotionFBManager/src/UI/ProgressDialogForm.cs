@@ -82,7 +82,12 @@ namespace MotionFBManager.UI
         {
             base.OnShown(e);
             // Started from OnShown so the dialog is on screen before the work begins. As a
-            // background thread it does not keep the process alive on exit.
+            // background thread it does not keep the process alive on exit. Mono raises Shown
+            // again while the dialog shows: the work starts once.
+            if (_thread != null)
+            {
+                return;
+            }
             _thread = new Thread(new ThreadStart(RunProgressDialog));
             _thread.IsBackground = true;
             _thread.Start();
