@@ -78,6 +78,9 @@ namespace Suite.Tests
                     }
                 }) { IsBackground = true };
                 answers.Start();
+                // An exception on the window's thread fails the test.
+                ThreadExceptionEventHandler thrown = (o, e) => Dialogs.Errors.Add(e.Exception);
+                Application.ThreadException += thrown;
                 Form = new MotionFBManagerForm(new CommandLineArgs(Args(protect)), country);
                 Form.Shown += delegate
                 {
@@ -90,6 +93,7 @@ namespace Suite.Tests
                 Application.Run(Form);
                 done = true;
                 pump.Dispose();
+                Application.ThreadException -= thrown;
                 if (error != null)
                     throw new Exception("script failed; dialogs: " + string.Join(" | ", Dialogs.Texts), error);
                 Assert.Empty(Dialogs.Errors);
@@ -137,7 +141,7 @@ namespace Suite.Tests
             string[][] rows = null;
             s.Run(t => rows = Enumerable.Range(0, t.Grid.Rows.Count).Select(t.Row).ToArray());
             Assert.Equal(new[] { "3", "SERVO1", "", "", "", "", "", "" }, rows[0]);
-            Assert.Contains(rows, r => r[1] == "AMP0A" && r[2] == SysconfigSample.Cpu + " : _ESBus0");
+            Assert.Contains(rows, r => r[1] == "AMP0A" && r[2] == SysconfigSample.Cpu + " : ES0");
         }
 
         [Fact]
@@ -179,6 +183,170 @@ namespace Suite.Tests
             string[] reopened = null;
             s.Run(t => reopened = t.Row(0));
             Assert.Equal(added, reopened);
+        }
+
+        [Fact]
+        public void TheFBIsChangedThenDeletedAndTheListIsSavedOnQuitting()
+        {
+            Session s = new Session();
+            string[] changed = null, deleted = null;
+            s.Run(t =>
+            {
+                t.Select(0);
+                t.Dialogs.Add(Relation("MTASK", "1", "MC_MoveAbs"));
+                t.Click("AddMenuItem");
+                // Change: the servo stays, the FB becomes the system FB.
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    Assert.False(FormDriver.Get<ComboBox>(f, "ServoComboBox").Enabled);
+                    DataGridView fbs = FormDriver.Get<DataGridView>(f, "FBDataGridView");
+                    foreach (DataGridViewRow r in fbs.Rows)
+                        ((System.Data.DataRowView)r.DataBoundItem)["Select"] = r.Cells["FBName"].Value as string == "MC_Power";
+                    FormDriver.Click(f, "OKButton");
+                }));
+                t.Click("ChangeMenuItem");
+                changed = t.Row(0);
+                t.Click("DeleteMenuItem");
+                deleted = t.Row(0);
+                t.Dialogs.Add("Yes");
+            });
+            Assert.Equal(new[] { "MTASK", "MC_Power", "MC_Power_1_3" }, changed.Skip(3).Take(3));
+            Assert.Equal(new[] { "3", "SERVO1", "", "", "", "", "", "" }, deleted);
+            Assert.Contains("モーション制御マネージャを終了すると", s.Dialogs.Texts.Last());
+            Assert.Contains("StationNo=\"3\"", File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml")));
+        }
+
+        [Fact]
+        public void FBRelationFormRefusesABadTaskNameATakenOneAnIntervalOffTheBusAndNoFB()
+        {
+            Session s = new Session();
+            string[] row = null;
+            s.Run(t =>
+            {
+                t.Select(0);
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    FormDriver.Get<RadioButton>(f, "NewTaskRadioButton").Checked = true;
+                    TextBox name = FormDriver.Get<TextBox>(f, "NewTaskNameTextBox"), interval = FormDriver.Get<TextBox>(f, "NewTaskIntervalTextBox");
+                    foreach (string[] tryIt in new[] { new[] { "1AB", "1" }, new[] { "DEFAULT", "1" }, new[] { "MTASK", "0.3" }, new[] { "MTASK", "1.5" }, new[] { "MTASK", "2" } })
+                    {
+                        name.Text = tryIt[0];
+                        interval.Text = tryIt[1];
+                        FormDriver.Click(f, "OKButton");
+                    }
+                    Relation("MTASK", "2", "MC_MoveAbs")(f);
+                }), "OK", "OK", "OK", "No", "OK");
+                t.Click("AddMenuItem");
+                row = t.Row(0);
+            });
+            Assert.Equal(new[] { "タスク名が選択されていません。", "指定されたタスクはシステム情報で既に使用されているためタスク名登録できません。" }, s.Dialogs.Texts.Skip(1).Take(2));
+            Assert.StartsWith("周期タスクの間隔要求は", s.Dialogs.Texts[3]);
+            Assert.StartsWith("手動で変更すると", s.Dialogs.Texts[4]);
+            Assert.Equal("モーション制御モジュールが選択されていません。", s.Dialogs.Texts[5]);
+            Assert.Equal("MC_MoveAbs", row[4]);
+        }
+
+        [Fact]
+        public void ParameterAreasGetDefaultStartsAndRefuseAnOddAWronglyFormedOrOutOfRangeAddress()
+        {
+            Session s = new Session();
+            // The ES buses' retain areas: 1000 words.
+            foreach (string bus in new[] { "ESBus0", "ESBus1" })
+                File.WriteAllText(Path.Combine(s.Config, "R", SysconfigSample.Cpu, bus, "R", "DATAAREA.INI"), "[Profile]\r\nProcessortype=NP1PU2\r\n[RM]\r\nBegin=0\r\nWidth=1000\r\nATLimit=1000\r\n");
+            string[] defaults = null;
+            s.Run(t =>
+            {
+                t.Select(0);
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    DataGridView grid = FormDriver.Get<DataGridView>(f, "FBParameterAssignmentSettingDataGridView");
+                    FBParameterSetting first = (FBParameterSetting)grid.Rows[0].DataBoundItem;
+                    defaults = grid.Rows.Cast<DataGridViewRow>().Select(r => ((FBParameterSetting)r.DataBoundItem).ESBusNo + " " + ((FBParameterSetting)r.DataBoundItem).BeginAddress).ToArray();
+                    string start = first.BeginAddress.Substring(0, first.BeginAddress.LastIndexOf('.') + 1);
+                    foreach (string address in new[] { start + "7", "%MW3.10", start + "2000", start + "100" })
+                    {
+                        first.BeginAddress = address;
+                        FormDriver.Click(f, "OKButton");
+                    }
+                }), "OK", "OK", "OK");
+                t.Click("AreaMenuItem");
+            });
+            Assert.Equal(new[] { "ES0 %MW1.0.3.1000", "ES1 %MW1.1.3.1000" }, defaults);
+            Assert.EndsWith("偶数番地のアドレスを入力してください。", s.Dialogs.Texts[1]);
+            Assert.Contains("「%MW0」形式", s.Dialogs.Texts[2]);
+            Assert.Contains("割付領域が範囲内に収まる値", s.Dialogs.Texts[3]);
+            // The valid address is taken: the areas are a change that quitting asks about.
+            Assert.Contains("終了すると", s.Dialogs.Texts[4]);
+        }
+
+        [Fact]
+        public void WriteProtectionMasksEveryChangeAndTheRegistrationFailureListsItsErrors()
+        {
+            Session s = new Session();
+            s.Run(t =>
+            {
+                t.Select(0);
+                t.Dialogs.Add(Relation("MTASK", "1", "MC_MoveAbs"));
+                t.Click("AddMenuItem");
+                // The POU is already in the project: its import fails, and the error list shows it.
+                XDocument project = XDocument.Load(s.ProjectFile);
+                project.Root.Add(new XElement("Pou", new XAttribute("Name", t.Row(0)[6]), new XAttribute("Type", 7), new XAttribute("Language", 3)));
+                project.Save(s.ProjectFile);
+                string[] errors = null;
+                t.Dialogs.Add("Yes", (Action<Form>)(f =>
+                {
+                    errors = FormDriver.Get<ListBox>(f, "ErrorListBox").Items.Cast<System.Data.DataRowView>().Select(r => (string)r["ErrorText"]).ToArray();
+                    FormDriver.Click(f, "OKButton");
+                }));
+                new ExpertIF.ExpertIF().GetApplication(s.ProjectFile, ref Unused);
+                t.Click("RegisterMenuItem");
+                Assert.Equal(new[] { t.Row(0)[6] + " : 部品化するＰＯＵの変換に失敗しました。" }, errors);
+                t.Dialogs.Add("Yes");
+            });
+            string list = File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml"));
+            bool[] enabled = null;
+            s.Run(t =>
+            {
+                enabled = new[] { "AddMenuItem", "ChangeMenuItem", "DeleteMenuItem", "AreaMenuItem", "RegisterMenuItem" }.Select(m => FormDriver.Get<ToolStripMenuItem>(t.Form, m).Enabled).ToArray();
+                t.Select(0);
+                // The parameters show, read-only.
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    Assert.True(FormDriver.Get<DataGridView>(f, "FBParameterDataGridView").Columns["SettingValue"].ReadOnly);
+                    FormDriver.Click(f, "ButtonCancel");
+                }));
+                t.Click("ParameterMenuItem");
+                t.Form.Close();
+            }, protect: true);
+            Assert.Equal(new bool[5], enabled);
+            Assert.Equal(list, File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml")));
+        }
+
+        private static ExpertIF.ApplicationWrapper Unused = new ExpertIF.ApplicationWrapper();
+
+        [Fact]
+        public void AWrongNumberOfArgumentsShowsItsErrorAndEnds()
+        {
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../013_MotionFBManager/bin/Debug/net48/MotionFBManager.exe"));
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" 0 one two") { UseShellExecute = false }))
+            {
+                // The error box is answered with Enter once it shows.
+                for (int i = 0; i < 100 && !p.WaitForExit(100); i++)
+                    foreach (string window in Xdotool("search --name MotionFBManager").Split('\n'))
+                        if (window.Length > 0)
+                            Xdotool("key --window " + window + " Return");
+                Assert.True(p.WaitForExit(10000));
+            }
+        }
+
+        private static string Xdotool(string args)
+        {
+            using (System.Diagnostics.Process x = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string output = x.StandardOutput.ReadToEnd().Trim();
+                x.WaitForExit();
+                return output;
+            }
         }
     }
 }

@@ -109,7 +109,7 @@ namespace MotionFBManager.UI
 				}
 				else
 				{
-					if (!Regex.IsMatch(_settingList[index].BeginAddress, @"\%MW\.3\.[0-9]+\.[0-9]+$", RegexOptions.ECMAScript))
+					if (!Regex.IsMatch(_settingList[index].BeginAddress, @"\%MW[0-9]+\.[0-9]+\.3\.[0-9]+$", RegexOptions.ECMAScript))
 					{
 						MsgUtility.ShowOkWaring(string.Format(Properties.Resources.UI_MESSAGE_AT_ADDRESS_FORMAT_ERROR, Properties.Resources.UI_ESX_AT_ADDRESS_FORMAT));
 						return;
@@ -143,8 +143,10 @@ namespace MotionFBManager.UI
 
 				foreach (SysconfigInfo.SyscnfInfo.ResourceProcessorType resource in _config.ResourceProcessorTypes)
 				{
-					if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkM))
+					if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkRM))
 					{
+						// Each resource has its own bus: an SX resource after an ES one has none.
+						setTypeName = string.Empty;
 						if (!string.IsNullOrEmpty(resource.ESBusNo))
 						{
 							setTypeName = BUS_TYPE_PREFIX + resource.ESBusNo;
@@ -255,7 +257,7 @@ namespace MotionFBManager.UI
 			foreach (SysconfigInfo.SyscnfInfo.ResourceProcessorType resource in _config.ResourceProcessorTypes)
 			{
 				// シンボリックメモリ対象の場合のみ処理する
-				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkM))
+				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkRM))
 				{
 					items = new FBParameterSetting();
 					items.StationNo = resource.StationNo;
@@ -458,7 +460,7 @@ namespace MotionFBManager.UI
 			foreach (SysconfigInfo.SyscnfInfo.ResourceProcessorType resource in _config.ResourceProcessorTypes)
 			{
 				// シンボリックメモリ対象の場合のみ処理する
-				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkM))
+				if (resource.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkRM))
 				{
 					// Same "ES" prefix as in CreateResourceList, so the key matches the row's
 					// ESBusNo.
@@ -553,14 +555,15 @@ namespace MotionFBManager.UI
 		private void RemoveEmptyResource()
 		{
 			// Rows are collected first and removed afterwards, so _settingList is not changed
-			// while it is enumerated. A row stays only if some station has the same ResourceName
-			// and an ActualESBusNo equal to the row's ESBusNo.
+			// while it is enumerated. A row stays only if some station has the same resource (the
+			// part of its ResourceName before the bus) and an ActualESBusNo equal to the row's
+			// ESBusNo.
 			List<FBParameterSetting> deleteSettings = new List<FBParameterSetting>();
 			int resourceIndex;
 			foreach (FBParameterSetting settingItem in _settingList)
 			{
 
-				resourceIndex = _stations.FindIndex(s => s.ResourceName == settingItem.ResourceName && s.ActualESBusNo == settingItem.ESBusNo);
+				resourceIndex = _stations.FindIndex(s => s.ActualResourceName == settingItem.ResourceName && s.ActualESBusNo == settingItem.ESBusNo);
 				if (resourceIndex < 0)
 				{
 					deleteSettings.Add(settingItem);
