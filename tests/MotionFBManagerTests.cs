@@ -178,6 +178,7 @@ namespace Suite.Tests
             XElement pou = project.Descendants("Pou").Single(e => (string)e.Attribute("Name") == added[6]);
             Assert.Contains(pou.Descendants("Variable"), v => (string)v.Attribute("Name") == "MC_MoveAbs_1_3" && (string)v.Attribute("DataType") == "MC_MoveAbs");
             Assert.Contains(resource.Descendants("Variable"), v => (string)v.Attribute("Name") == "Position_1");
+            Assert.Equal("MotionLib", (string)project.Root.Element("Library").Attribute("Name"));
             Assert.Contains("Position_1", File.ReadAllText(Path.Combine(s.Config, "FBParameter.xml")));
             Assert.Contains("SettingValue=\"500\"", File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml")));
             string[] reopened = null;
@@ -320,6 +321,60 @@ namespace Suite.Tests
             }, protect: true);
             Assert.Equal(new bool[5], enabled);
             Assert.Equal(list, File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml")));
+        }
+
+        [Fact]
+        public void ARowDraggedOntoAnotherMovesItsStationInTheList()
+        {
+            Session s = new Session();
+            string[] order = null;
+            s.Run(t =>
+            {
+                t.Form.Activate();
+                Application.DoEvents();
+                // The mouse drags the last row onto the first (xdotool drives the X server's pointer).
+                System.Drawing.Rectangle from = t.Grid.GetCellDisplayRectangle(2, 2, false), to = t.Grid.GetCellDisplayRectangle(2, 0, false);
+                System.Drawing.Point a = t.Grid.PointToScreen(new System.Drawing.Point(from.X + 10, from.Y + from.Height / 2));
+                System.Drawing.Point b = t.Grid.PointToScreen(new System.Drawing.Point(to.X + 10, to.Y + 3));
+                string args = string.Format("mousemove {0} {1} sleep 0.2 mousedown 1 sleep 0.2 mousemove {0} {2} sleep 0.3 mousemove {3} {4} sleep 0.3 mousemove {3} {5} sleep 0.5 mouseup 1", a.X, a.Y, a.Y - 6, b.X, b.Y + 2, b.Y);
+                System.Diagnostics.Process mouse = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false });
+                for (int i = 0; i < 100 && !mouse.HasExited; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                order = Enumerable.Range(0, t.Grid.Rows.Count).Select(i => t.Row(i)[1]).ToArray();
+                t.Dialogs.Add("Yes");
+            });
+            Assert.Equal(new[] { "AMP1A", "SERVO1", "AMP0A" }, order);
+            string list = File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml"));
+            Assert.True(list.IndexOf("AMP1A") < list.IndexOf("SERVO1"));
+        }
+
+        [Fact]
+        public void TheFBListFiltersByAValueChosenInItsColumnHeader()
+        {
+            Session s = new Session();
+            int before = 0, after = 0;
+            s.Run(t =>
+            {
+                t.Select(0);
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    FormDriver.Get<TabControl>(f, "RelationTabControl").SelectedTab = FormDriver.Get<TabPage>(f, "FBSelectTabPage");
+                    f.Activate();
+                    DataGridView fbs = FormDriver.Get<DataGridView>(f, "FBDataGridView");
+                    before = fbs.Rows.Count;
+                    // A click on the FB type header drops down "(All)", "FW" and "User": "FW" is chosen.
+                    System.Drawing.Rectangle header = fbs.GetCellDisplayRectangle(fbs.Columns["FBType"].Index, -1, false);
+                    System.Drawing.Point p = fbs.PointToScreen(new System.Drawing.Point(header.X + 5, header.Y + header.Height / 2));
+                    System.Diagnostics.Process mouse = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} sleep 0.2 click 1 sleep 3 key Down Down Return", p.X, p.Y)) { UseShellExecute = false });
+                    for (int i = 0; i < 100 && !mouse.HasExited; i++) { Application.DoEvents(); Thread.Sleep(50); }
+                    for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                    after = fbs.Rows.Count;
+                    FormDriver.Click(f, "ButtonCancel");
+                }));
+                t.Click("AddMenuItem");
+            });
+            Assert.Equal(2, before);
+            Assert.Equal(1, after);
         }
 
         private static ExpertIF.ApplicationWrapper Unused = new ExpertIF.ApplicationWrapper();

@@ -14,6 +14,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.IO.MemoryMappedFiles;
 using System.Linq;
 using System.Threading;
 using CONFIGTOOL;
@@ -52,64 +53,56 @@ namespace WRL
                     lock (Commands) Commands.Enqueue(command.Trim());
             }) { IsBackground = true }.Start();
 
-            // Each look at the block is one guarded access, as the tool's are: a request written
-            // between a read and a write of this side would be lost.
-            CmemoryMappedFile mmf = new CmemoryMappedFile(args[0]);
-            mmf.CreateMemory(args[0]);
-            mmf.OpenMapView();
-            CmemoryMappedFile.SharedData block = new CmemoryMappedFile.SharedData();
-            if (args.Length > 2)
-                block = SaveRequest(block, args[2]);
-            mmf.WriteMemoryData(block);
-            mmf.CloseMapView();
-            Console.WriteLine("ready");
-            while (true)
+            using (MemoryMappedFile file = MemoryMappedFile.CreateFromFile(CmemoryMappedFile.BlockPath(args[0]), FileMode.OpenOrCreate, null, CmemoryMappedFile.SIZE, MemoryMappedFileAccess.ReadWrite))
+            using (MemoryMappedViewAccessor view = file.CreateViewAccessor(0, CmemoryMappedFile.SIZE))
             {
-                Thread.Sleep(2);
-                string command = null;
-                lock (Commands)
-                    if (Commands.Count > 0)
-                        command = Commands.Dequeue();
-                mmf.OpenMapView();
-                try
+                CmemoryMappedFile.SharedData block = new CmemoryMappedFile.SharedData();
+                if (args.Length > 2)
+                    block = SaveRequest(block, args[2]);
+                CmemoryMappedFile.Write(view, block);
+                Console.WriteLine("ready");
+                while (true)
                 {
-                    block = mmf.ReadMemoryData();
+                    Thread.Sleep(2);
+                    block = CmemoryMappedFile.Read(view);
                     if (block.wToolCondition == (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.SHUTDOWN)
                         return 0;
+                    string command = null;
+                    lock (Commands)
+                        if (Commands.Count > 0)
+                            command = Commands.Dequeue();
                     if (command == "stop")
                     {
                         block.wMwtCondition = (ushort)CmemoryMappedFile.CONDITIONS.TERMINATED;
-                        mmf.WriteMemoryData(block);
+                        CmemoryMappedFile.Write(view, block);
                         return 0;
                     }
                     if (command != null && command.StartsWith("save "))
-                        mmf.WriteMemoryData(SaveRequest(block, command.Substring(5).Trim()));
+                        CmemoryMappedFile.Write(view, SaveRequest(block, command.Substring(5).Trim()));
                     else if (block.wToolCondition == (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.READING_REQUEST)
-                        mmf.WriteMemoryData(Answer(block));
-                }
-                finally
-                {
-                    mmf.CloseMapView();
+                    {
+                        CmemoryMappedFile.SharedData answer = Answer(block);
+                        // The tool's shutdown, written while the answer was made, is not
+                        // overwritten: no lock spans the two programs under Mono.
+                        if (CmemoryMappedFile.Read(view).wToolCondition == (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.SHUTDOWN)
+                            return 0;
+                        CmemoryMappedFile.Write(view, answer);
+                    }
                 }
             }
         }
 
-        /// <summary>The folder of a save asked for and not yet seen by the tool, else null.</summary>
-        private static string pendingSave;
-        private static bool answeredWithSave;
-
         private static CmemoryMappedFile.SharedData SaveRequest(CmemoryMappedFile.SharedData block, string folder)
         {
-            pendingSave = Path.GetFullPath(folder);
-            answeredWithSave = false;
             block.wMwtCondition = (ushort)CmemoryMappedFile.WRL_TO_TOOL_CONDITION.FILE_UPDATED;
-            block.stFilePath = pendingSave;
+            block.stFilePath = Path.GetFullPath(folder);
             return block;
         }
 
         /// <summary>
         /// Answers the tool's request: a status memory block (its size in bytes from a word address)
-        /// or a RAS block (its size in words), echoing what the tool checks.
+        /// or a RAS block (its size in words), echoing what the tool checks. A pending save request
+        /// ends with the first answer, since the tool has begun to read for it.
         /// </summary>
         private static CmemoryMappedFile.SharedData Answer(CmemoryMappedFile.SharedData block)
         {
@@ -131,15 +124,9 @@ namespace WRL
             // A RAS number the controller lacks is refused as a timed-out read (-7).
             block.wMwtStatus = words == null ? unchecked((ushort)-7) : (ushort)CmemoryMappedFile.STATUSCODES.SUCCESS_END;
             block.byRasData = words == null ? null : words.SelectMany(w => new[] { (byte)w, (byte)(w >> 8) }).ToArray();
-            // The tool writes back the whole block with each request, so a save request can be
-            // overwritten before the tool sees it: it goes with every answer until a request
-            // follows an answer that carried it (the tool checks the block in between).
-            if (answeredWithSave)
-                pendingSave = null;
-            answeredWithSave = pendingSave != null;
-            block.wMwtCondition = pendingSave != null ? (ushort)CmemoryMappedFile.WRL_TO_TOOL_CONDITION.FILE_UPDATED : (ushort)CmemoryMappedFile.CONDITIONS.END;
+            block.wMwtCondition = (ushort)CmemoryMappedFile.CONDITIONS.END;
             block.wToolCondition = (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.WAITING;
-            block.stFilePath = pendingSave;
+            block.stFilePath = null;
             return block;
         }
     }
