@@ -65,9 +65,6 @@ namespace CONFIGTOOL
         private MemoryMappedFile m_file;
         private MemoryMappedViewAccessor m_view;
         private Mutex m_mutex;
-        // A named mutex guards threads of one process only under Mono: a lock on the first byte of
-        // a file beside the block guards the access of the other program too.
-        private FileStream m_lock;
 
         public CmemoryMappedFile(string name)
         {
@@ -84,24 +81,11 @@ namespace CONFIGTOOL
         {
             m_file = MemoryMappedFile.CreateFromFile(BlockPath(name), FileMode.OpenOrCreate, null, SIZE, MemoryMappedFileAccess.ReadWrite);
             m_mutex = new Mutex(false, "CONFIGTOOL_" + name);
-            m_lock = new FileStream(BlockPath(name) + ".lock", FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
         }
 
         public void OpenMapView()
         {
             m_mutex.WaitOne();
-            while (true)
-            {
-                try
-                {
-                    m_lock.Lock(0, 1);
-                    break;
-                }
-                catch (IOException)
-                {
-                    Thread.Sleep(1);
-                }
-            }
             m_view = m_file.CreateViewAccessor(0, SIZE);
         }
 
@@ -112,7 +96,6 @@ namespace CONFIGTOOL
                 m_view.Dispose();
                 m_view = null;
             }
-            m_lock.Unlock(0, 1);
             m_mutex.ReleaseMutex();
         }
 
