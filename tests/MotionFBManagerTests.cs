@@ -363,11 +363,12 @@ namespace Suite.Tests
                     DataGridView fbs = FormDriver.Get<DataGridView>(f, "FBDataGridView");
                     before = fbs.Rows.Count;
                     // A click on the FB type header drops down "(All)", "FW" and "User": "FW" is chosen.
-                    System.Drawing.Rectangle header = fbs.GetCellDisplayRectangle(fbs.Columns["FBType"].Index, -1, false);
-                    System.Drawing.Point p = fbs.PointToScreen(new System.Drawing.Point(header.X + 5, header.Y + header.Height / 2));
-                    System.Diagnostics.Process mouse = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", string.Format("mousemove {0} {1} sleep 0.2 click 1 sleep 3 key Down Down Return", p.X, p.Y)) { UseShellExecute = false });
-                    for (int i = 0; i < 100 && !mouse.HasExited; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                    for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                    int column = fbs.Columns["FBType"].Index;
+                    typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(fbs, new object[] { new DataGridViewCellMouseEventArgs(column, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)) });
+                    ContextMenuStrip menu = FormDriver.Get<ContextMenuStrip>(fbs.Columns[column].HeaderCell, "m_menu");
+                    Assert.Equal(new[] { "(All)", "FW", "User" }, menu.Items.Cast<ToolStripItem>().Select(m => m.Text));
+                    menu.Items[1].PerformClick();
                     after = fbs.Rows.Count;
                     FormDriver.Click(f, "ButtonCancel");
                 }));

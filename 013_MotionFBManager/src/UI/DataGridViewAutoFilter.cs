@@ -23,6 +23,8 @@ namespace DataGridViewAutoFilter
         private readonly string m_strAll;
         /// <summary>The value the rows are filtered by, null for all.</summary>
         private string m_strSelected;
+        /// <summary>The drop-down of the last click.</summary>
+        private ContextMenuStrip m_menu;
 
         public DataGridViewAutoFilterColumnHeaderCell(DataGridViewColumnHeaderCell oldHeaderCell, string cultureName)
         {
@@ -35,21 +37,32 @@ namespace DataGridViewAutoFilter
             m_strAll = cultureName == "ja-JP" ? "(すべて)" : "(All)";
         }
 
-        protected override void OnMouseDown(DataGridViewCellMouseEventArgs e)
+        /// <summary>The header's clicks come through the grid's header click (Mono sends a header
+        /// cell no mouse events of its own).</summary>
+        protected override void OnDataGridViewChanged()
         {
-            base.OnMouseDown(e);
-            if (e.Button != MouseButtons.Left || DataGridView == null || OwningColumn == null)
+            base.OnDataGridViewChanged();
+            if (DataGridView != null)
+            {
+                DataGridView.ColumnHeaderMouseClick -= ColumnHeaderMouseClick;
+                DataGridView.ColumnHeaderMouseClick += ColumnHeaderMouseClick;
+            }
+        }
+
+        private void ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Left || DataGridView == null || OwningColumn == null || e.ColumnIndex != ColumnIndex)
             {
                 return;
             }
-            ContextMenuStrip menu = new ContextMenuStrip();
-            menu.Items.Add(m_strAll, null, delegate { Select(null); });
+            m_menu = new ContextMenuStrip();
+            m_menu.Items.Add(m_strAll, null, delegate { Select(null); });
             foreach (string value in Values())
             {
                 string chosen = value;
-                menu.Items.Add(value, null, delegate { Select(chosen); });
+                m_menu.Items.Add(value, null, delegate { Select(chosen); });
             }
-            menu.Show(DataGridView, DataGridView.GetCellDisplayRectangle(ColumnIndex, -1, false).Location);
+            m_menu.Show(DataGridView, DataGridView.GetCellDisplayRectangle(ColumnIndex, -1, false).Location);
         }
 
         /// <summary>The column's distinct values in the bound list, sorted.</summary>
