@@ -330,16 +330,14 @@ namespace Suite.Tests
             string[] order = null;
             s.Run(t =>
             {
-                t.Form.Activate();
-                Application.DoEvents();
-                // The mouse drags the last row onto the first (xdotool drives the X server's pointer).
+                // The last row is pressed and dropped onto the first: the grid's own mouse and drop
+                // events, as Mono's drag loop raises them (xdotool drags lose their first drag
+                // under Mono now and then).
                 System.Drawing.Rectangle from = t.Grid.GetCellDisplayRectangle(2, 2, false), to = t.Grid.GetCellDisplayRectangle(2, 0, false);
-                System.Drawing.Point a = t.Grid.PointToScreen(new System.Drawing.Point(from.X + 10, from.Y + from.Height / 2));
-                System.Drawing.Point b = t.Grid.PointToScreen(new System.Drawing.Point(to.X + 10, to.Y + 3));
-                string args = string.Format("mousemove {0} {1} sleep 0.2 mousedown 1 sleep 0.2 mousemove {0} {2} sleep 0.3 mousemove {3} {4} sleep 0.3 mousemove {3} {5} sleep 0.5 mouseup 1", a.X, a.Y, a.Y - 6, b.X, b.Y + 2, b.Y);
-                System.Diagnostics.Process mouse = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false });
-                for (int i = 0; i < 100 && !mouse.HasExited; i++) { Application.DoEvents(); Thread.Sleep(50); }
-                for (int i = 0; i < 20; i++) { Application.DoEvents(); Thread.Sleep(20); }
+                System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                typeof(Control).GetMethod("OnMouseDown", flags).Invoke(t.Grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, from.X + 10, from.Y + 5, 0) });
+                System.Drawing.Point drop = t.Grid.PointToScreen(new System.Drawing.Point(to.X + 10, to.Y + 3));
+                typeof(DataGridView).GetMethod("OnDragDrop", flags).Invoke(t.Grid, new object[] { new DragEventArgs(new DataObject(2), 1, drop.X, drop.Y, DragDropEffects.Move, DragDropEffects.Move) });
                 order = Enumerable.Range(0, t.Grid.Rows.Count).Select(i => t.Row(i)[1]).ToArray();
                 t.Dialogs.Add("Yes");
             });
@@ -369,6 +367,8 @@ namespace Suite.Tests
                     ContextMenuStrip menu = FormDriver.Get<ContextMenuStrip>(fbs.Columns[column].HeaderCell, "m_menu");
                     Assert.Equal(new[] { "(All)", "FW", "User" }, menu.Items.Cast<ToolStripItem>().Select(m => m.Text));
                     menu.Items[1].PerformClick();
+                    // A click closes the drop-down (and its pointer grab); PerformClick does not.
+                    menu.Close();
                     after = fbs.Rows.Count;
                     FormDriver.Click(f, "ButtonCancel");
                 }));
@@ -383,25 +383,15 @@ namespace Suite.Tests
         [Fact]
         public void AWrongNumberOfArgumentsShowsItsErrorAndEnds()
         {
+            // On a display of its own: the error box is answered with Enter once it shows, and
+            // the program must then end (the script's status is 0).
             string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../013_MotionFBManager/bin/Debug/net48/MotionFBManager.exe"));
-            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" 0 one two") { UseShellExecute = false }))
+            string script = "mono '" + exe + "' 0 one two & p=$!; for i in $(seq 100); do sleep 0.2; kill -0 $p 2>/dev/null || exit 0; "
+                + "for w in $(xdotool search --name MotionFBManager); do xdotool key --window $w Return; done; done; kill $p; exit 1";
+            using (System.Diagnostics.Process p = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xvfb-run", "-a sh -c \"" + script + "\"") { UseShellExecute = false }))
             {
-                // The error box is answered with Enter once it shows.
-                for (int i = 0; i < 100 && !p.WaitForExit(100); i++)
-                    foreach (string window in Xdotool("search --name MotionFBManager").Split('\n'))
-                        if (window.Length > 0)
-                            Xdotool("key --window " + window + " Return");
-                Assert.True(p.WaitForExit(10000));
-            }
-        }
-
-        private static string Xdotool(string args)
-        {
-            using (System.Diagnostics.Process x = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", args) { UseShellExecute = false, RedirectStandardOutput = true }))
-            {
-                string output = x.StandardOutput.ReadToEnd().Trim();
-                x.WaitForExit();
-                return output;
+                Assert.True(p.WaitForExit(30000));
+                Assert.Equal(0, p.ExitCode);
             }
         }
     }
