@@ -378,6 +378,46 @@ namespace Suite.Tests
             Assert.Equal(1, after);
         }
 
+        [Fact]
+        public void ImportRegistersAnMlkLibraryAndItsFBsJoinTheList()
+        {
+            // The install's library folder is the program's CDGEDB, as in the install layout.
+            string mwt = TestDir.Make(), cdgedb = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../CDGEDB"));
+            Directory.CreateDirectory(Path.Combine(mwt, "Art", "fb"));
+            System.Diagnostics.Process.Start("ln", "-s " + cdgedb + " " + Path.Combine(mwt, "Art", "fb", "libraries")).WaitForExit();
+            TestRegistry.SetMachineValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\MWT.EXE", "Path", mwt);
+            string mlk = RegisterLibraryTests.MakeMlk(TestDir.Make(), "LibX", "FB_X");
+            string list = File.ReadAllText(Path.Combine(cdgedb, "FBLibraries.xml"));
+            Session s = new Session();
+            string[] fbs = null;
+            try
+            {
+                s.Run(t =>
+                {
+                    t.Select(0);
+                    t.Dialogs.Add((Action<Form>)(f =>
+                    {
+                        // A button of a tab page that is not shown takes no click.
+                        FormDriver.Get<TabControl>(f, "RelationTabControl").SelectedTab = FormDriver.Get<TabPage>(f, "FBSelectTabPage");
+                        FormDriver.Click(f, "ImportButton");
+                        fbs = FormDriver.Get<DataGridView>(f, "FBDataGridView").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["FBName"].Value as string).ToArray();
+                        FormDriver.Click(f, "ButtonCancel");
+                    }), (Action<Form>)(f =>
+                    {
+                        // The file dialog: the file name typed, then Open.
+                        Dialogs.AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = mlk;
+                        Dialogs.AllControls(f).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+                    }), "Yes", "OK");
+                    t.Click("AddMenuItem");
+                });
+            }
+            finally
+            {
+                File.WriteAllText(Path.Combine(cdgedb, "FBLibraries.xml"), list);
+            }
+            Assert.Equal(new[] { "FB_X", "MC_MoveAbs", "MC_Power" }, fbs.OrderBy(n => n));
+        }
+
         private static ExpertIF.ApplicationWrapper Unused = new ExpertIF.ApplicationWrapper();
 
         [Fact]

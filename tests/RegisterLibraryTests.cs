@@ -9,7 +9,7 @@ namespace Suite.Tests
     // 006 RegisterLibraryToExpert: an .mlk library registered into the install's library list.
     public class RegisterLibraryTests
     {
-        private static string MakeMlk(string dir, string name, string fbName)
+        internal static string MakeMlk(string dir, string name, string fbName)
         {
             Directory.CreateDirectory(Path.Combine(dir, name));
             Library lib = LibraryRegistrationTests.MakeLibrary(name, fbName);

@@ -34,6 +34,7 @@ namespace MotionFBManager.UI
             this.FBSelectTabPage = new System.Windows.Forms.TabPage();
             this.FBDataGridView = new System.Windows.Forms.DataGridView();
             this.FBDescriptionLabel = new System.Windows.Forms.Label();
+            this.ImportButton = new System.Windows.Forms.Button();
             this.POUSelectTabPage = new System.Windows.Forms.TabPage();
             this.ServoComboBox = new System.Windows.Forms.ComboBox();
             this.TaskGroupBox = new System.Windows.Forms.GroupBox();
@@ -89,6 +90,7 @@ namespace MotionFBManager.UI
             // 
             this.FBSelectTabPage.Controls.Add(this.FBDataGridView);
             this.FBSelectTabPage.Controls.Add(this.FBDescriptionLabel);
+            this.FBSelectTabPage.Controls.Add(this.ImportButton);
             resources.ApplyResources(this.FBSelectTabPage, "FBSelectTabPage");
             this.FBSelectTabPage.Name = "FBSelectTabPage";
             this.FBSelectTabPage.UseVisualStyleBackColor = true;
@@ -114,6 +116,13 @@ namespace MotionFBManager.UI
             this.FBDescriptionLabel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             resources.ApplyResources(this.FBDescriptionLabel, "FBDescriptionLabel");
             this.FBDescriptionLabel.Name = "FBDescriptionLabel";
+            // 
+            // ImportButton: registers an .mlk library and shows its FBs in the list
+            // 
+            resources.ApplyResources(this.ImportButton, "ImportButton");
+            this.ImportButton.Name = "ImportButton";
+            this.ImportButton.UseVisualStyleBackColor = true;
+            this.ImportButton.Click += new System.EventHandler(this.ImportButton_Click);
             // 
             // POUSelectTabPage
             // 
@@ -335,6 +344,7 @@ namespace MotionFBManager.UI
         private System.Windows.Forms.TabPage FBSelectTabPage;
         private System.Windows.Forms.DataGridView FBDataGridView;
         private System.Windows.Forms.Label FBDescriptionLabel;
+        private System.Windows.Forms.Button ImportButton;
         private System.Windows.Forms.TabPage POUSelectTabPage;
         private System.Windows.Forms.GroupBox TaskGroupBox;
         private System.Windows.Forms.Label label9;
