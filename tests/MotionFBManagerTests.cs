@@ -124,9 +124,13 @@ namespace Suite.Tests
             {
                 ComboBox resource = FormDriver.Get<ComboBox>(f, "ResourceNameComboBox");
                 resource.SelectedIndex = 0;
-                FormDriver.Get<RadioButton>(f, "NewTaskRadioButton").Checked = true;
-                FormDriver.Get<TextBox>(f, "NewTaskNameTextBox").Text = task;
-                FormDriver.Get<TextBox>(f, "NewTaskIntervalTextBox").Text = interval;
+                // No task given: the one chosen on the form stays.
+                if (task != null)
+                {
+                    FormDriver.Get<RadioButton>(f, "NewTaskRadioButton").Checked = true;
+                    FormDriver.Get<TextBox>(f, "NewTaskNameTextBox").Text = task;
+                    FormDriver.Get<TextBox>(f, "NewTaskIntervalTextBox").Text = interval;
+                }
                 DataGridView fbs = FormDriver.Get<DataGridView>(f, "FBDataGridView");
                 // The check box of the FB's row, as a click sets it.
                 ((System.Data.DataRowView)fbs.Rows.Cast<DataGridViewRow>().First(r => r.Cells["FBName"].Value as string == fb).DataBoundItem)["Select"] = true;
@@ -245,6 +249,31 @@ namespace Suite.Tests
             Assert.StartsWith("手動で変更すると", s.Dialogs.Texts[4]);
             Assert.Equal("モーション制御モジュールが選択されていません。", s.Dialogs.Texts[5]);
             Assert.Equal("MC_MoveAbs", row[4]);
+        }
+
+        [Fact]
+        public void AnExistingTaskIsChosenFromTheResourcesTaskFiles()
+        {
+            Session s = new Session();
+            File.WriteAllText(Path.Combine(s.Config, "R", SysconfigSample.Cpu, "DEFAULT.SET"), "TYPE := FIXED_CYCLE\r\nPRIORITY := 1\r\nINTERVAL := 10\r\n");
+            File.WriteAllText(Path.Combine(s.Config, "R", SysconfigSample.Cpu, "EVENT1.SET"), "TYPE := EVENT\r\nPRIORITY := 2\r\n");
+            string[] tasks = null, row = null;
+            s.Run(t =>
+            {
+                t.Select(0);
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    FormDriver.Get<RadioButton>(f, "ExistingTaskRadioButton").Checked = true;
+                    ComboBox existing = FormDriver.Get<ComboBox>(f, "ExistingTaskNameComboBox");
+                    tasks = existing.Items.Cast<System.Data.DataRowView>().Select(r => (string)r["TaskName"]).ToArray();
+                    existing.SelectedIndex = 0;
+                    Relation(null, null, "MC_MoveAbs")(f);
+                }));
+                t.Click("AddMenuItem");
+                row = t.Row(0);
+            });
+            Assert.Equal(new[] { "DEFAULT" }, tasks);
+            Assert.Equal("DEFAULT", row[3]);
         }
 
         [Fact]

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
 
 namespace TasksetInfo
@@ -64,7 +66,8 @@ namespace TasksetInfo
                 list.TasksetResult = TASK_SET_RESULT.ERROR_NO_FOLDER;
                 return list;
             }
-            foreach (string path in Directory.GetFiles(resourceDir, "*.set"))
+            // The extension is matched without regard to case, as Windows matches it.
+            foreach (string path in Directory.GetFiles(resourceDir).Where(f => f.EndsWith(".set", StringComparison.OrdinalIgnoreCase)))
             {
                 TasksetFile file = new TasksetFile { TaskName = Path.GetFileNameWithoutExtension(path) };
                 foreach (string line in File.ReadAllLines(path, Encoding.Default))
