@@ -143,7 +143,15 @@ namespace Suite.Tests
         {
             Session s = new Session();
             string[][] rows = null;
-            s.Run(t => rows = Enumerable.Range(0, t.Grid.Rows.Count).Select(t.Row).ToArray());
+            string[] pous = null;
+            s.Run(t =>
+            {
+                rows = Enumerable.Range(0, t.Grid.Rows.Count).Select(t.Row).ToArray();
+                TreeNode root = FormDriver.Get<TreeView>(t.Form, "PouTreeView").Nodes[0];
+                pous = new[] { root.Text }.Concat(root.Nodes.Cast<TreeNode>().Select(n => n.Text + " " + n.ImageIndex)).ToArray();
+            });
+            // The project's POUs under the root (a program's icon is the third).
+            Assert.Equal(new[] { "システム", "MAIN 2" }, pous);
             Assert.Equal(new[] { "3", "SERVO1", "", "", "", "", "", "" }, rows[0]);
             Assert.Contains(rows, r => r[1] == "AMP0A" && r[2] == SysconfigSample.Cpu + " : ES0");
         }
@@ -152,7 +160,7 @@ namespace Suite.Tests
         public void AnFBIsAddedWithItsParametersRegisteredIntoTheProjectAndShownOnReopening()
         {
             Session s = new Session();
-            string[] added = null;
+            string[] added = null, pous = null;
             s.Run(t =>
             {
                 t.Select(0);
@@ -172,7 +180,9 @@ namespace Suite.Tests
                 t.Click("ParameterMenuItem");
                 t.Dialogs.Add("Yes", "OK");
                 t.Click("RegisterMenuItem");
+                pous = FormDriver.Get<TreeView>(t.Form, "PouTreeView").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
             });
+            Assert.Contains(added[6], pous);
             Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
             Assert.Equal(new[] { "3", "SERVO1", SysconfigSample.Cpu, "MTASK", "MC_MoveAbs", "MC_MoveAbs_1_3" }, added.Take(6));
             XDocument project = XDocument.Load(s.ProjectFile);
@@ -415,7 +425,8 @@ namespace Suite.Tests
             Directory.CreateDirectory(Path.Combine(mwt, "Art", "fb"));
             System.Diagnostics.Process.Start("ln", "-s " + cdgedb + " " + Path.Combine(mwt, "Art", "fb", "libraries")).WaitForExit();
             TestRegistry.SetMachineValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\MWT.EXE", "Path", mwt);
-            string mlk = RegisterLibraryTests.MakeMlk(TestDir.Make(), "LibX", "FB_X");
+            string name = "Lib" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            string mlk = RegisterLibraryTests.MakeMlk(TestDir.Make(), name, "FB_X");
             string list = File.ReadAllText(Path.Combine(cdgedb, "FBLibraries.xml"));
             Session s = new Session();
             string[] fbs = null;
@@ -442,7 +453,11 @@ namespace Suite.Tests
             }
             finally
             {
+                // The program's list is left as it was for the other tests.
                 File.WriteAllText(Path.Combine(cdgedb, "FBLibraries.xml"), list);
+                File.Delete(Path.Combine(cdgedb, name + ".mlk"));
+                if (Directory.Exists(Path.Combine(cdgedb, name)))
+                    Directory.Delete(Path.Combine(cdgedb, name), true);
             }
             Assert.Equal(new[] { "FB_X", "MC_MoveAbs", "MC_Power" }, fbs.OrderBy(n => n));
         }

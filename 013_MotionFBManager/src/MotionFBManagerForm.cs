@@ -31,6 +31,7 @@ namespace MotionFBManager
         private bool _isModified;
 
         private DataGridView StationDataGridView;
+        private TreeView PouTreeView;
         private ToolStripMenuItem RegisterMenuItem, ExitMenuItem, AddMenuItem, ChangeMenuItem, DeleteMenuItem, ParameterMenuItem, AreaMenuItem;
 
         public MotionFBManagerForm(CommandLineArgs cmdLineArgs, CountryInfo countryInfo)
@@ -73,7 +74,14 @@ namespace MotionFBManager
             AreaMenuItem = new ToolStripMenuItem("Parameter &areas", null, AreaMenuItem_Click) { Name = "AreaMenuItem" };
             menu.Items.Add(new ToolStripMenuItem("&File", null, RegisterMenuItem, new ToolStripSeparator(), ExitMenuItem));
             menu.Items.Add(new ToolStripMenuItem("&Edit", null, AddMenuItem, ChangeMenuItem, DeleteMenuItem, new ToolStripSeparator(), ParameterMenuItem, AreaMenuItem));
+            // The project's POUs, by kind (the folder opens and closes with the root).
+            PouTreeView = new TreeView { Name = "PouTreeView", Dock = DockStyle.Left, Width = 200, ImageList = new ImageList() };
+            foreach (Icon icon in new[] { Resources.FolderClose, Resources.FolderOpen, Resources.Pg, Resources.Fb, Resources.Function })
+                PouTreeView.ImageList.Images.Add(icon.ToBitmap());
+            PouTreeView.AfterExpand += (s, e) => e.Node.ImageIndex = e.Node.SelectedImageIndex = 1;
+            PouTreeView.AfterCollapse += (s, e) => e.Node.ImageIndex = e.Node.SelectedImageIndex = 0;
             Controls.Add(StationDataGridView);
+            Controls.Add(PouTreeView);
             Controls.Add(menu);
             MainMenuStrip = menu;
 
@@ -98,6 +106,8 @@ namespace MotionFBManager
             ApplicationWrapper app = new ApplicationWrapper();
             if (new ExpertIF.ExpertIF().GetApplication(_cmd.projectPath, ref app) != (int)ErrorCode.Success)
                 MsgUtility.ShowOkWaring(Resources.UI_MESSAGE_COULD_NOT_CONNECT_TO_EXPERT);
+            else
+                ShowPous(app);
             Stations syscnfStations = new Stations();
             new SysCnfDefCollector().Collect(_cmd.configPath, new StationsDataGenerator(syscnfStations));
             if (File.Exists(ListPath) && new MotionFBListAccessor().Load(ListPath, ref _motionFBList) != 0)
@@ -126,6 +136,19 @@ namespace MotionFBManager
             }
             if (StationDataGridView.Rows.Count > 0)
                 StationDataGridView.CurrentCell = StationDataGridView[1, Math.Min(current, StationDataGridView.Rows.Count - 1)];
+        }
+
+        /// <summary>The POU tree: programs, function blocks and functions under the root.</summary>
+        private void ShowPous(ApplicationWrapper app)
+        {
+            PouTreeView.Nodes.Clear();
+            TreeNode root = PouTreeView.Nodes.Add("Root", Resources.UI_DISP_POU_TREE_ROOT, 0, 0);
+            foreach (PouWrapper pou in app.PROJECTWRAPPER.PousWrapper)
+            {
+                int image = pou.PouType == PouWrapper.AdeObjectType.adeOtProgram ? 2 : pou.PouType == PouWrapper.AdeObjectType.adeOtFunctionBlock ? 3 : 4;
+                root.Nodes.Add(pou.Name, pou.Name, image, image);
+            }
+            root.Expand();
         }
 
         private Station Selected
@@ -256,6 +279,8 @@ namespace MotionFBManager
             }
             _isModified = false;
             ShowStations();
+            app.Update();
+            ShowPous(app);
             MsgUtility.ShowOkInfomation(Resources.UI_MESSAGE_REGISTRATION_END);
         }
 
