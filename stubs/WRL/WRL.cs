@@ -73,8 +73,23 @@ namespace WRL
                             command = Commands.Dequeue();
                     if (command == "stop")
                     {
-                        block.wMwtCondition = (ushort)CmemoryMappedFile.CONDITIONS.TERMINATED;
-                        CmemoryMappedFile.Write(view, block);
+                        // The tool writes back the whole block with each request, so the end is
+                        // told again until it has stood for half a second (the tool polls it
+                        // meanwhile), or until the tool shuts down.
+                        DateTime kept = DateTime.Now;
+                        while (DateTime.Now < kept.AddMilliseconds(500))
+                        {
+                            Thread.Sleep(2);
+                            block = CmemoryMappedFile.Read(view);
+                            if (block.wToolCondition == (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.SHUTDOWN)
+                                break;
+                            if (block.wMwtCondition != (ushort)CmemoryMappedFile.CONDITIONS.TERMINATED)
+                            {
+                                block.wMwtCondition = (ushort)CmemoryMappedFile.CONDITIONS.TERMINATED;
+                                CmemoryMappedFile.Write(view, block);
+                                kept = DateTime.Now;
+                            }
+                        }
                         return 0;
                     }
                     if (command != null && command.StartsWith("save "))
@@ -92,17 +107,22 @@ namespace WRL
             }
         }
 
+        /// <summary>The folder of a save asked for and not yet seen by the tool, else null.</summary>
+        private static string pendingSave;
+        private static bool answeredWithSave;
+
         private static CmemoryMappedFile.SharedData SaveRequest(CmemoryMappedFile.SharedData block, string folder)
         {
+            pendingSave = Path.GetFullPath(folder);
+            answeredWithSave = false;
             block.wMwtCondition = (ushort)CmemoryMappedFile.WRL_TO_TOOL_CONDITION.FILE_UPDATED;
-            block.stFilePath = Path.GetFullPath(folder);
+            block.stFilePath = pendingSave;
             return block;
         }
 
         /// <summary>
         /// Answers the tool's request: a status memory block (its size in bytes from a word address)
-        /// or a RAS block (its size in words), echoing what the tool checks. A pending save request
-        /// ends with the first answer, since the tool has begun to read for it.
+        /// or a RAS block (its size in words), echoing what the tool checks.
         /// </summary>
         private static CmemoryMappedFile.SharedData Answer(CmemoryMappedFile.SharedData block)
         {
@@ -124,9 +144,15 @@ namespace WRL
             // A RAS number the controller lacks is refused as a timed-out read (-7).
             block.wMwtStatus = words == null ? unchecked((ushort)-7) : (ushort)CmemoryMappedFile.STATUSCODES.SUCCESS_END;
             block.byRasData = words == null ? null : words.SelectMany(w => new[] { (byte)w, (byte)(w >> 8) }).ToArray();
-            block.wMwtCondition = (ushort)CmemoryMappedFile.CONDITIONS.END;
+            // The tool writes back the whole block with each request, so a save request can be
+            // overwritten before the tool sees it: it goes with every answer until a request
+            // follows an answer that carried it (the tool checks the block in between).
+            if (answeredWithSave)
+                pendingSave = null;
+            answeredWithSave = pendingSave != null;
+            block.wMwtCondition = pendingSave != null ? (ushort)CmemoryMappedFile.WRL_TO_TOOL_CONDITION.FILE_UPDATED : (ushort)CmemoryMappedFile.CONDITIONS.END;
             block.wToolCondition = (ushort)CmemoryMappedFile.TOOL_TO_WRL_CONDITION.WAITING;
-            block.stFilePath = null;
+            block.stFilePath = pendingSave;
             return block;
         }
     }
