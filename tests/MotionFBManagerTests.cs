@@ -338,7 +338,7 @@ namespace Suite.Tests
                     errors = FormDriver.Get<ListBox>(f, "ErrorListBox").Items.Cast<System.Data.DataRowView>().Select(r => (string)r["ErrorText"]).ToArray();
                     FormDriver.Click(f, "OKButton");
                 }));
-                new ExpertIF.ExpertIF().GetApplication(s.ProjectFile, ref Unused);
+                new ExpertIF.ExpertIF().GetApplication(s.ProjectFile, ref Reopened);
                 t.Click("RegisterMenuItem");
                 Assert.Equal(new[] { t.Row(0)[6] + " : 部品化するＰＯＵの変換に失敗しました。" }, errors);
                 t.Dialogs.Add("Yes");
@@ -462,7 +462,8 @@ namespace Suite.Tests
             Assert.Equal(new[] { "FB_X", "MC_MoveAbs", "MC_Power" }, fbs.OrderBy(n => n));
         }
 
-        private static ExpertIF.ApplicationWrapper Unused = new ExpertIF.ApplicationWrapper();
+        /// <summary>The tool's stand-in reads a project file changed outside it again when it is opened again.</summary>
+        private static ExpertIF.ApplicationWrapper Reopened = new ExpertIF.ApplicationWrapper();
 
         [Fact]
         public void AWrongNumberOfArgumentsShowsItsErrorAndEnds()

@@ -165,9 +165,12 @@ namespace MotionFBManager
             _isModified = true;
         }
 
-        private StationNameCreator NameCreator()
+        /// <summary>Opens FBRelationForm on the station; true when it was confirmed with OK.</summary>
+        private bool Relate(Station station, FBRelationForm.TransactionMode mode)
         {
-            return new StationNameCreator(_motionFBList.Stations, _motionFBList.FBInstanceNumber, _motionFBList);
+            StationNameCreator nameCreator = new StationNameCreator(_motionFBList.Stations, _motionFBList.FBInstanceNumber, _motionFBList);
+            using (FBRelationForm form = new FBRelationForm(_motionFBList.Stations, station, _cmd, _countryInfo, mode, nameCreator))
+                return form.ShowDialog(this) == DialogResult.OK;
         }
 
         /// <summary>
@@ -178,11 +181,8 @@ namespace MotionFBManager
         {
             Station selected = Selected;
             Station station = selected != null && selected.IsUndefined ? selected : selected != null ? new Station(selected) : new Station();
-            using (FBRelationForm form = new FBRelationForm(_motionFBList.Stations, station, _cmd, _countryInfo, FBRelationForm.TransactionMode.REGIST, NameCreator()))
-            {
-                if (form.ShowDialog(this) != DialogResult.OK)
-                    return;
-            }
+            if (!Relate(station, FBRelationForm.TransactionMode.REGIST))
+                return;
             if (station != selected)
                 _motionFBList.Stations.Insert(selected == null ? _motionFBList.Stations.Count : _motionFBList.Stations.IndexOf(selected) + 1, station);
             _isModified = true;
@@ -194,11 +194,8 @@ namespace MotionFBManager
             Station station = Selected;
             if (station == null || station.IsUndefined)
                 return;
-            using (FBRelationForm form = new FBRelationForm(_motionFBList.Stations, station, _cmd, _countryInfo, FBRelationForm.TransactionMode.MODIFY, NameCreator()))
-            {
-                if (form.ShowDialog(this) != DialogResult.OK)
-                    return;
-            }
+            if (!Relate(station, FBRelationForm.TransactionMode.MODIFY))
+                return;
             _isModified = true;
             ShowStations();
         }
