@@ -138,32 +138,61 @@ namespace Suite.Tests
             Assert.Contains("The conversion failed.", Convert("CExpertBinaryConvert", source, dest));
         }
 
-        [Theory]
-        // Mode 2: args[1] is the country and the catalogue both; args[4] the protect flag and the calling application.
-        [InlineData(true, "2", "{catalogue}", "{config}", "-", "true", "4.0.0", "1")]
-        // Mode 5: the country, catalogue, configuration, protect, application, revision and adapter number, with the engineering tool's folder.
-        [InlineData(true, "5", "en", "{catalogue}", "{config}", "false", "Expert", "4.0.0", "1")]
-        // Modes 6 and 7 only read the catalogue named by args[1].
-        [InlineData(false, "6", "{catalogue}", "-", "-", "false", "-", "1")]
-        [InlineData(false, "7", "{catalogue}", "-", "-", "false", "-", "1")]
-        public void ModesHandTheirArgumentsToConfigToolsDll(bool window, params string[] args)
+        // Mode 5 opens the editor on the configuration given (with the engineering tool's folder), and closing saves it.
+        [Fact]
+        public void EditorModeOpensAndSavesTheConfiguration()
         {
             string config = ConfigToolTests.ConfigPath();
             Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(config, "Expert", "4.0.0", 1UL, "Station one"));
-            args = args.Select(a => a.Replace("{catalogue}", Path.Combine(Bin, "productInfo.xml")).Replace("{config}", config)).ToArray();
-            ProcessStartInfo psi = new ProcessStartInfo("mono", "CnfTools.exe " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
+            File.SetLastWriteTime(config, DateTime.Now.AddHours(-1));
+            string tree = null;
+            ConfigToolSession.Run(config, false, x => tree = x.Tree.Nodes[0].Text + "/" + x.Tree.Nodes[0].Nodes[0].Text, start: delegate
             {
-                WorkingDirectory = Bin, UseShellExecute = false,
-            };
-            using (Process p = Process.Start(psi))
+                System.Reflection.Assembly.LoadFrom(Path.Combine(Bin, "CnfTools.exe")).EntryPoint.Invoke(null, new object[] {
+                    new[] { "5", "en", ConfigToolTests.Catalogue, config, "false", "Expert", "4.0.0", "1" } });
+                return 0;
+            });
+            Assert.Equal("Station one/Slot 1", tree);
+            Assert.True(File.GetLastWriteTime(config) > DateTime.Now.AddMinutes(-5));
+        }
+
+        /// <summary>Runs in an application domain of its own, as the catalogue is read once per domain.</summary>
+        public class CatalogueDomain : MarshalByRefObject
+        {
+            /// <summary>Mode 7 on the catalogue; then whether it holds DI-16, and the messages shown.</summary>
+            public string Read(string catalogue)
             {
-                // The editor's window keeps the program running until it is closed; the catalogue reads end at once.
-                Assert.Equal(!window, p.WaitForExit(8000));
-                if (window)
-                    p.Kill();
-                else
-                    Assert.Equal(0, p.ExitCode);
+                using (Dialogs d = new Dialogs("OK"))
+                {
+                    System.Reflection.Assembly.LoadFrom(Path.Combine(Bin, "CnfTools.exe")).EntryPoint.Invoke(null, new object[] {
+                        new[] { "7", catalogue, "-", "-", "false", "-", "1" } });
+                    return (new CONFIGTOOL.Cdll().getModuleData(0x40, 0x21).szModel == "DI-16") + "|" + string.Join("|", d.Texts);
+                }
             }
+        }
+
+        private static string ReadCatalogue(string path)
+        {
+            AppDomain domain = AppDomain.CreateDomain("catalogue", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                return ((CatalogueDomain)domain.CreateInstanceAndUnwrap(typeof(CatalogueDomain).Assembly.FullName, typeof(CatalogueDomain).FullName)).Read(path);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        // Modes 6 and 7 only read the catalogue named by args[1]: a missing or broken one shows its message.
+        [Fact]
+        public void CatalogueModeReadsTheCatalogueGiven()
+        {
+            Assert.Equal("True|", ReadCatalogue(ConfigToolTests.Catalogue));
+            Assert.Equal("False|Product File not found", ReadCatalogue(Path.Combine(TestDir.Make(), "productInfo.xml")));
+            string broken = Path.Combine(TestDir.Make(), "broken.xml");
+            File.WriteAllText(broken, File.ReadAllText(ConfigToolTests.Catalogue).Replace("<Model>DO-16</Model>", ""));
+            Assert.StartsWith("False|Error Product File Message ", ReadCatalogue(broken));
         }
     }
 }

@@ -125,38 +125,6 @@ namespace Suite.Tests
             Assert.Null(dll.getModuleData(0x99, 0x99).szModel);
         }
 
-        /// <summary>Runs in an application domain of its own, as the catalogue is read once per domain.</summary>
-        public class BrokenCatalogue : MarshalByRefObject
-        {
-            public string Read(string path)
-            {
-                using (Dialogs d = new Dialogs("OK"))
-                {
-                    bool read = new Cdll().productInfoFileReader(path);
-                    return read + "|" + string.Join("|", d.Texts);
-                }
-            }
-        }
-
-        [Fact]
-        public void BrokenCatalogueIsRefused()
-        {
-            string broken = Path.Combine(TestDir.Make(), "broken.xml");
-            File.WriteAllText(broken, File.ReadAllText(Catalogue).Replace("<Model>DO-16</Model>", ""));
-            AppDomain domain = AppDomain.CreateDomain("catalogue", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                BrokenCatalogue reader = (BrokenCatalogue)domain.CreateInstanceAndUnwrap(typeof(BrokenCatalogue).Assembly.FullName, typeof(BrokenCatalogue).FullName);
-                string result = reader.Read(broken);
-                Assert.StartsWith("False|", result);
-                Assert.Contains("NullReferenceException", result);
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
         [Fact]
         public void ConfigurationRoundTripsThroughOpenAndSave()
         {

@@ -6,10 +6,6 @@ namespace CONFIGTOOL
     static class Program
     {
         /// <summary>
-        /// Assigned nowhere in this class, so AppSetting stays null unless another part of the
-        /// program sets this field first.
-        /// </summary>
-        /// <summary>
         /// Node types: the Type of a configuration node and the NodeType of a product in the
         /// catalogue. Fixed by the numbers the code compares with: 0 rack, 1 network adapter,
         /// 2 slot, 3 IPU, 6 I/O module, 7 IPU2, 14 internal I/O, 36 direct IPU2.
@@ -67,6 +63,10 @@ namespace CONFIGTOOL
         /// <summary>Special attribute of a property item (Special in the catalogue).</summary>
         public enum NASpecialAttribute { NONE = 0, DIP_LINE = 9 }
 
+        /// <summary>
+        /// Assigned nowhere in this class, so AppSetting stays null unless another part of the
+        /// program sets this field first.
+        /// </summary>
         public static CAppSetting m_appSetting ;
         public static CAppSetting AppSetting
         {
