@@ -26,8 +26,7 @@ namespace Suite.Tests
             string source = TestDir.Make(), dest = TestDir.Make();
             CnfToolsTests.WriteSysdef70(source);
             IConfigConvert door = new CConfigConvertCOMInterface();
-            // The door's second argument lands in the source path, as written.
-            Assert.Equal(0, door.init(ConfigToolTests.Catalogue, source, dest + Path.DirectorySeparatorChar, "Expert", "4.0.0", "001"));
+            Assert.Equal(0, door.init(ConfigToolTests.Catalogue, dest + Path.DirectorySeparatorChar, source, "Expert", "4.0.0", "001"));
             string dll = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_CnfTools/bin/Debug/net48/CExpertBinaryConvert.dll"));
             Assert.True(door.run(dll, "ConfigConvert.Expert.CExpertRASBinaryConvert") >= 0);
             Assert.True(File.Exists(Path.Combine(dest, "configuration.xml")));
@@ -39,6 +38,7 @@ namespace Suite.Tests
 {
     using System.Diagnostics;
     using System.Linq;
+    using System.Windows.Forms;
     using System.Xml.Linq;
 
     // 003 CnfTools' mode 1 with 002's converters, run as its users run it, on SYSDEF files written
@@ -61,14 +61,14 @@ namespace Suite.Tests
             }
         }
 
-        /// <summary>SYSDEF 70: one network adapter (NaNo 1, the catalogue's D8h/30h), implementable, without slots.</summary>
-        internal static void WriteSysdef70(string source)
+        /// <summary>SYSDEF 70: one network adapter (NaNo 1 or the one given, the catalogue's D8h/30h), implementable, without slots.</summary>
+        internal static void WriteSysdef70(string source, ushort na = 1)
         {
             Directory.CreateDirectory(Path.Combine(source, "R"));
             using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(source, "R", "SYSDEF70.BDF"))))
             {
                 w.Write((ushort)0x70); w.Write((ushort)32); w.Write(1u); w.Write((ushort)1); w.Write(new byte[6]);
-                w.Write((ushort)0x0080); w.Write((ushort)1); w.Write((byte)0xD8); w.Write((byte)0x30); w.Write((ushort)0); w.Write(new byte[8]);
+                w.Write((ushort)0x0080); w.Write(na); w.Write((byte)0xD8); w.Write((byte)0x30); w.Write((ushort)0); w.Write(new byte[8]);
             }
         }
 
@@ -77,21 +77,21 @@ namespace Suite.Tests
         /// 77 (its IP address 192.168.10.5), 42 (fail-soft mode), 80 (hold, no slots) and 18 (I/O
         /// groups of task level 0, none).
         /// </summary>
-        internal static void WriteSysdefs(string source)
+        internal static void WriteSysdefs(string source, ushort na = 1)
         {
-            WriteSysdef70(source);
+            WriteSysdef70(source, na);
             Action<string, Action<BinaryWriter>> file = (no, write) =>
             {
                 using (BinaryWriter w = new BinaryWriter(File.Create(Path.Combine(source, "R", "SYSDEF" + no + ".BDF"))))
                     write(w);
             };
             file("21", w => { w.Write((ushort)0x21); w.Write((ushort)22); w.Write(1u); w.Write((ushort)1); w.Write((ushort)0);
-                              w.Write((ushort)10); w.Write((ushort)1); w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)0); });
+                              w.Write((ushort)10); w.Write(na); w.Write((ushort)0); w.Write((ushort)0); w.Write((ushort)0); });
             file("77", w => { w.Write((ushort)0x77); w.Write((ushort)36); w.Write(1u); w.Write((ushort)1); w.Write((ushort)0);
-                              w.Write((ushort)24); w.Write((ushort)1); w.Write(0xC0A80A05u); w.Write(0xFFFFFF00u); w.Write(new byte[12]); });
+                              w.Write((ushort)24); w.Write(na); w.Write(0xC0A80A05u); w.Write(0xFFFFFF00u); w.Write(new byte[12]); });
             file("42", w => { w.Write((ushort)0x42); w.Write((ushort)20); w.Write(1u); w.Write((ushort)1); w.Write((ushort)0);
-                              w.Write((byte)8); w.Write((byte)0); w.Write((ushort)1); w.Write(new byte[4]); });
-            file("80", w => { w.Write((ushort)0x80); w.Write((ushort)14); w.Write(1u); w.Write((ushort)1); w.Write((ushort)1); w.Write((ushort)0); });
+                              w.Write((byte)8); w.Write((byte)0); w.Write(na); w.Write(new byte[4]); });
+            file("80", w => { w.Write((ushort)0x80); w.Write((ushort)14); w.Write(1u); w.Write((ushort)1); w.Write(na); w.Write((ushort)0); });
             file("18", w => { w.Write((ushort)0x18); w.Write((ushort)16); w.Write(0u); w.Write((ushort)1); w.Write((ushort)0); w.Write(0u); });
         }
 
@@ -104,6 +104,25 @@ namespace Suite.Tests
             XElement na = XDocument.Load(Path.Combine(dest, "configuration.xml")).Root.Elements("Node").Single();
             Assert.Equal("192.168.10.5", (string)na.Element("Property").Element("PageConf").Element("DataConf").Attribute("data"));
             Assert.Equal(new[] { "SLOT-1", "SLOT-2", "SLOT-3", "SLOT-4", "PU-1" }, na.Elements("Node").Select(n => (string)n.Element("Model")));
+        }
+
+        // Converted into a project's configuration folder, as the engineering tool lays it out, an
+        // adapter numbered other than 1 opens in the editor with its I/O group pages.
+        [Fact]
+        public void ConversionOfAdapterThreeOpensInTheEditor()
+        {
+            string source = TestDir.Make(), path = ConfigToolEditorTests.NewProject();
+            WriteSysdefs(source, 3);
+            Assert.DoesNotContain("The conversion failed.", Convert("CExpertBinaryConvert", source, Path.GetDirectoryName(path)));
+            path = Path.Combine(Path.GetDirectoryName(path), "configuration.xml");
+            string[] levels = null;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                t.Tree.SelectedNode = t.Tree.Nodes[0];
+                Application.DoEvents();
+                levels = Dialogs.AllControls(t.Form).OfType<CONFIGTOOL.IOGroupSetting>().Select(io => FormDriver.Get<ComboBox>(io, "comboBox_level").Text).ToArray();
+            }, start: () => new CONFIGTOOL.Cdll().run(ConfigToolTests.Catalogue, path, false, "Expert", "4.0.0", 3UL));
+            Assert.Equal(new[] { "ES0 priority level", "ES0 priority level" }, levels);
         }
 
         private static string Convert(string type, string source, string dest)

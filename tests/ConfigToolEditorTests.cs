@@ -13,13 +13,20 @@ namespace Suite.Tests
     {
         private static string NewConfig()
         {
+            string path = NewProject();
+            Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(path, "Expert", "4.0.0", 1UL, "Station one"));
+            return path;
+        }
+
+        /// <summary>A configuration path in a project that holds the resource's task files.</summary>
+        internal static string NewProject()
+        {
             string path = ConfigToolTests.ConfigPath();
             // The project's task files, from the sample that ships, give the I/O group page its levels.
             string tasks = Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "R", "R1");
             Directory.CreateDirectory(tasks);
             foreach (string f in Directory.GetFiles(Path.Combine(ConfigToolTests.Sample, "R", "R1")))
                 File.Copy(f, Path.Combine(tasks, Path.GetFileName(f)));
-            Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(path, "Expert", "4.0.0", 1UL, "Station one"));
             return path;
         }
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -161,6 +162,31 @@ namespace Suite.Tests
             Assert.Equal("\"Line status\"\t\"Normal\"\t\n", copied);
             Assert.Contains("[Error log]", Saved(save)[0]);
             Assert.Equal("Power supply failure\nLine A down", after);
+        }
+
+        [Fact]
+        public void InputModulesInEverySlotShowTheirStatus()
+        {
+            string config = NewConfig(), block = "ras" + Guid.NewGuid().ToString("N");
+            ConfigToolSession.Run(config, false, t =>
+            {
+                for (int slot = 1; slot <= 4; slot++)
+                    ConfigToolEditorTests.Insert(t, ConfigToolEditorTests.Pick("DI-16"), "Station", "Slot " + slot);
+            });
+            List<string> status = new List<string>();
+            using (Process wrl = Wrl(block))
+            {
+                ConfigToolSession.Run(config, true, t =>
+                {
+                    for (int slot = 1; slot <= 4; slot++)
+                    {
+                        t.Select("Station", "Slot " + slot, "DI 16");
+                        status.Add(Values(Grid(t, 0)).Single());
+                    }
+                }, start: Diagnosis(config, block, 1));
+                Assert.True(wrl.WaitForExit(5000));
+            }
+            Assert.Equal(Enumerable.Repeat("External power off", 4), status);
         }
 
         [Fact]

@@ -121,7 +121,7 @@ namespace Suite.Tests
         {
             Cdll dll = Dll();
             Assert.Equal("DI-16", dll.getModuleData(0x40, 0x21).szModel);
-            Assert.Equal(CconfigModule.st_NODE_TYPE.SLOTIOM, dll.getModuleData(0x40, 0x22).nType);
+            Assert.Equal("DO-16", dll.getModuleData(0x40, 0x22).szModel);
             Assert.Null(dll.getModuleData(0x99, 0x99).szModel);
         }
 

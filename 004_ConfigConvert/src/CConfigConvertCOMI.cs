@@ -26,11 +26,11 @@ namespace ConfigConvert
 		}
 
 		/// <summary>
-		/// Passes the arguments through in the same order they arrive.
+		/// Passes each argument to the parameter of its name (the wrapped init takes the source first).
 		/// </summary>
 		public long init(string ProductInfoPath, string DestPath, string SourcePath, string CallAplName, string CallAplRevision, string Country)
 		{
-			return m_pConfigConvert.init(ProductInfoPath, DestPath, SourcePath, CallAplName, CallAplRevision,Country);
+			return m_pConfigConvert.init(ProductInfoPath, SourcePath, DestPath, CallAplName, CallAplRevision,Country);
 		}
 
 		public long run(string DllPath, string TypeName)

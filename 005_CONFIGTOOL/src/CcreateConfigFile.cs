@@ -286,7 +286,8 @@ namespace CONFIGTOOL
                         xmlWriter.WriteStartElement("Node");
                         xmlWriter.WriteAttributeString("Type", "", moduleDate.nType.ToString());
                         xmlWriter.WriteStartElement("No");
-                        xmlWriter.WriteString(moduleDate.nNo.ToString());
+                        // A member with no fixed number (-100) takes its adapter's, as the converter numbers it.
+                        xmlWriter.WriteString(moduleDate.nNo != -100 ? moduleDate.nNo.ToString() : nNaNo.ToString());
                         xmlWriter.WriteEndElement();
                         xmlWriter.WriteStartElement("UserName");
                         xmlWriter.WriteString(moduleDate.szSpec);
@@ -604,7 +605,7 @@ namespace CONFIGTOOL
                     xmlWriter.WriteStartElement("Node");
                     xmlWriter.WriteAttributeString("Type", "", moduleDate.nType.ToString());
                     xmlWriter.WriteStartElement("No");
-                    xmlWriter.WriteString(moduleDate.nNo.ToString());
+                    xmlWriter.WriteString(moduleDate.nNo != -100 ? moduleDate.nNo.ToString() : nNaNo.ToString());
                     xmlWriter.WriteEndElement();
                     xmlWriter.WriteStartElement("UserName");
                     xmlWriter.WriteString(moduleDate.szSpec);

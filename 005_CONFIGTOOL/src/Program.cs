@@ -8,12 +8,14 @@ namespace CONFIGTOOL
         /// <summary>
         /// Node types: the Type of a configuration node and the NodeType of a product in the
         /// catalogue. Fixed by the numbers the code compares with: 0 rack, 1 network adapter,
-        /// 2 slot, 3 IPU, 6 I/O module, 7 IPU2, 14 internal I/O, 36 direct IPU2.
+        /// 2 slot, 3 IPU, 6 I/O module (M3150S, the type getIPU2IOData reads), 7 IPU2,
+        /// 14 internal I/O, 36 direct IPU2. IOM is the I/O master that holds lines, then modules,
+        /// then points, as the diagnosis walks it.
         /// </summary>
         public enum NAType
         {
-            RACK = 0, NAUNIT = 1, SLOT = 2, IPU = 3, HAZARD_WEAPON = 4, PSL_B = 5, IOM = 6, IPU2 = 7,
-            POW_B = 8, POW_B_IOM = 9, MODULE_UNIT_NETM = 10, PSL_A = 11, M3150S = 12, TCPIP = 13, IAIO = 14,
+            RACK = 0, NAUNIT = 1, SLOT = 2, IPU = 3, HAZARD_WEAPON = 4, PSL_B = 5, M3150S = 6, IPU2 = 7,
+            POW_B = 8, POW_B_IOM = 9, MODULE_UNIT_NETM = 10, PSL_A = 11, IOM = 12, TCPIP = 13, IAIO = 14,
             SERVERMODULE = 15, POWER_NETWORK = 16, SHAREDMEMORY = 17, ENSERVER = 18, REALMEMORY = 19,
             SLAVE_PINJACK = 20, MEM_NETM = 21, OAIA = 22, HIC = 23, S_BOARD_EXTRA_AIO = 24, NEWSERVER = 25,
             ENSERVERLOADER = 26, AIP = 27, DIP = 28, IPU2IOM = 29, DUALDRIVER_HMR = 30, UVA = 31, NA_S = 32,
