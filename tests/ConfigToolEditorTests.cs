@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -215,6 +216,38 @@ namespace Suite.Tests
             }, 6);
             Assert.True(visible);
             Assert.Contains("DI-16", saved);
+            // Opened write-protected, File Save leaves the file as it is, as closing does.
+            File.SetLastWriteTime(path, DateTime.Now.AddHours(-1));
+            ConfigToolSession.Run(path, true, t => t.Click("fileSaveToolStripMenuItem"), 6);
+            Assert.True(File.GetLastWriteTime(path) < DateTime.Now.AddMinutes(-30));
+        }
+
+        [Fact]
+        public void ValuesAndModuleTextsHoldThroughTheEditorsAndAReload()
+        {
+            string path = NewConfig();
+            string[] texts = new string[3];
+            bool saveShown = true;
+            ConfigToolSession.Run(path, false, t =>
+            {
+                saveShown = t.Get<ToolStripItem>("fileSaveToolStripMenuItem").Available;
+                Insert(t, Pick("DI-16"), "Station", "Slot 1");
+                texts[0] = t.Select("Station", "Slot 1", "DI").Text;
+                t.Dialogs.Add("OK");
+                t.Click("propertyToolStripMenuItem");
+                texts[1] = t.Select("Station", "Slot 1", "DI").Text;
+                t.Select("Station");
+                // The spin editor, opened on the scan time and left as it is, keeps its value.
+                Edit(t, 2, "Scan time", typeof(ClistViewEditer.ListViewNumericUpDown), c => { });
+                t.Click("ExitToolStripMenuItem");
+            });
+            ConfigToolSession.Run(path, false, t => texts[2] = t.Select("Station", "Slot 1", "DI").Text);
+            Assert.False(saveShown);
+            Assert.Equal(new[] { "1 DI 16 DI-16", "1 DI 16 DI-16", "1 DI 16 DI-16" }, texts);
+            XElement[] pages = Node(path, "NA-100").Element("Property").Elements("PageConf").ToArray();
+            Assert.Equal("10", (string)pages[2].Elements("DataConf").ElementAt(3).Attribute("data"));
+            // The copy area words keep their value, not the text that mode 7 shows.
+            Assert.Equal("0", (string)pages[0].Elements("DataConf").ElementAt(3).Attribute("data"));
         }
 
         [Fact]
@@ -223,9 +256,14 @@ namespace Suite.Tests
             string path = NewConfig();
             File.Copy(Path.Combine(ConfigToolTests.Sample, "R", "DATAAREA.INI"), Path.Combine(Path.GetDirectoryName(path), "..", "..", "..", "R", "DATAAREA.INI"));
             // The catalogue, and the data area with it, is read once per process: forget it, as a
-            // new start of the program would.
-            typeof(CproductInfoFileReader).GetField("array", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
-            typeof(Cdll).Assembly.GetType("CONFIGTOOL.Program").GetField("m_appSetting", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(null, null);
+            // new start of the program would, before and after.
+            Action forget = () =>
+            {
+                typeof(CproductInfoFileReader).GetField("array", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, null);
+                typeof(Cdll).Assembly.GetType("CONFIGTOOL.Program").GetField("m_appSetting", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public).SetValue(null, null);
+                typeof(CfileReader).GetField("rdaml", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).SetValue(null, Activator.CreateInstance(typeof(Cdll).Assembly.GetType("CONFIGTOOL.CtefReadDataAreaMem"), true));
+            };
+            forget();
             string words = null;
             ConfigToolSession.Run(path, false, t =>
             {
@@ -234,7 +272,8 @@ namespace Suite.Tests
                 ListView page = t.Get<TabControl>("tabControl1").TabPages[0].Controls.OfType<ListView>().First();
                 words = page.Items.Cast<ListViewItem>().First(i => i.Text == "Copy area words").SubItems[1].Text;
             }, 7);
-            Assert.Equal("0 / 4096", words);
+            forget();
+            Assert.Equal("100", words);
         }
 
         private static System.Collections.Generic.IEnumerable<TreeNode> AllNodes(TreeNodeCollection nodes)
@@ -465,19 +504,22 @@ namespace Suite.Tests
                 t.Select("Station", "Slot 1", "DI");
                 t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<TextBox>(f, "UserNameTextBox").Text = "Inputs A"; FormDriver.Click(f, "buttonOK"); }));
                 t.Click("propertyToolStripMenuItem");
-                t.Select("Station", "Slot 1", "Inputs");
-                t.Click("CopyToolStripMenuItem");
                 t.Click("ExitToolStripMenuItem");
             });
-            ConfigToolSession.Run(second, false, t =>
-            {
-                t.Select("Station", "Slot 2");
-                t.Click("PasteToolStripMenuItem");
-                t.Click("ExitToolStripMenuItem");
-            });
+            // Each configuration is opened by a process of its own, as the engineering tool opens
+            // them. The mouse copies the module in the first (Edit > Copy), then in the second,
+            // opened over it, selects slot 1, pastes and ends through File > Exit (the windows lie
+            // at 22,22 on a display of their own, with no window manager).
+            string editor = string.Format("mono CONFIGTOOL.exe '{0}' '{{0}}' false Expert 4.0.0 1 & ", ConfigToolTests.Catalogue);
+            string script = string.Format(editor, first) + "a=$!; xdotool search --sync --onlyvisible --name 'System configuration' sleep 8 "
+                + "mousemove 118 117 click 1 sleep 1 mousemove 98 36 click 1 sleep 0.5 mousemove 133 133 click 1 sleep 1; " + string.Format(editor, second)
+                + "until [ $(xdotool search --onlyvisible --name 'System configuration' | wc -l) -ge 2 ]; do sleep 0.2; done; xdotool sleep 8 mousemove 100 100 click 1 "
+                + "sleep 1 mousemove 98 36 click 1 sleep 0.5 mousemove 135 155 click 1 sleep 1 mousemove 51 36 click 1 sleep 0.5 mousemove 84 60 click 1; wait $!; kill $a";
+            using (Process p = Process.Start(new ProcessStartInfo("timeout", "90 xvfb-run -a bash -c \"" + script + "\"") { WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory, UseShellExecute = false }))
+                p.WaitForExit();
             XElement pasted = Node(second, "DI-16");
             Assert.Equal("Inputs A", (string)pasted.Element("UserName"));
-            Assert.Equal("SLOT-2", (string)pasted.Parent.Element("Model"));
+            Assert.Equal("SLOT-1", (string)pasted.Parent.Element("Model"));
         }
 
         [Fact]

@@ -299,6 +299,8 @@ namespace CONFIGTOOL
             byte[] szBuf = System.Text.Encoding.Default.GetBytes(szCopyBuf);
             MemoryStream ms = new MemoryStream(szBuf);
             DataObject destData = new DataObject(DataFormats.CommaSeparatedValue, ms);
+            // The text form reaches another editor's process, which this runtime hands no stream.
+            destData.SetData(DataFormats.Text, szCopyBuf);
 
             Clipboard.SetDataObject(destData, true);
         }
@@ -401,6 +403,10 @@ namespace CONFIGTOOL
                     {
                         StreamReader sr = new StreamReader(ms, Encoding.Default);
                         szPastData = sr.ReadToEnd();
+                    }
+                    else
+                    {
+                        szPastData = (string)tfkDdata.GetData(DataFormats.Text) ?? "";
                     }
                 }
 

@@ -602,18 +602,16 @@ public class ClistViewEditer
             Left = left;
             Top  = (int)item.Position.Y-1;
 
-            // The cell text is written into the text part before the limits are set. The setters
-            // below clamp Value, not this text.
+            // The limits come from drMax and drMin. They are set before the cell text, as setting
+            // them rewrites the text part on this runtime.
+            Maximum = (decimal)data.drMax;
+            Minimum = (decimal)data.drMin;
             Controls[1].Text = item.SubItems[subitem_index].Text;
 
             Leave += new System.EventHandler(this.numericUpDown_LostFocus);
             ImeMode = ImeMode.NoControl;
             KeyDown += new System.Windows.Forms.KeyEventHandler(this.numericUpDown_KeyDown);
             Focus();
-            // The limits come from drMax and drMin. Setting Maximum below the current Value clamps
-            // Value.
-            Maximum = (decimal)data.drMax;
-            Minimum = (decimal)data.drMin;
             // The TextChanged handler is hooked up last, so setting the initial text and the
             // limits does not trigger the digit check.
             Controls[1].TextChanged += new System.EventHandler(this.numericUpDown_TextChanged);

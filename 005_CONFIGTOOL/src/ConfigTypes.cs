@@ -40,10 +40,13 @@ namespace CONFIGTOOL
         }
     }
 
-    /// <summary>Special items of a structure definition (Special in the catalogue).</summary>
+    /// <summary>
+    /// Special items of a structure definition (Special in the catalogue), as Form1's edits number
+    /// them: the RAM areas 10 to 13 summed into the total 14, the switches 16, 24 and 25.
+    /// </summary>
     public enum EStructureType
     {
-        Meta = 1, Remark = 2, File = 3, Backup = 4, TotalWordNum = 5, FSCOperationSetting = 6, E0Response = 7, OffDelay = 8,
+        Meta = 10, Remark = 11, File = 12, Backup = 13, TotalWordNum = 14, FSCOperationSetting = 16, E0Response = 24, OffDelay = 25,
     }
 
     /// <summary>Modules whose slot opens a configurator workbook.</summary>

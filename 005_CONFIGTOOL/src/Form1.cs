@@ -4882,7 +4882,11 @@ namespace CONFIGTOOL
         private void fileSToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Saves as closing does, and the window stays open: the configuration, its error
-            // information and the window size.
+            // information and the window size; a protected session is not saved, as at closing.
+            if (Program.AppSetting.ProtectFlg == true && byRevision != 1)
+            {
+                return;
+            }
             CconfChecker confChecker = new CconfChecker(treeView, byRevision);
             CsaveConfigFile saveConfigFile = new CsaveConfigFile();
             m_errorDataList = confChecker.getErrorData();

@@ -50,8 +50,11 @@ namespace CONFIGTOOL
         /// <summary>Execute modes of connectors beside the standard 0 to 7; multiple is mode 3.</summary>
         public enum EXECUTEMODE { multiple = 3, generator = 8, cpu = 9, ggmini = 10, gggate = 11 }
 
-        /// <summary>How a product's node is named (NodeSignage in the catalogue).</summary>
-        public enum XML_NODE_SIGNAGE { SIGNAGE_MODULENAME = 0, SIGNAGE_TYPECODE = 1 }
+        /// <summary>
+        /// How a product's node is named (NodeSignage in the catalogue); 0, the default, is neither:
+        /// number, name and type code (NodeTextFormat).
+        /// </summary>
+        public enum XML_NODE_SIGNAGE { SIGNAGE_MODULENAME = 1, SIGNAGE_TYPECODE = 2 }
 
         /// <summary>The network adapter's mode (Extension in the catalogue).</summary>
         public enum NAAttitude { STANDARD = 0, EXTENSION = 1 }

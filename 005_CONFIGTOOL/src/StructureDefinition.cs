@@ -113,6 +113,10 @@ namespace CONFIGTOOL
             {
                 dataGridView.Rows.Add();
             }
+            // The last numbers go into the grid's new row, whose values Mono does not keep: it
+            // becomes a row of its own.
+            dataGridView.Rows.Add();
+            dataGridView.AllowUserToAddRows = false;
             for (int i = nMin; i <= nMax; i++)
             {
                 // A new row starts every nBase numbers counted from nMin, not from 0.
@@ -133,6 +137,8 @@ namespace CONFIGTOOL
                 }
                 nColumnNo++;
             }
+            // Mono does not size the columns again as their numbers are set: they are sized here.
+            dataGridView.AutoResizeColumns();
             if ((nMax - nMin + 1) % confData.nBase != 0)    // 余りにボタンの使用禁止
             {
                 nRowNo = dataGridView.Rows.Count - 1;
