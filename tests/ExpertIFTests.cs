@@ -81,7 +81,9 @@ namespace Suite.Tests
             Assert.True(app.CreateLocalVariable("JDPRG_1", "Axis1", "MC_Power", VariableWrapper.AdeVariableBlockType.adeVarBlockVar, "Motion", "axis"));
             Assert.True(app.GetTasks("M_Config1", "R1").Create("FAST", "CYCLIC"));
             Assert.True(app.CreateProgramInstance("M_Config1", "R1", "DEFAULT", "Main2", "JDPRG_1"));
-            Assert.True(app.AddLibrary("/lib/Motion.mlk"));
+            string library = Path.Combine(TestDir.Make(), "Motion.mlk");
+            File.WriteAllText(library, "mlk");
+            Assert.True(app.AddLibrary(library));
             Assert.True(app.CreateVariableGroup("M_Config1", "R1", "Motion"));
             Assert.True(app.GlobalVariableGroup("M_Config1", "R1", "Motion") != null);
             app.PROJECTWRAPPER.HardwareWrapper.ConfigurationsWrapper["M_Config1"].ResourcesWrapper["R1"].VariablesWrapper

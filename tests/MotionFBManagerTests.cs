@@ -41,6 +41,9 @@ namespace Suite.Tests
                 ProjectFile = Project(dir);
                 // The SX bus cycle: 2 x 0.5 ms.
                 File.WriteAllBytes(Path.Combine(Config, "SYSDEF02.BDF"), new byte[] { 0, 0, 0, 0, 2, 0, 0, 0 });
+                // The ES buses': 16 x 0.125 ms.
+                foreach (string bus in new[] { "ESBus0", "ESBus1" })
+                    File.WriteAllBytes(Path.Combine(Config, "R", SysconfigSample.Cpu, bus, "SYSDEF02.BDF"), new byte[] { 0, 0, 0, 0, 16, 0, 0, 0 });
                 Dialogs.Stop();
             }
 
@@ -117,13 +120,22 @@ namespace Suite.Tests
             }
         }
 
+        /// <summary>Chooses the first resource (an ES bus's) unless the station's own is chosen, as a user's choice does.</summary>
+        private static void ChooseResource(Form f)
+        {
+            ComboBox resource = FormDriver.Get<ComboBox>(f, "ResourceNameComboBox");
+            if (resource.SelectedIndex >= 0)
+                return;
+            resource.SelectedIndex = 0;
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(resource, new object[] { EventArgs.Empty });
+        }
+
         /// <summary>Works FBRelationForm: the resource, a new task, the FB of the list, OK.</summary>
         private static Action<Form> Relation(string task, string interval, string fb)
         {
             return f =>
             {
-                ComboBox resource = FormDriver.Get<ComboBox>(f, "ResourceNameComboBox");
-                resource.SelectedIndex = 0;
+                ChooseResource(f);
                 // No task given: the one chosen on the form stays.
                 if (task != null)
                 {
@@ -161,10 +173,11 @@ namespace Suite.Tests
         {
             Session s = new Session();
             string[] added = null, pous = null;
+            string unit = null;
             s.Run(t =>
             {
                 t.Select(0);
-                t.Dialogs.Add(Relation("MTASK", "1", "MC_MoveAbs"));
+                t.Dialogs.Add(Relation("MTASK", "2", "MC_MoveAbs"));
                 t.Click("AddMenuItem");
                 added = t.Row(0);
                 // The parameters: an out-of-range value is refused with its message, then the
@@ -172,6 +185,7 @@ namespace Suite.Tests
                 t.Dialogs.Add((Action<Form>)(f =>
                 {
                     DataGridView grid = FormDriver.Get<DataGridView>(f, "FBParameterDataGridView");
+                    unit = grid.Rows[0].Cells["Unit"].Value as string;
                     grid.Rows[0].Cells["SettingValue"].Value = "200000";
                     FormDriver.Click(f, "OKButton");
                     grid.Rows[0].Cells["SettingValue"].Value = "500";
@@ -181,23 +195,43 @@ namespace Suite.Tests
                 t.Dialogs.Add("Yes", "OK");
                 t.Click("RegisterMenuItem");
                 pous = FormDriver.Get<TreeView>(t.Form, "PouTreeView").Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
+                // A parameter changed, the registration is repeated: the POU is updated.
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    FormDriver.Get<DataGridView>(f, "FBParameterDataGridView").Rows[0].Cells["SettingValue"].Value = "600";
+                    FormDriver.Click(f, "OKButton");
+                }));
+                t.Click("ParameterMenuItem");
+                t.Dialogs.Add("Yes", "OK");
+                t.Click("RegisterMenuItem");
             });
+            // The unit in the language of the country given (001: en-US).
+            Assert.Equal("pulse", unit);
             Assert.Contains(added[6], pous);
             Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
-            Assert.Equal(new[] { "3", "SERVO1", SysconfigSample.Cpu, "MTASK", "MC_MoveAbs", "MC_MoveAbs_1_3" }, added.Take(6));
+            Assert.Equal(new[] { "3", "SERVO1", SysconfigSample.Cpu + " : ES0", "MTASK", "MC_MoveAbs", "MC_MoveAbs_1_3" }, added.Take(6));
             XDocument project = XDocument.Load(s.ProjectFile);
             XElement resource = project.Descendants("Resource").Single();
             XElement task = resource.Elements("Task").Single(e => (string)e.Attribute("Name") == "MTASK");
             Assert.Equal(added[6], (string)task.Element("ProgramInstance").Attribute("Type"));
             XElement pou = project.Descendants("Pou").Single(e => (string)e.Attribute("Name") == added[6]);
-            Assert.Contains(pou.Descendants("Variable"), v => (string)v.Attribute("Name") == "MC_MoveAbs_1_3" && (string)v.Attribute("DataType") == "MC_MoveAbs");
-            Assert.Contains(resource.Descendants("Variable"), v => (string)v.Attribute("Name") == "Position_1");
+            // The FB instance is declared once, the library's file is the one its list names.
+            Assert.Single(pou.Descendants("Variable"), v => (string)v.Attribute("Name") == "MC_MoveAbs_1_3" && (string)v.Attribute("DataType") == "MC_MoveAbs");
+            Assert.Single(resource.Descendants("Variable"), v => (string)v.Attribute("Name") == "Position_1");
             Assert.Equal("MotionLib", (string)project.Root.Element("Library").Attribute("Name"));
+            Assert.True(File.Exists((string)project.Root.Element("Library").Attribute("Path")));
             Assert.Contains("Position_1", File.ReadAllText(Path.Combine(s.Config, "FBParameter.xml")));
-            Assert.Contains("SettingValue=\"500\"", File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml")));
+            Assert.Contains("SettingValue=\"600\"", File.ReadAllText(Path.Combine(s.Config, "MotionFBList.xml")));
+            // Reopened, the list shows the same and registers again.
             string[] reopened = null;
-            s.Run(t => reopened = t.Row(0));
+            s.Run(t =>
+            {
+                reopened = t.Row(0);
+                t.Dialogs.Add("Yes", "OK");
+                t.Click("RegisterMenuItem");
+            });
             Assert.Equal(added, reopened);
+            Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
         }
 
         [Fact]
@@ -208,7 +242,7 @@ namespace Suite.Tests
             s.Run(t =>
             {
                 t.Select(0);
-                t.Dialogs.Add(Relation("MTASK", "1", "MC_MoveAbs"));
+                t.Dialogs.Add(Relation("MTASK", "2", "MC_MoveAbs"));
                 t.Click("AddMenuItem");
                 // Change: the servo stays, the FB becomes the system FB.
                 t.Dialogs.Add((Action<Form>)(f =>
@@ -241,6 +275,7 @@ namespace Suite.Tests
                 t.Select(0);
                 t.Dialogs.Add((Action<Form>)(f =>
                 {
+                    ChooseResource(f);
                     FormDriver.Get<RadioButton>(f, "NewTaskRadioButton").Checked = true;
                     TextBox name = FormDriver.Get<TextBox>(f, "NewTaskNameTextBox"), interval = FormDriver.Get<TextBox>(f, "NewTaskIntervalTextBox");
                     foreach (string[] tryIt in new[] { new[] { "1AB", "1" }, new[] { "DEFAULT", "1" }, new[] { "MTASK", "0.3" }, new[] { "MTASK", "1.5" }, new[] { "MTASK", "2" } })
@@ -273,6 +308,7 @@ namespace Suite.Tests
                 t.Select(0);
                 t.Dialogs.Add((Action<Form>)(f =>
                 {
+                    ChooseResource(f);
                     FormDriver.Get<RadioButton>(f, "ExistingTaskRadioButton").Checked = true;
                     ComboBox existing = FormDriver.Get<ComboBox>(f, "ExistingTaskNameComboBox");
                     tasks = existing.Items.Cast<System.Data.DataRowView>().Select(r => (string)r["TaskName"]).ToArray();
@@ -293,15 +329,29 @@ namespace Suite.Tests
             // The ES buses' retain areas: 1000 words.
             foreach (string bus in new[] { "ESBus0", "ESBus1" })
                 File.WriteAllText(Path.Combine(s.Config, "R", SysconfigSample.Cpu, bus, "R", "DATAAREA.INI"), "[Profile]\r\nProcessortype=NP1PU2\r\n[RM]\r\nBegin=0\r\nWidth=1000\r\nATLimit=1000\r\n");
-            string[] defaults = null;
+            string[] defaults = null, resources = new string[3];
             s.Run(t =>
             {
+                // An ES station's FB: the station keeps its bus's resource, which names its area,
+                // through the FB's deletion too.
+                t.Select(2);
+                t.Dialogs.Add((Action<Form>)(f =>
+                {
+                    resources[0] = FormDriver.Get<ComboBox>(f, "ResourceNameComboBox").Text;
+                    Relation(null, null, "MC_MoveAbs")(f);
+                }));
+                t.Click("AddMenuItem");
+                resources[1] = t.Row(2)[2];
+                t.Click("DeleteMenuItem");
+                resources[2] = t.Row(2)[2];
                 t.Select(0);
+                t.Dialogs.Add(Relation("MTASK", "2", "MC_MoveAbs"));
+                t.Click("AddMenuItem");
                 t.Dialogs.Add((Action<Form>)(f =>
                 {
                     DataGridView grid = FormDriver.Get<DataGridView>(f, "FBParameterAssignmentSettingDataGridView");
                     FBParameterSetting first = (FBParameterSetting)grid.Rows[0].DataBoundItem;
-                    defaults = grid.Rows.Cast<DataGridViewRow>().Select(r => ((FBParameterSetting)r.DataBoundItem).ESBusNo + " " + ((FBParameterSetting)r.DataBoundItem).BeginAddress).ToArray();
+                    defaults = grid.Rows.Cast<DataGridViewRow>().Select(r => ((FBParameterSetting)r.DataBoundItem).ESBusNo + " " + ((FBParameterSetting)r.DataBoundItem).AreaSize + " " + ((FBParameterSetting)r.DataBoundItem).BeginAddress).ToArray();
                     string start = first.BeginAddress.Substring(0, first.BeginAddress.LastIndexOf('.') + 1);
                     foreach (string address in new[] { start + "7", "%MW3.10", start + "2000", start + "100" })
                     {
@@ -311,12 +361,14 @@ namespace Suite.Tests
                 }), "OK", "OK", "OK");
                 t.Click("AreaMenuItem");
             });
-            Assert.Equal(new[] { "ES0 %MW1.0.3.1000", "ES1 %MW1.1.3.1000" }, defaults);
-            Assert.EndsWith("偶数番地のアドレスを入力してください。", s.Dialogs.Texts[1]);
-            Assert.Contains("「%MW0」形式", s.Dialogs.Texts[2]);
-            Assert.Contains("割付領域が範囲内に収まる値", s.Dialogs.Texts[3]);
+            Assert.Equal(Enumerable.Repeat(SysconfigSample.Cpu + " : ES1", 3), resources);
+            // The FB's two DWORD parameters take four words from the end of its bus's area.
+            Assert.Equal(new[] { "ES0 4 %MW1.0.3.996", "ES1 0 %MW1.1.3.1000" }, defaults);
+            Assert.EndsWith("偶数番地のアドレスを入力してください。", s.Dialogs.Texts[3]);
+            Assert.Contains("「%MW0」形式", s.Dialogs.Texts[4]);
+            Assert.Contains("割付領域が範囲内に収まる値", s.Dialogs.Texts[5]);
             // The valid address is taken: the areas are a change that quitting asks about.
-            Assert.Contains("終了すると", s.Dialogs.Texts[4]);
+            Assert.Contains("終了すると", s.Dialogs.Texts[6]);
         }
 
         [Fact]
@@ -326,7 +378,7 @@ namespace Suite.Tests
             s.Run(t =>
             {
                 t.Select(0);
-                t.Dialogs.Add(Relation("MTASK", "1", "MC_MoveAbs"));
+                t.Dialogs.Add(Relation("MTASK", "2", "MC_MoveAbs"));
                 t.Click("AddMenuItem");
                 // The POU is already in the project: its import fails, and the error list shows it.
                 XDocument project = XDocument.Load(s.ProjectFile);
@@ -420,11 +472,16 @@ namespace Suite.Tests
         [Fact]
         public void ImportRegistersAnMlkLibraryAndItsFBsJoinTheList()
         {
-            // The install's library folder is the program's CDGEDB, as in the install layout.
-            string mwt = TestDir.Make(), cdgedb = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../CDGEDB"));
-            Directory.CreateDirectory(Path.Combine(mwt, "Art", "fb"));
-            System.Diagnostics.Process.Start("ln", "-s " + cdgedb + " " + Path.Combine(mwt, "Art", "fb", "libraries")).WaitForExit();
-            TestRegistry.SetMachineValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\MWT.EXE", "Path", mwt);
+            // The install's library folder is the program's CDGEDB, as in the install layout that
+            // the README ships: the registry names the install by the path relative to the folder
+            // where the program starts (stubs/mwt), whose Art/fb/libraries links to CDGEDB.
+            string root = TestDir.Make(), cdgedb = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../CDGEDB"));
+            string shipped = (string)XElement.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../stubs/registry/LocalMachine/software/microsoft/windows/currentversion/app paths/mwt.exe/values.xml")).Element("value");
+            Directory.CreateDirectory(Path.Combine(root, shipped, "Art", "fb"));
+            System.Diagnostics.Process.Start("ln", "-s " + cdgedb + " " + Path.Combine(root, shipped, "Art", "fb", "libraries")).WaitForExit();
+            TestRegistry.SetMachineValue(@"SOFTWARE\Microsoft\Windows\CurrentVersion\App Paths\MWT.EXE", "Path", shipped);
+            string started = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = root;
             string name = "Lib" + Guid.NewGuid().ToString("N").Substring(0, 8);
             string mlk = RegisterLibraryTests.MakeMlk(TestDir.Make(), name, "FB_X");
             string list = File.ReadAllText(Path.Combine(cdgedb, "FBLibraries.xml"));
@@ -453,6 +510,7 @@ namespace Suite.Tests
             }
             finally
             {
+                Environment.CurrentDirectory = started;
                 // The program's list is left as it was for the other tests.
                 File.WriteAllText(Path.Combine(cdgedb, "FBLibraries.xml"), list);
                 File.Delete(Path.Combine(cdgedb, name + ".mlk"));

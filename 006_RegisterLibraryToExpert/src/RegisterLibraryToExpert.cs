@@ -55,8 +55,8 @@ namespace RegisterLibraryToExpert
                 messageDlg.ShowOkError( Resources.UI_MESSAGE_FAILED_MWTPATH );
                 return;
             }
-            // 出力場所 
-            string outputPath = Path.Combine( mytpath, Resources.FOLDER_FB_LIBRARIES );
+            // 出力場所 (a relative install path is taken from the current folder)
+            string outputPath = Path.GetFullPath( Path.Combine( mytpath, Resources.FOLDER_FB_LIBRARIES ) );
 
             // ライブラリ名
             string libraryName = Path.GetFileNameWithoutExtension( selectedLibraryFileName );

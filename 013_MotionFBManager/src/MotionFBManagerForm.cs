@@ -65,15 +65,15 @@ namespace MotionFBManager
             StationDataGridView.CellDoubleClick += (s, e) => { if (e.RowIndex >= 0) (Selected != null && Selected.IsUndefined ? AddMenuItem : ChangeMenuItem).PerformClick(); };
 
             MenuStrip menu = new MenuStrip();
-            RegisterMenuItem = new ToolStripMenuItem("&Register", null, RegisterMenuItem_Click) { Name = "RegisterMenuItem" };
-            ExitMenuItem = new ToolStripMenuItem("E&xit", null, (s, e) => Close()) { Name = "ExitMenuItem" };
-            AddMenuItem = new ToolStripMenuItem("&Add FB", null, AddMenuItem_Click) { Name = "AddMenuItem" };
-            ChangeMenuItem = new ToolStripMenuItem("&Change FB", null, ChangeMenuItem_Click) { Name = "ChangeMenuItem" };
-            DeleteMenuItem = new ToolStripMenuItem("&Delete FB", null, DeleteMenuItem_Click) { Name = "DeleteMenuItem" };
-            ParameterMenuItem = new ToolStripMenuItem("FB &parameters", null, ParameterMenuItem_Click) { Name = "ParameterMenuItem" };
-            AreaMenuItem = new ToolStripMenuItem("Parameter &areas", null, AreaMenuItem_Click) { Name = "AreaMenuItem" };
-            menu.Items.Add(new ToolStripMenuItem("&File", null, RegisterMenuItem, new ToolStripSeparator(), ExitMenuItem));
-            menu.Items.Add(new ToolStripMenuItem("&Edit", null, AddMenuItem, ChangeMenuItem, DeleteMenuItem, new ToolStripSeparator(), ParameterMenuItem, AreaMenuItem));
+            RegisterMenuItem = new ToolStripMenuItem(Resources.UI_MENU_REGISTER, null, RegisterMenuItem_Click) { Name = "RegisterMenuItem" };
+            ExitMenuItem = new ToolStripMenuItem(Resources.UI_MENU_EXIT, null, (s, e) => Close()) { Name = "ExitMenuItem" };
+            AddMenuItem = new ToolStripMenuItem(Resources.UI_MENU_ADD_FB, null, AddMenuItem_Click) { Name = "AddMenuItem" };
+            ChangeMenuItem = new ToolStripMenuItem(Resources.UI_MENU_CHANGE_FB, null, ChangeMenuItem_Click) { Name = "ChangeMenuItem" };
+            DeleteMenuItem = new ToolStripMenuItem(Resources.UI_MENU_DELETE_FB, null, DeleteMenuItem_Click) { Name = "DeleteMenuItem" };
+            ParameterMenuItem = new ToolStripMenuItem(Resources.UI_MENU_FB_PARAMETER, null, ParameterMenuItem_Click) { Name = "ParameterMenuItem" };
+            AreaMenuItem = new ToolStripMenuItem(Resources.UI_MENU_PARAMETER_AREA, null, AreaMenuItem_Click) { Name = "AreaMenuItem" };
+            menu.Items.Add(new ToolStripMenuItem(Resources.UI_MENU_FILE, null, RegisterMenuItem, new ToolStripSeparator(), ExitMenuItem));
+            menu.Items.Add(new ToolStripMenuItem(Resources.UI_MENU_EDIT, null, AddMenuItem, ChangeMenuItem, DeleteMenuItem, new ToolStripSeparator(), ParameterMenuItem, AreaMenuItem));
             // The project's POUs, by kind (the folder opens and closes with the root).
             PouTreeView = new TreeView { Name = "PouTreeView", Dock = DockStyle.Left, Width = 200, ImageList = new ImageList() };
             foreach (Icon icon in new[] { Resources.FolderClose, Resources.FolderOpen, Resources.Pg, Resources.Fb, Resources.Function })
@@ -104,10 +104,14 @@ namespace MotionFBManager
         {
             // The project that the engineering tool has open is the one the dialogs read.
             ApplicationWrapper app = new ApplicationWrapper();
+            PousWrapper pous = new PousWrapper();
             if (new ExpertIF.ExpertIF().GetApplication(_cmd.projectPath, ref app) != (int)ErrorCode.Success)
                 MsgUtility.ShowOkWaring(Resources.UI_MESSAGE_COULD_NOT_CONNECT_TO_EXPERT);
             else
+            {
                 ShowPous(app);
+                pous = app.PROJECTWRAPPER.PousWrapper;
+            }
             Stations syscnfStations = new Stations();
             new SysCnfDefCollector().Collect(_cmd.configPath, new StationsDataGenerator(syscnfStations));
             if (File.Exists(ListPath) && new MotionFBListAccessor().Load(ListPath, ref _motionFBList) != 0)
@@ -116,6 +120,9 @@ namespace MotionFBManager
             {
                 if (station.BusType != 2 && syscnfStations[station.StationNo] == null)
                     station.Status = (int)Station.StatusType.Error;
+                // A POU that the project holds was registered before: registration updates it.
+                if (pous[station.DstPouName] != null)
+                    station.RegistPou = (int)Station.RegistPouType.Exist;
             }
             foreach (Station station in syscnfStations)
             {
@@ -212,7 +219,13 @@ namespace MotionFBManager
             if (station.BusType == 2 || station.Status == (int)Station.StatusType.Error || !_motionFBList.Stations.StationNoIsOnlyOne(station.StationNo))
                 _motionFBList.Stations.Remove(station);
             else
+            {
+                // An ES station keeps the resource of its bus, as the configuration names it.
+                string resource = station.ResourceName;
                 station.BackToTheFirstStartUp();
+                if (station.BusType != 0)
+                    station.ResourceName = resource;
+            }
             _isModified = true;
             ShowStations();
         }
@@ -222,7 +235,8 @@ namespace MotionFBManager
             Station station = Selected;
             if (station == null || station.IsUndefined)
                 return;
-            using (FBParameterForm form = new FBParameterForm(station, _cmd.szCountry, _cmd.isWriteProtect))
+            // The library texts are looked up by culture name ("ja-JP").
+            using (FBParameterForm form = new FBParameterForm(station, _countryInfo.ToCultureName(_cmd.szCountry), _cmd.isWriteProtect))
                 form.ShowDialog(this);
             // The dialog stores the checked values into the station and closes without a result.
             _isModified |= !_cmd.isWriteProtect;
@@ -299,9 +313,12 @@ namespace MotionFBManager
             string configName = _cmd.configName;
             foreach (StationGroup group in groups)
             {
-                // POU: the group's program as PLCopen XML, imported.
+                // POU: a new one is imported from the group's program as PLCopen XML, with its FB
+                // instances; one registered before is updated, its parameters declared again.
+                bool exists = group[0].RegistPou == (int)Station.RegistPouType.Exist;
                 string xml = Path.Combine(_cmd.configPath, group.DstPouName + ".xml");
-                if (!new PLCopenXmlConverter().Execute(xml, group, fontFamily) || !app.Import(xml))
+                if (exists ? !app.GetPou(group.DstPouName).DeleteVariableGroup(VARIABLE_GROUP)
+                    : !new PLCopenXmlConverter().Execute(xml, group, fontFamily) || !app.Import(xml))
                     return Fail(Resources.UI_MESSAGE_POU_CONVERSION_FAILED, group.DstPouName);
                 app.Update();
                 dialog.UpdateProgress();
@@ -325,7 +342,7 @@ namespace MotionFBManager
                 dialog.UpdateProgress();
                 // プログラムインスタンス of the POU in the task.
                 ProgramInstancesWrapper instances = app.GetProgramInstances(configName, group.ResourceName, group.TaskName);
-                if (instances == null || !instances.Create(group.DstPouName, group.DstPouName))
+                if (!exists && (instances == null || !instances.Create(group.DstPouName, group.DstPouName)))
                     return Fail(Resources.UI_MESSAGE_PROGRAM_INSTANCE_REGISTRATION_FAILED, group.DstPouName);
                 dialog.UpdateProgress();
                 foreach (Station station in group)
@@ -342,15 +359,18 @@ namespace MotionFBManager
                     VariablesWrapper globals = app.PROJECTWRAPPER.HardwareWrapper.ConfigurationsWrapper[configName].ResourcesWrapper[group.ResourceName].VariablesWrapper;
                     foreach (Terminal terminal in station.Terminals)
                     {
-                        if (!string.IsNullOrEmpty(terminal.DataType)
-                            && !globals.CreateVariable(terminal.FBParameterName, terminal.DataType, VariableWrapper.AdeVariableBlockType.adeVarBlockVarGlobal, VARIABLE_GROUP, terminal.Comment))
+                        if (!string.IsNullOrEmpty(terminal.DataType) && !(globals.DeleteLocalVariable(terminal.FBParameterName)
+                            && globals.CreateVariable(terminal.FBParameterName, terminal.DataType, VariableWrapper.AdeVariableBlockType.adeVarBlockVarGlobal, VARIABLE_GROUP, terminal.Comment)))
                             return Fail(Resources.UI_MESSAGE_GLOBAL_VARIABLE_REGISTRATION_FAILED, terminal.FBParameterName);
                     }
                     dialog.UpdateProgress();
-                    // FBインスタンス in the POU.
-                    if (!app.GetPou(group.DstPouName).CreateVariable(station.FBInstanceName, station.FBName, VariableWrapper.AdeVariableBlockType.adeVarBlockVar, VARIABLE_GROUP, station.Discription))
+                    // FBインスタンス: the import declares those of a new POU; a station new to a
+                    // POU registered before gets its own.
+                    if (exists && station.RegistPou == (int)Station.RegistPouType.New
+                        && !app.GetPou(group.DstPouName).CreateVariable(station.FBInstanceName, station.FBName, VariableWrapper.AdeVariableBlockType.adeVarBlockVar, VARIABLE_GROUP, station.Discription))
                         return Fail(Resources.UI_MESSAGE_FB_INSTANCE_REGISTRATION_FAILED, station.FBInstanceName);
                     station.Status = (int)Station.StatusType.Registered;
+                    station.RegistPou = (int)Station.RegistPouType.Exist;
                     dialog.UpdateProgress();
                 }
             }

@@ -292,7 +292,12 @@ namespace ADELib
             _project.Save();
             return pou;
         }
-        Library Libraries.Add(string path) { return Create(System.IO.Path.GetFileNameWithoutExtension(path), "Path", path); }
+        Library Libraries.Add(string path)
+        {
+            if (!File.Exists(path))
+                throw new COMException("Library file " + path + " does not exist.");
+            return Create(System.IO.Path.GetFileNameWithoutExtension(path), "Path", path);
+        }
         Task Tasks.Create(string name, string type) { return Create(name, "Type", type); }
         ProgramInstance ProgramInstances.Create(string name, string type) { return Create(name, "Type", type); }
         VariableGroup VariableGroups.Create(string name) { return Create(name); }
@@ -332,7 +337,14 @@ namespace ADELib
         public string PlcType
         {
             get { return Attr("PlcType"); }
-            set { _e.SetAttributeValue("PlcType", value); _project.Save(); }
+            set
+            {
+                // The file is written only when the value changes (a reader sets back what it read).
+                if (Attr("PlcType") == (value ?? ""))
+                    return;
+                _e.SetAttributeValue("PlcType", value);
+                _project.Save();
+            }
         }
         public Variables Variables { get { return Kids("Variable"); } }
         public VariableGroups Groups { get { return Kids("Group"); } }

@@ -352,6 +352,87 @@ namespace MotionFBManager.Properties {
         }
         
         /// <summary>
+        ///   ファイル(&amp;F) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_FILE {
+            get {
+                return ResourceManager.GetString("UI_MENU_FILE", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   ユーザ展開(&amp;R) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_REGISTER {
+            get {
+                return ResourceManager.GetString("UI_MENU_REGISTER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   終了(&amp;X) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_EXIT {
+            get {
+                return ResourceManager.GetString("UI_MENU_EXIT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   編集(&amp;E) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_EDIT {
+            get {
+                return ResourceManager.GetString("UI_MENU_EDIT", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   FB追加(&amp;A) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_ADD_FB {
+            get {
+                return ResourceManager.GetString("UI_MENU_ADD_FB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   FB変更(&amp;C) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_CHANGE_FB {
+            get {
+                return ResourceManager.GetString("UI_MENU_CHANGE_FB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   FB削除(&amp;D) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_DELETE_FB {
+            get {
+                return ResourceManager.GetString("UI_MENU_DELETE_FB", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   FBパラメータ(&amp;P) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_FB_PARAMETER {
+            get {
+                return ResourceManager.GetString("UI_MENU_FB_PARAMETER", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   パラメータ割付領域(&amp;S) のローカライズされた文字列を検索します。
+        /// </summary>
+        internal static string UI_MENU_PARAMETER_AREA {
+            get {
+                return ResourceManager.GetString("UI_MENU_PARAMETER_AREA", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   システム のローカライズされた文字列を検索します。
         /// </summary>
         internal static string UI_DISP_POU_TREE_ROOT {

@@ -1427,20 +1427,24 @@ namespace MotionFBManager.UI
             foreach (ResourceWrapper resourceW in _configurationWrapper.ResourcesWrapper)
             {
                 // A resource is listed only if its processor type is in SupportPLCTypes and
-                // sysconf also declares it.
+                // sysconf also declares it, once for each of its parameter areas (RM): an ES bus's
+                // area as "R1 : ES0", as the ES stations and the parameter areas name it.
                 if (Settings.Default.SupportPLCTypes.Contains(resourceW.ProcessorType))
                 {
-                    if (syscnfInfo.Conf.ResourceProcessorTypes.FindIndex(r => r.ResourceName == resourceW.Name) >= 0)
+                    foreach (SyscnfInfo.ResourceProcessorType area in syscnfInfo.Conf.ResourceProcessorTypes.FindAll(r => r.ResourceName == resourceW.Name
+                        && r.MemoryType == DataAreaReader.GetMemorySectionName(DataAreaReader.MemoryKind.mkRM)))
                     {
+                        string esBus = string.IsNullOrEmpty(area.ESBusNo) ? string.Empty : Resources.ES_BUS_TASK_PREFIX + area.ESBusNo;
+                        string name = esBus == string.Empty ? resourceW.Name : resourceW.Name + " : " + esBus;
                         // Duplicate names are skipped. Single quotes are doubled for the filter
-                        // expression, so R'1 becomes 'R''1'. "Resource" must match COL_RESOURCE.
-                        DataRow[] searchresult = dataTable.Select("Resource = '" + (resourceW.Name ?? string.Empty).Replace("'", "''") + "'");
+                        // expression, so R'1 becomes 'R''1'. "ResourceName" must match COL_RESOURCE_NAME.
+                        DataRow[] searchresult = dataTable.Select("ResourceName = '" + name.Replace("'", "''") + "'");
                         if (searchresult.Length == 0)
                         {
                             DataRow row = dataTable.NewRow();
-                            row[COL_RESOURCE_NAME] = resourceW.Name;
+                            row[COL_RESOURCE_NAME] = name;
                             row[COL_RESOURCE] = resourceW.Name;
-                            row[COL_ESBus] = string.Empty;
+                            row[COL_ESBus] = esBus;
                             dataTable.Rows.Add(row);
                         }
                     }
