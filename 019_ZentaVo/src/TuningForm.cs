@@ -1371,9 +1371,11 @@ namespace ZentaVo
 			// TuningForm
 			// 
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 12);
-			this.AutoScroll = true;
-			this.AutoScrollMinSize = new System.Drawing.Size(952, 608);
-			this.ClientSize = new System.Drawing.Size(849, 475);
+			// The form opens holding pnlBase whole and does not scroll itself: pnlBase scrolls its
+			// own content when the window is smaller. (A form that scrolled an anchored panel
+			// reaching past its client grew the panel at every layout on this runtime.)
+			this.AutoScroll = false;
+			this.ClientSize = new System.Drawing.Size(952, 610);
 			this.Controls.Add(this.pnlBase);
 			this.Controls.Add(this.panel1);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));

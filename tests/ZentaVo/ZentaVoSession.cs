@@ -15,6 +15,22 @@ namespace Suite.Tests
         public readonly Dialogs Dialogs = new Dialogs() { Skip = f => f is MainForm, Default = f => "No" };
         public MainForm Form;
 
+        /// <summary>
+        /// The windows of this test host go to an X server of its own (on a free display, ending
+        /// when the host lets it go), so that the pointer that the tests move (xdotool) meets no
+        /// window of the other tests, and theirs none of these.
+        /// </summary>
+        static ZentaVoSession()
+        {
+            int display = 300;
+            while (System.IO.File.Exists("/tmp/.X" + display + "-lock"))
+                display++;
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("Xvfb", ":" + display + " -screen 0 1280x1024x24 -nolisten tcp -terminate") { UseShellExecute = false });
+            for (int i = 0; i < 100 && !System.IO.File.Exists("/tmp/.X11-unix/X" + display); i++)
+                Thread.Sleep(50);
+            Environment.SetEnvironmentVariable("DISPLAY", ":" + display);
+        }
+
         /// <summary>Runs the script with a fresh settings file (in the user's application data) holding these lines.</summary>
         public static ZentaVoSession Run(Action<ZentaVoSession> script, params string[] settings)
         {

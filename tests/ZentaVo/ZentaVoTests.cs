@@ -260,9 +260,46 @@ namespace Suite.Tests
             Assert.Contains(File.ReadAllLines(Path.Combine(dir, "Sample_Log", "CommError.log")), l => l.Contains("Read") && l.Contains("CommErrorCode="));
         }
 
-        private static void Invoke(object target, string method, params object[] args)
+        /// <summary>
+        /// Clicks the control (at its centre unless a point is given) with the X server's pointer,
+        /// as a user does, then types the text given and Enter; the window works meanwhile.
+        /// </summary>
+        private static void UserClick(Control c, System.Drawing.Point? at = null, string text = null)
         {
-            target.GetType().GetMethod(method, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(target, args);
+            // The main window is moved onto the screen (each new one opens further down), and a
+            // control beyond the workspace's edge is brought into it, as a user scrolls the
+            // workspace (the tuning window is wider than the workspace beside the tree).
+            Form child = c.FindForm();
+            if (child.IsMdiChild)
+            {
+                child.MdiParent.Location = System.Drawing.Point.Empty;
+                Control workspace = child.Parent;
+                int left = workspace.PointToClient(c.PointToScreen(System.Drawing.Point.Empty)).X;
+                if (left + c.Width > workspace.ClientSize.Width)
+                    child.Left -= left + c.Width - workspace.ClientSize.Width + 8;
+                else if (left < 0)
+                    child.Left -= left - 8;
+            }
+            System.Drawing.Point p = c.PointToScreen(at ?? new System.Drawing.Point(c.Width / 2, c.Height / 2));
+            string args = string.Format("mousemove {0} {1} click 1", p.X, p.Y) + (text == null ? "" : " sleep 0.5 type " + text + " && xdotool key Return");
+            using (System.Diagnostics.Process x = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh", "-c \"xdotool " + args + "\"") { UseShellExecute = false }))
+                while (!x.HasExited)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>The point of a cell of the tuning grid: its columns are 1200, 800, 1000 and 700 twips wide.</summary>
+        private static System.Drawing.Point Cell(AxMSFlexGridLib.AxMSFlexGrid grid, int row, int col)
+        {
+            int h = grid.Font.Height + 4;
+            return new System.Drawing.Point(new[] { 40, 106, 166, 223 }[col], row * h + h / 2);
         }
 
         [Fact]
@@ -284,27 +321,22 @@ namespace Suite.Tests
                 var grid = FormDriver.Get<AxMSFlexGridLib.AxMSFlexGrid>(tuning, "axMSFlexGrid1");
                 Application.DoEvents();
                 values = Enumerable.Range(1, 4).Select(r => grid.get_TextMatrix(r, 1)).ToArray();
-                // Speed gets 300 and graph 1; then Set writes, checks and reads back.
-                TextBox edit = FormDriver.Get<TextBox>(tuning, "txtGridEdit");
-                foreach (var cell in new[] { Tuple.Create(1, "300"), Tuple.Create(3, "1") })
-                {
-                    grid.Row = 1;
-                    grid.Col = cell.Item1;
-                    edit.Text = cell.Item2;
-                    Invoke(tuning, "txtGridEdit_KeyPress", edit, new KeyPressEventArgs('\r'));
-                }
+                // Speed gets 300 and graph 1, typed into the grid's cells; then Set writes, checks
+                // and reads back.
+                UserClick(grid, Cell(grid, 1, 1), "300");
+                UserClick(grid, Cell(grid, 1, 3), "1");
                 t.Dialogs.Add("OK");
-                FormDriver.Click(tuning, "btnSet");
+                UserClick(FormDriver.Get<Button>(tuning, "btnSet"));
                 set = Enumerable.Range(1, 4).Select(r => grid.get_TextMatrix(r, 1)).ToArray();
                 // Start sampling every second for a while, then stop and save the samples.
                 FormDriver.Get<NumericUpDown>(tuning, "updSample").Value = 1;
-                FormDriver.Click(tuning, "btnRestart");
+                UserClick(FormDriver.Get<Button>(tuning, "btnRestart"));
                 DateTime end = DateTime.Now.AddSeconds(3.5);
                 while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-                FormDriver.Click(tuning, "btnStop");
+                UserClick(FormDriver.Get<Button>(tuning, "btnStop"));
                 samples = (int)typeof(TuningForm).GetField("m_iDataCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tuning);
                 t.Dialogs.Add(ZentaVoSession.File(csv, "Save"));
-                FormDriver.Click(tuning, "btnSave");
+                UserClick(FormDriver.Get<Button>(tuning, "btnSave"));
             }, "ParamFolder=" + param);
             // Opening read the values (a new project holds none; other tests may have written some).
             Assert.All(values, v => Assert.NotEqual("", v));
@@ -333,22 +365,18 @@ namespace Suite.Tests
                 Form tuning = t.Form.MdiChildren.Single(f => f is TuningForm);
                 var grid = FormDriver.Get<AxMSFlexGridLib.AxMSFlexGrid>(tuning, "axMSFlexGrid1");
                 var graph = FormDriver.Get<AxRalvaRel.AxGraphCtl>(tuning, "axGraphCtl1");
-                TextBox edit = FormDriver.Get<TextBox>(tuning, "txtGridEdit");
-                grid.Row = 2;
-                grid.Col = 3;
-                edit.Text = "1";
-                Invoke(tuning, "txtGridEdit_KeyPress", edit, new KeyPressEventArgs('\r'));
+                UserClick(grid, Cell(grid, 2, 3), "1");
                 FormDriver.Get<NumericUpDown>(tuning, "updSample").Value = 1;
-                FormDriver.Click(tuning, "btnRestart");
+                UserClick(FormDriver.Get<Button>(tuning, "btnRestart"));
                 DateTime end = DateTime.Now.AddSeconds(3.5);
                 while (DateTime.Now < end) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
-                FormDriver.Click(tuning, "btnStop");
+                UserClick(FormDriver.Get<Button>(tuning, "btnStop"));
                 // Measure anchors at the cursor; the cursor buttons move it and the difference shows.
-                FormDriver.Click(tuning, "btnMeasurement");
+                UserClick(FormDriver.Get<Button>(tuning, "btnMeasurement"));
                 anchored = FormDriver.Get<Label>(tuning, "lblMeasurement").Text;
                 cursor0 = graph.CursorPos;
-                FormDriver.Click(tuning, "btnRight");
-                FormDriver.Click(tuning, "btnRight");
+                UserClick(FormDriver.Get<Button>(tuning, "btnRight"));
+                UserClick(FormDriver.Get<Button>(tuning, "btnRight"));
                 cursor1 = graph.CursorPos;
                 measured = FormDriver.Get<Label>(tuning, "lblMeasurement").Text;
                 // Graph settings: samples taken are not kept (No), then the panel file is named.
@@ -360,7 +388,7 @@ namespace Suite.Tests
                         Dialogs.AllControls(f).OfType<Button>().First(b => b.Text == "No").PerformClick();
                 };
                 t.Dialogs.Add(fileOrNo, fileOrNo);
-                FormDriver.Click(tuning, "btnPanelSet");
+                UserClick(FormDriver.Get<Button>(tuning, "btnPanelSet"));
                 t.Click("miSave");
             }, "ParamFolder=" + param);
             Assert.Equal("0", anchored);
