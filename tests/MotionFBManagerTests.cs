@@ -185,7 +185,7 @@ namespace Suite.Tests
                 t.Dialogs.Add((Action<Form>)(f =>
                 {
                     DataGridView grid = FormDriver.Get<DataGridView>(f, "FBParameterDataGridView");
-                    unit = grid.Rows[0].Cells["Unit"].Value as string;
+                    unit = grid.Rows[0].Cells["Unit"].Value + " " + grid.Rows[0].Cells["Comment"].Value;
                     grid.Rows[0].Cells["SettingValue"].Value = "200000";
                     FormDriver.Click(f, "OKButton");
                     grid.Rows[0].Cells["SettingValue"].Value = "500";
@@ -205,8 +205,8 @@ namespace Suite.Tests
                 t.Dialogs.Add("Yes", "OK");
                 t.Click("RegisterMenuItem");
             });
-            // The unit in the language of the country given (001: en-US).
-            Assert.Equal("pulse", unit);
+            // The unit and the description in the language of the country given (001: en-US).
+            Assert.Equal("pulse Target position", unit);
             Assert.Contains(added[6], pous);
             Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
             Assert.Equal(new[] { "3", "SERVO1", SysconfigSample.Cpu + " : ES0", "MTASK", "MC_MoveAbs", "MC_MoveAbs_1_3" }, added.Take(6));
