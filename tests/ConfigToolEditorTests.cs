@@ -342,7 +342,7 @@ namespace Suite.Tests
             Assert.Equal("", gridAfterDelete);
             Assert.Equal("1 DI 16 DI-16;;", failSoft);
             Assert.Contains("ES0 priority level", levels);
-            Assert.Equal(new[] { "Insert Module", "Form Structure Definition Text", "Definition check" }, s.Dialogs.Texts);
+            Assert.Equal(new[] { "Insert Module", "Structure definition text", "Definition check" }, s.Dialogs.Texts);
             XElement pages = Node(path, "DI-16").Element("Property");
             Assert.Equal("1,0-10V,,2,0-10V,100", (string)pages.Elements("PageConf").ElementAt(1).Element("DataConf").Attribute("data"));
             Assert.Equal("0,1,2,3,8", (string)pages.Elements("PageConf").ElementAt(2).Element("DataConf").Attribute("data"));
@@ -385,7 +385,7 @@ namespace Suite.Tests
                 outputs = string.Join(",", FormDriver.Get<TreeView>(io, "treeViewOut").Nodes.Cast<TreeNode>().Select(n => n.Text));
                 t.Click("ExitToolStripMenuItem");
             });
-            Assert.Equal(new[] { "Form IOGroup DOBIT", "Form IOGroup AOWEX", "Form IOGroup INREF" }, s.Dialogs.Texts.Skip(2).Take(3));
+            Assert.Equal(new[] { "Output bits", "Output words", "Input refresh" }, s.Dialogs.Texts.Skip(2).Take(3));
             // At the P level: the digital module's input refers to its output bits (all but bit 0), then its output is removed; the analog module keeps words 0, 2 and 3.
             XElement dio = Node(path, "DIO-16").Elements("IOGroup").Single(g => (string)g.Attribute("TaskLv") == "0");
             Assert.Equal("1,0,ffffffff,00000000", string.Join(",", new[] { "In", "Out", "InBit", "OutBit" }.Select(a => dio.Attribute(a).Value)));
