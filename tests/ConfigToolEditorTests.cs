@@ -550,16 +550,27 @@ namespace Suite.Tests
         }
 
         [Fact]
-        public void DuplicateNumbersRenumberAndBatchNotEquipped()
+        public void DuplicateNumbersRefusedOrFlaggedRenumberAndBatchNotEquipped()
         {
             string path = NewConfig();
             string[] slot1 = null, duplicate = null, renumbered = null;
             bool flagged = false;
-            ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
+            ConfigToolSession inserted = ConfigToolSession.Run(path, false, t =>
             {
                 Insert(t, Pick("DI-16", 2), "Station", "Slot 1");
-                // A second module with the number already used is refused by the check until renumbered.
-                Insert(t, Pick("DO-16", 2), "Station", "Slot 1");
+                // Insert refuses a number already used in the slot, as Property does; the next number is taken.
+                Insert(t, f => { Pick("DO-16", 2)(f); Pick("DO-16", 3)(f); }, "Station", "Slot 1");
+                t.Click("ExitToolStripMenuItem");
+            });
+            Assert.Contains("DO: this number is already used.", inserted.Dialogs.Texts);
+            Assert.Equal("3", (string)Node(path, "DO-16").Element("No"));
+
+            // A configuration brought with a number used twice is flagged by the check until renumbered.
+            XDocument doc = XDocument.Load(path);
+            doc.Descendants("Node").First(n => (string)n.Element("Model") == "DO-16").SetElementValue("No", "2");
+            doc.Save(path);
+            ConfigToolSession s = ConfigToolSession.Run(path, false, t =>
+            {
                 t.Click("DefinitionCheckToolStripMenuItem");
                 duplicate = t.Get<ListView>("errorListView").Items.Cast<ListViewItem>().Select(i => i.SubItems[i.SubItems.Count - 1].Text).ToArray();
                 t.Select("Station", "Slot 1", "DO");

@@ -2104,6 +2104,7 @@ namespace CONFIGTOOL
 				//　兄弟の配置エリアが無制限の場合
 				foreach (TreeNode pnode in node.Nodes)
 				{
+					noList.Add(getTagNo(pnode));
 					noList.AddRange(getArrayFullNo(pnode, prData));
 				}
 			}

@@ -52,6 +52,8 @@ namespace CONFIGTOOL
                 item.SubItems.Add(error.szErrorMessage);
                 m_listView.Items.Add(item);
             }
+            // As Form1's list: each column as wide as its content, so no message is cut.
+            m_listView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.ColumnContent);
         }
     }
 }
