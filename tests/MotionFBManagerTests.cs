@@ -65,11 +65,18 @@ namespace Suite.Tests
                 bool done = false;
                 Thread answers = new Thread(() =>
                 {
-                    // After 30 seconds every form still open is closed, the script's too.
+                    // After 30 seconds every form still open is closed, the script's too. A screen
+                    // closed inside a dialog leaves Mono's loop running: 30 seconds later the test
+                    // run ends, failed, rather than hang.
                     DateTime end = DateTime.Now.AddSeconds(30);
                     while (!done)
                     {
                         Thread.Sleep(50);
+                        if (DateTime.Now > end.AddSeconds(30))
+                        {
+                            Console.Error.WriteLine("MotionFBManager's screen did not close; dialogs: " + string.Join(" | ", Dialogs.Texts));
+                            Environment.Exit(1);
+                        }
                         try
                         {
                             pump.BeginInvoke(DateTime.Now < end ? (MethodInvoker)Dialogs.Answer
@@ -234,6 +241,95 @@ namespace Suite.Tests
             Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
         }
 
+        /// <summary>Chooses the item of this name in a combo box, as a user's choice does.</summary>
+        private static void Choose(Form f, string combo, string column, string name)
+        {
+            ComboBox box = FormDriver.Get<ComboBox>(f, combo);
+            box.SelectedIndex = box.Items.Cast<System.Data.DataRowView>().ToList().FindIndex(r => (string)r[column] == name);
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Works FBRelationForm: the resource named, an existing task, the FB (or the one chosen), OK.</summary>
+        private static Action<Form> Existing(string resourceName, string task, string fb)
+        {
+            return f =>
+            {
+                Choose(f, "ResourceNameComboBox", "ResourceName", resourceName);
+                FormDriver.Get<RadioButton>(f, "ExistingTaskRadioButton").Checked = true;
+                Choose(f, "ExistingTaskNameComboBox", "TaskName", task);
+                if (fb != null)
+                    Relation(null, null, fb)(f);
+                else
+                    FormDriver.Click(f, "OKButton");
+            };
+        }
+
+        [Fact]
+        public void RegisteringAgainAfterAChangeAStationAddedOrATaskMovedBringsTheProjectUpToDate()
+        {
+            Session s = new Session();
+            // The resource's fixed-cycle task, in a task file as the tool keeps it.
+            File.WriteAllText(Path.Combine(s.Config, "R", SysconfigSample.Cpu, "DEFAULT.set"), "TASK DEFAULT\r\nTYPE := FIXED_CYCLE\r\nPRIORITY := 1\r\nINTERVAL := 10\r\n");
+            string es0 = SysconfigSample.Cpu + " : ES0", es1 = SysconfigSample.Cpu + " : ES1";
+            System.Collections.Generic.List<string> kept = new System.Collections.Generic.List<string>();
+            string[][] rows = null;
+            s.Run(t =>
+            {
+                Func<string, int> row = servo => Enumerable.Range(0, t.Grid.Rows.Count).First(i => t.Row(i)[1] == servo);
+                Action register = () => { t.Dialogs.Add("Yes", "OK"); t.Click("RegisterMenuItem"); };
+                // Station 3 in a new task on ES bus 1's area, the station of ES bus 0 in the existing one.
+                t.Select(0);
+                t.Dialogs.Add((Action<Form>)(f => { Choose(f, "ResourceNameComboBox", "ResourceName", es1); Relation("MT_A", "2", "MC_MoveAbs")(f); }));
+                t.Click("AddMenuItem");
+                t.Select(row("AMP0A"));
+                t.Dialogs.Add(Existing(es0, "DEFAULT", "MC_MoveAbs"));
+                t.Click("AddMenuItem");
+                register();
+                // Each changed with nothing changed: station 3's task, made by the registration, is an
+                // existing one now; each shows its task's interval and priority.
+                Action<Form> unchanged = f =>
+                {
+                    kept.Add(string.Join(" ", new[] { "ExistingTaskNameComboBox", "ExistingIntervalLabel", "ExistingPriorityLabel" }.Select(c => FormDriver.Get<Control>(f, c).Text))
+                        + " " + FormDriver.Get<RadioButton>(f, "ExistingTaskRadioButton").Checked);
+                    FormDriver.Click(f, "OKButton");
+                };
+                t.Select(0);
+                t.Dialogs.Add(unchanged);
+                t.Click("ChangeMenuItem");
+                t.Select(row("AMP0A"));
+                t.Dialogs.Add(unchanged);
+                t.Click("ChangeMenuItem");
+                register();
+                // A third station, another FB of the ES station, joins its POU; registered twice.
+                t.Select(row("AMP0A"));
+                t.Dialogs.Add(Existing(es0, "DEFAULT", "MC_Power"));
+                t.Click("AddMenuItem");
+                register();
+                register();
+                // Station 3 moves to DEFAULT.
+                t.Select(0);
+                t.Dialogs.Add(Existing(es1, "DEFAULT", null));
+                t.Click("ChangeMenuItem");
+                register();
+                rows = Enumerable.Range(0, 3).Select(t.Row).ToArray();
+            });
+            Assert.Equal(new[] { "MT_A  0 True", "DEFAULT 10 1 True" }, kept);
+            Assert.Equal(5, s.Dialogs.Texts.Count(x => x == "ユーザ展開を完了しました。"));
+            Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
+            XDocument project = XDocument.Load(s.ProjectFile);
+            XElement resource = project.Descendants("Resource").Single();
+            // The ES stations' POU calls and declares each FB once.
+            XElement pou = project.Root.Elements("Pou").Single(e => (string)e.Attribute("Name") == rows[1][6]);
+            XNamespace plcopen = "http://www.plcopen.org/xml/tc6.xsd";
+            Assert.Equal(new[] { rows[1][5], rows[2][5] }, pou.Descendants(plcopen + "block").Select(b => (string)b.Attribute("instanceName")));
+            Assert.Single(pou.Descendants("Variable"), v => (string)v.Attribute("Name") == rows[1][5]);
+            Assert.Single(pou.Descendants("Variable"), v => (string)v.Attribute("Name") == rows[2][5] && (string)v.Attribute("DataType") == "MC_Power");
+            // Station 3's POU runs in DEFAULT only; the task made for it stays, in the ES bus's fixed-cycle form.
+            Assert.Equal(new[] { "DEFAULT" }, resource.Descendants("ProgramInstance").Where(i => (string)i.Attribute("Name") == rows[0][6]).Select(i => (string)i.Parent.Attribute("Name")));
+            Assert.Equal("ES1_FIXED_CYCLE", (string)resource.Elements("Task").Single(e => (string)e.Attribute("Name") == "MT_A").Attribute("Type"));
+            Assert.Equal(2, resource.Element("Task").Elements("ProgramInstance").Count());
+        }
+
         [Fact]
         public void TheFBIsChangedThenDeletedAndTheListIsSavedOnQuitting()
         {
@@ -380,17 +476,15 @@ namespace Suite.Tests
                 t.Select(0);
                 t.Dialogs.Add(Relation("MTASK", "2", "MC_MoveAbs"));
                 t.Click("AddMenuItem");
-                // The POU is already in the project: its import fails, and the error list shows it.
-                XDocument project = XDocument.Load(s.ProjectFile);
-                project.Root.Add(new XElement("Pou", new XAttribute("Name", t.Row(0)[6]), new XAttribute("Type", 7), new XAttribute("Language", 3)));
-                project.Save(s.ProjectFile);
+                // The POU's PLCopen file can't be written (a folder stands in its place): its
+                // conversion fails, and the error list shows it.
+                Directory.CreateDirectory(Path.Combine(s.Config, t.Row(0)[6] + ".xml"));
                 string[] errors = null;
                 t.Dialogs.Add("Yes", (Action<Form>)(f =>
                 {
                     errors = FormDriver.Get<ListBox>(f, "ErrorListBox").Items.Cast<System.Data.DataRowView>().Select(r => (string)r["ErrorText"]).ToArray();
                     FormDriver.Click(f, "OKButton");
                 }));
-                new ExpertIF.ExpertIF().GetApplication(s.ProjectFile, ref Reopened);
                 t.Click("RegisterMenuItem");
                 Assert.Equal(new[] { t.Row(0)[6] + " : 部品化するＰＯＵの変換に失敗しました。" }, errors);
                 t.Dialogs.Add("Yes");
@@ -519,9 +613,6 @@ namespace Suite.Tests
             }
             Assert.Equal(new[] { "FB_X", "MC_MoveAbs", "MC_Power" }, fbs.OrderBy(n => n));
         }
-
-        /// <summary>The tool's stand-in reads a project file changed outside it again when it is opened again.</summary>
-        private static ExpertIF.ApplicationWrapper Reopened = new ExpertIF.ApplicationWrapper();
 
         [Fact]
         public void AWrongNumberOfArgumentsShowsItsErrorAndEnds()

@@ -313,12 +313,13 @@ namespace MotionFBManager
             string configName = _cmd.configName;
             foreach (StationGroup group in groups)
             {
-                // POU: a new one is imported from the group's program as PLCopen XML, with its FB
-                // instances; one registered before is updated, its parameters declared again.
-                bool exists = group[0].RegistPou == (int)Station.RegistPouType.Exist;
+                // POU: imported from the group's program as PLCopen XML, with its FB instances and
+                // the body that calls them. One that the project holds (registered before) goes
+                // first, with its program instance, so that it comes out as the stations now are.
                 string xml = Path.Combine(_cmd.configPath, group.DstPouName + ".xml");
-                if (exists ? !app.GetPou(group.DstPouName).DeleteVariableGroup(VARIABLE_GROUP)
-                    : !new PLCopenXmlConverter().Execute(xml, group, fontFamily) || !app.Import(xml))
+                if (app.GetPou(group.DstPouName) != null && !(app.DeleteProgramInstance(configName, group.ResourceName, group.TaskName, group.DstPouName)
+                        && app.PROJECTWRAPPER.PousWrapper.Delete(group.DstPouName))
+                    || !new PLCopenXmlConverter().Execute(xml, group, fontFamily) || !app.Import(xml))
                     return Fail(Resources.UI_MESSAGE_POU_CONVERSION_FAILED, group.DstPouName);
                 app.Update();
                 dialog.UpdateProgress();
@@ -334,15 +335,17 @@ namespace MotionFBManager
                     }
                     dialog.UpdateProgress();
                 }
-                // タスク: a new one is created through the tool's command channel.
+                // タスク: a new one is created through the tool's command channel, a fixed-cycle
+                // task ("ES0_FIXED_CYCLE" on an ES bus).
+                string taskType = group.TaskPrefix == string.Empty ? FBRelationForm.TASK_TYPE : group.TaskPrefix + "_" + FBRelationForm.TASK_TYPE;
                 if (group[0].RegistTask == (int)Station.RegistTaskType.New && app.GetTasks(configName, group.ResourceName)[group.TaskName] == null
-                    && (int)app.CreateTask(configName, group.ResourceName, group.TaskName, "CYCLIC") != 0)
+                    && (int)app.CreateTask(configName, group.ResourceName, group.TaskName, taskType) != 0)
                     return Fail(Resources.UI_MESSAGE_TASK_REGISTRATION_FAILED, group.TaskName);
                 app.Update();
                 dialog.UpdateProgress();
-                // プログラムインスタンス of the POU in the task.
+                // プログラムインスタンス of the POU in the task, its only one.
                 ProgramInstancesWrapper instances = app.GetProgramInstances(configName, group.ResourceName, group.TaskName);
-                if (!exists && (instances == null || !instances.Create(group.DstPouName, group.DstPouName)))
+                if (instances == null || !instances.Create(group.DstPouName, group.DstPouName))
                     return Fail(Resources.UI_MESSAGE_PROGRAM_INSTANCE_REGISTRATION_FAILED, group.DstPouName);
                 dialog.UpdateProgress();
                 foreach (Station station in group)
@@ -364,13 +367,11 @@ namespace MotionFBManager
                             return Fail(Resources.UI_MESSAGE_GLOBAL_VARIABLE_REGISTRATION_FAILED, terminal.FBParameterName);
                     }
                     dialog.UpdateProgress();
-                    // FBインスタンス: the import declares those of a new POU; a station new to a
-                    // POU registered before gets its own.
-                    if (exists && station.RegistPou == (int)Station.RegistPouType.New
-                        && !app.GetPou(group.DstPouName).CreateVariable(station.FBInstanceName, station.FBName, VariableWrapper.AdeVariableBlockType.adeVarBlockVar, VARIABLE_GROUP, station.Discription))
-                        return Fail(Resources.UI_MESSAGE_FB_INSTANCE_REGISTRATION_FAILED, station.FBInstanceName);
+                    // FBインスタンス: the import declared it. The station's POU and task are now
+                    // the project's.
                     station.Status = (int)Station.StatusType.Registered;
                     station.RegistPou = (int)Station.RegistPouType.Exist;
+                    station.RegistTask = (int)Station.RegistTaskType.Exist;
                     dialog.UpdateProgress();
                 }
             }

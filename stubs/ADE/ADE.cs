@@ -2,7 +2,8 @@
 // drives; the tool is a host program and is not rebuilt here. Only the members 009 calls exist.
 // The tool "runs" while the environment variable ADE_TOOL is set (to any value). Its project is an XML model in the project file itself: configurations
 // with resources (processor type, tasks with program instances, global variable groups), POUs
-// (type, language, worksheets, local variable groups) and libraries. Every change is written
+// (type, language, worksheets, local variable groups, the body an import brings) and libraries; a
+// task created also gets its task file in the configuration's folder. Every change is written
 // back to the file, so a later read, a test or a person sees it. The tool also answers the
 // command channel that ExpertIF.WindowMessage uses: a window of class AdeCommandWindow that takes
 // the command text by WM_COPYDATA (CompileProject, ChangeCodeWS, CreateTask).
@@ -153,6 +154,9 @@ namespace ADELib
                     string dataType = d == null ? "" : d.Name.LocalName == "derived" ? (string)d.Attribute("name") : d.Name.LocalName;
                     created.Variables.Create((string)v.Attribute("name"), dataType, AdeVariableBlockType.adeVarBlockVar, "");
                 }
+                // The body (the FB calls of an FBD network or the ST text) is kept as the file has it.
+                if (body != null)
+                    created.Add(new XElement(body));
             }
         }
 
@@ -271,6 +275,12 @@ namespace ADELib
             return Child(e);
         }
 
+        internal void Add(XElement child)
+        {
+            _e.Add(child);
+            _project.Save();
+        }
+
         private void Delete()
         {
             _e.Remove();
@@ -298,7 +308,16 @@ namespace ADELib
                 throw new COMException("Library file " + path + " does not exist.");
             return Create(System.IO.Path.GetFileNameWithoutExtension(path), "Path", path);
         }
-        Task Tasks.Create(string name, string type) { return Create(name, "Type", type); }
+        Task Tasks.Create(string name, string type)
+        {
+            Node task = Create(name, "Type", type);
+            // The tool keeps each task of a resource in a task file beside the others:
+            // <configuration>\R\<resource>\<task>.set.
+            string folder = System.IO.Path.Combine(Child(_e.Parent).Path, "R", Attr("Name"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(System.IO.Path.Combine(folder, name + ".set"), "TASK " + name + "\r\nTYPE := " + type + "\r\n");
+            return task;
+        }
         ProgramInstance ProgramInstances.Create(string name, string type) { return Create(name, "Type", type); }
         VariableGroup VariableGroups.Create(string name) { return Create(name); }
         Variable Variables.Create(string name, string dataType, AdeVariableBlockType blockType, string comment)

@@ -578,6 +578,13 @@ namespace MotionFBManager.UI
 
             // 行サイズ自動調整
             FBParameterDataGridView.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.AllCellsExceptHeaders;
+            // Mono sizes a row to its measured text alone, but draws the text a little taller and
+            // within the cell's margins, which cut the data range's third line: the rows get 8
+            // pixels more, so all three lines show.
+            foreach (DataGridViewRow row in FBParameterDataGridView.Rows)
+            {
+                row.Height += 8;
+            }
 
             return true;
         }

@@ -40,7 +40,7 @@ namespace MotionFBManager.UI
         private const string COL_ESBus = "ESBus";
         private const string TASK_NAME = "M_FIXED";
         private const string TASK_NAME_ES_BUS = "MFX";
-        private const string TASK_TYPE = "FIXED_CYCLE";          //「FIXED_CYCLE」、または、「FIXED_CYCLE」を含むタスク種別が対象
+        internal const string TASK_TYPE = "FIXED_CYCLE";          //「FIXED_CYCLE」、または、「FIXED_CYCLE」を含むタスク種別が対象
         private const int MAX_POU = 1000;
 
         private const string COL_NAME_TASK_NAME = "TaskName";
@@ -323,6 +323,11 @@ namespace MotionFBManager.UI
                                 // This is a DropDownList combo, so setting Text selects only a
                                 // matching item.
                                 ExistingTaskNameComboBox.Text = _station.TaskName;              // 存在タスク
+                                // The interval and priority shown are the chosen task's.
+                                if (ExistingTaskNameComboBox.SelectedItem != null)
+                                {
+                                    ExistingTaskNameComboBox_SelectionChangeCommitted(ExistingTaskNameComboBox, EventArgs.Empty);
+                                }
                                 break;
                         }
                     }
