@@ -211,6 +211,7 @@ namespace ConfigConvert.Expert
                   // least one child; otherwise indexing throws.
                   pNANode = (CConvertNode)pNANode.Nodes[0]; //CIPU2TLinkNode
                   nATreeView.Nodes.Add(pNANode);
+                  i--;
               }
           }
       }
