@@ -187,12 +187,13 @@ namespace ConfigConvert.Expert
                             if (TLinkNode != null)
                             {
                                 // 縮退フラグが立っていたら縮退を設定
-                                if (blRemoteIOMasterSyukutai.Get(k % 64) == true)
+                                if (blRemoteIOMasterSyukutai.Get(k % blRemoteIOMasterSyukutai.Length) == true)
                                     TLinkNode.Syukutai = true;
 
                                 // FTLの場合はさらにFTLも処理
                                 if (TLinkNode.ModelName == "FTL")
                                 {
+                                    int ftlStart = k;
                                     for (int f = 0; f < TLinkNode.Nodes.Count; f++)
                                     {
                                         FTLNode = m_pTreeView.getFtlNode((int)NASyukutaiHdr.m_NANo,
@@ -201,7 +202,7 @@ namespace ConfigConvert.Expert
                                         if (FTLNode != null)
                                         {
                                             // 縮退フラグが立っていたら縮退を設定
-                                            if (blRemoteIOMasterSyukutai.Get(k % 64) == true)
+                                            if (blRemoteIOMasterSyukutai.Get(k % blRemoteIOMasterSyukutai.Length) == true)
                                                 FTLNode.Syukutai = true;
 
                                             // Each FTL node found takes the next index, so k moves
@@ -212,7 +213,7 @@ namespace ConfigConvert.Expert
                                     }
                                     // Undoes the last step because the outer loop also increments
                                     // k, so the index after the FTL nodes is not skipped.
-                                    k--;
+                                    if (k > ftlStart) k--;
                                 }
                             }
                         }
