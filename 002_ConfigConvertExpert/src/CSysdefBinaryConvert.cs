@@ -251,6 +251,10 @@ namespace ConfigConvert.Expert
 					iFilesPntr += CConvertFunc.BinaryToStruct(SysDefAryF, iFilesPntr, ref NASlotHoldInfo); // NAスロット保留情報読込
 
 					pNode = m_pTreeView.getRemoteIOMasterNode(NAHoldInfo.m_NANo, NASlotHoldInfo.m_SlotNo);
+					if (null == pNode)
+					{
+						continue;
+					}
 					// The model code picks the record handling. A code other than 147, 148 or 178
 					// reads no module records, so the pointer stays behind for any records that
 					// slot has.
