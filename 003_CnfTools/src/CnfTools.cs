@@ -57,8 +57,11 @@ namespace CnfTools
 					lRslt = ins.init(args[1], args[2], args[3], args[4], args[5], args[6]);
 
 					//型式ファイル変換
-					lRslt = ins.run(args[7], args[8]);
-                    // The result of init is overwritten here, so only the result of run is kept.
+					if (lRslt >= 0)
+					{
+						lRslt = ins.run(args[7], args[8]);
+					}
+                    // run is skipped when init fails, so the failure code of init is kept.
                     break;
                 }
 
@@ -132,6 +135,11 @@ namespace CnfTools
 					break;
 				}
             } // end of switch-case
+
+			if (lRslt < 0)
+			{
+				Environment.ExitCode = (int)lRslt;
+			}
         }
     }
 }
