@@ -77,8 +77,8 @@ namespace CONFIGTOOL
             nTabNo = nSelectTabNo;
             ofd.FileName = szTabName + ".csv";
             sfd.FileName = szTabName + ".csv";
-            // Protected tabs disable only the menu items. The Delete/Back and Ctrl+V key handlers
-            // still call deleteData and patseData.
+            // Protected tabs disable the menu items. The Delete/Back and Ctrl+V key handlers
+            // follow the enabled state of those items.
             if (bProtectFlg)
             {
                 toolStripMenuItem_Paste.Enabled = false;
@@ -329,11 +329,11 @@ namespace CONFIGTOOL
         {
             // Delete is also the menu shortcut key, so both this handler and the menu item may
             // handle the same press.
-            if (e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back)
+            if ((e.KeyCode == Keys.Delete || e.KeyCode == Keys.Back) && toolStripMenuItem_Delete.Enabled)
             {
                 deleteData();
             }
-            else if ((e.Modifiers & Keys.Control) == Keys.Control && e.KeyCode == Keys.V)
+            else if ((e.Modifiers & Keys.Control) == Keys.Control && e.KeyCode == Keys.V && toolStripMenuItem_Paste.Enabled)
             {
                 patseData();
             }
@@ -430,6 +430,10 @@ namespace CONFIGTOOL
             str = str.Replace("\r\n", "\n");
             str = str.Replace("\r", "\n");
             string[] items = str.Split('\n');
+            if (items.Length > 1 && "".Equals(items[items.Length - 1]))
+            {
+                Array.Resize(ref items, items.Length - 1);
+            }
             ArrayList aRow = new ArrayList();
             ArrayList aColumn = new ArrayList();
             foreach (DataGridViewRow row in s.Rows)
@@ -611,33 +615,35 @@ namespace CONFIGTOOL
             int nColumnCount = 0;
             // The first line is a header and is discarded. Values map onto rows and columns by
             // position, so extra rows or columns throw and end the import early.
-            TextFieldParser tfp = new TextFieldParser(csvPath, Encoding.GetEncoding("UTF-8"));
-            tfp.TextFieldType = FieldType.Delimited;
-            tfp.SetDelimiters(",");
-            //一行目をカラム行とする
-            tfp.ReadFields();
-            //読取りデータだけを追加する
-            while (!tfp.EndOfData)
+            using (TextFieldParser tfp = new TextFieldParser(csvPath, Encoding.GetEncoding("UTF-8")))
             {
-                string[] rowData = tfp.ReadFields();
-                nColumnCount = 0;
-                foreach (string cellData in rowData)
+                tfp.TextFieldType = FieldType.Delimited;
+                tfp.SetDelimiters(",");
+                //一行目をカラム行とする
+                tfp.ReadFields();
+                //読取りデータだけを追加する
+                while (!tfp.EndOfData)
                 {
-                    string szStr = cellData;
-                    if (!this.Rows[rowCount].Cells[nColumnCount].ReadOnly)
+                    string[] rowData = tfp.ReadFields();
+                    nColumnCount = 0;
+                    foreach (string cellData in rowData)
                     {
-                        // Each editable cell is cleared before validation, so a rejected value
-                        // leaves it empty instead of keeping its old value.
-                        this.Rows[rowCount].Cells[nColumnCount].Value = "";
-                        _editingColumn = nColumnCount;
-                        if (checkData(this.Rows[rowCount].Cells[nColumnCount], ref szStr))
+                        string szStr = cellData;
+                        if (!this.Rows[rowCount].Cells[nColumnCount].ReadOnly)
                         {
-                            this.Rows[rowCount].Cells[nColumnCount].Value = szStr;
+                            // Each editable cell is cleared before validation, so a rejected value
+                            // leaves it empty instead of keeping its old value.
+                            this.Rows[rowCount].Cells[nColumnCount].Value = "";
+                            _editingColumn = nColumnCount;
+                            if (checkData(this.Rows[rowCount].Cells[nColumnCount], ref szStr))
+                            {
+                                this.Rows[rowCount].Cells[nColumnCount].Value = szStr;
+                            }
                         }
+                        nColumnCount++;
                     }
-                    nColumnCount++;
+                    rowCount++;
                 }
-                rowCount++;
             }
         }
         /// <summary>
