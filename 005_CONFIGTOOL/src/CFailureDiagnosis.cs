@@ -240,7 +240,7 @@ namespace CONFIGTOOL
 				}
 			}
 
-			makeRasMessage(node , rasData);
+			makeRasMessage(node , ref rasData);
 			if ( node.SelectSingleNode("ExKindNo") != null )
 			{
 				rasData.nExKindNo	= Convert.ToInt32(node.SelectSingleNode("ExKindNo").InnerText , 16);
@@ -274,7 +274,7 @@ namespace CONFIGTOOL
 		/// <summary>障害調査支援メッセージ本体作成。</summary>
 		/// <param name="node">track要素</param>
 		/// <param name="rasData">障害調査支援メッセージ本体</param>
-		private void makeRasMessage( XmlElement node, SrasData rasData )
+		private void makeRasMessage( XmlElement node, ref SrasData rasData )
 		{
 			// XMLの値を障害調査支援構造体に格納する
 			XmlNodeList nodeList;
@@ -302,7 +302,7 @@ namespace CONFIGTOOL
 				// message情報にKeyを追加
 				rasData.Message.Add(key , rasMessageData);
 			}
-		} // private void makeRasMessage( XmlElement node, SrasData rasData )
+		} // private void makeRasMessage( XmlElement node, ref SrasData rasData )
 
 		/// <summary>障害調査支援情報本体返却。</summary>
 		/// <param name="nRasNo">RasNo</param>
