@@ -37,7 +37,7 @@ namespace CONFIGTOOL
         internal static extern bool FreeLibrary(IntPtr hModule);
 
         #region delegate定義
-        private delegate int FpOciInit(string sz, long long1, long long2);
+        private delegate int FpOciInit(string sz, int long1, int long2);
 
         private delegate int FpOciExit();
 
@@ -363,10 +363,25 @@ namespace CONFIGTOOL
             return true;
         }
 
+        private static bool hasAllProcs(IntPtr hMod, params string[] szNames)
+        {
+            if (hMod == IntPtr.Zero)
+            {
+                return false;
+            }
+            foreach (string szName in szNames)
+            {
+                if (GetProcAddress(hMod, szName) == IntPtr.Zero)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
         /// <summary>
         /// Returns true only when init, open and state query all succeed and the state is not a
-        /// timeout. Neither load handle nor proc address is checked, so a missing DLL or export
-        /// fails at the delegate call.
+        /// timeout. A missing DLL or export makes it free the libraries and return false.
         /// </summary>
         public bool isConnect(string szD300Path, string szConfigName, string szResName, int nSxNumber)
         {
@@ -378,6 +393,20 @@ namespace CONFIGTOOL
             IntPtr hMod1 = LoadLibraryEx(szPath, IntPtr.Zero, LOAD_WITH_ALTERED_SEARCH_PATH);
             szPath = Path.Combine(szD300Path, szSciDllName);
             IntPtr hMod2 = LoadLibraryEx(szPath, IntPtr.Zero, LOAD_WITH_ALTERED_SEARCH_PATH);
+
+            if (!hasAllProcs(hMod1, szFunctionNameInit, szFunctionNameExit, szFunctionNameOpen, szFunctionNameClose, szFunctionNameGetState) ||
+                !hasAllProcs(hMod2, szFunctionNameComm))
+            {
+                if (hMod1 != IntPtr.Zero)
+                {
+                    FreeLibrary(hMod1);
+                }
+                if (hMod2 != IntPtr.Zero)
+                {
+                    FreeLibrary(hMod2);
+                }
+                return false;
+            }
 
             IntPtr hProc = GetProcAddress(hMod1, szFunctionNameInit);
             FpOciInit ociInit = (FpOciInit)Marshal.GetDelegateForFunctionPointer(hProc, typeof(FpOciInit));

@@ -13,7 +13,7 @@ typedef struct { int state; int debug; int64_t reserved; } PlcOnlState;
 
 static int opened;
 
-int ociInit32Ex(const char *name, int64_t a, int64_t b) { (void)name; (void)a; (void)b; return 0; }
+int ociInit32Ex(const char *name, int32_t a, int32_t b) { (void)name; (void)a; (void)b; return 0; }
 
 int ociExit32(void) { return 0; }
 
