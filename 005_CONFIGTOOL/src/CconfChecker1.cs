@@ -760,7 +760,8 @@ namespace CONFIGTOOL
                                 // Records repeat every nEditItemNum + 1 fields, and the first
                                 // field of each record is its 1-based item number. Example:
                                 // nEditItemNum 3, field 6 gives record start 4 and column 2.
-                                nErrorItemID = int.Parse(aszData[nItemValue - (nItemValue % (stConfData.nEditItemNum + 1))]) - 1;
+                                nErrorItemID = (int.TryParse(aszData[nItemValue - (nItemValue % (stConfData.nEditItemNum + 1))], out nNum)
+                                                    ? nNum : nItemValue / (stConfData.nEditItemNum + 1) + 1) - 1;
                                 nErrorColumn = nEdiableItem[(nItemValue % (stConfData.nEditItemNum + 1))];
                                 setErrorData((byte)1, szModel, node, nTabNo,
                                                  stConfData.nId, nErrorItemID, nErrorColumn, stConfData);
@@ -1716,9 +1717,8 @@ namespace CONFIGTOOL
                 if (ninfo.Type == 1)
                 {
                     pageIndex = cfr.getPageIDtoArrayID(nPageId, ninfo.Property.aTabList);
-                    // The confList lookup uses the page ID, not pageIndex, so it is correct only
-                    // when page ID 1 sits at index 1.
-                    itemIndex = cfr.getIDtoArrayID(nItemId, ninfo.Property.aTabList[nPageId].aConfList);
+                    // The confList lookup uses pageIndex, the array position of page ID 1.
+                    itemIndex = cfr.getIDtoArrayID(nItemId, ninfo.Property.aTabList[pageIndex].aConfList);
 
                     if (ninfo.Property.aTabList[pageIndex].aConfList[itemIndex].szData == "1")
                     {
@@ -1732,7 +1732,7 @@ namespace CONFIGTOOL
                 else if (ninfo.Type == 36)
                 {
                     pageIndex = cfr.getPageIDtoArrayID(nPageId, ninfo.Property.aTabList);
-                    itemIndex = cfr.getIDtoArrayID(nItemId, ninfo.Property.aTabList[nPageId].aConfList);
+                    itemIndex = cfr.getIDtoArrayID(nItemId, ninfo.Property.aTabList[pageIndex].aConfList);
 
                     if (ninfo.Property.aTabList[pageIndex].aConfList[itemIndex].szData == "1")
                     {
@@ -1970,11 +1970,21 @@ namespace CONFIGTOOL
 
             if (byId == 2)
             {
-                // Combination columns take the range from aCombiData[nColumn]. Plain items use
-                // their own drMin and drMax.
+                // Combination columns take the range from the aCombiData entry that is the
+                // nColumn-th editable column. Plain items use their own drMin and drMax.
                 if (nColumn != -1)
                 {
-                    szHani = stConfData.aCombiData[nColumn].drMin + Properties.Resources.Hani + stConfData.aCombiData[nColumn].drMax;
+                    int nCombiIndex = nColumn;
+                    int nEditCount = 0;
+                    for (int i = 0; i < stConfData.aCombiData.Length; i++)
+                    {
+                        if (stConfData.aCombiData[i].bEditable && ++nEditCount == nColumn)
+                        {
+                            nCombiIndex = i;
+                            break;
+                        }
+                    }
+                    szHani = stConfData.aCombiData[nCombiIndex].drMin + Properties.Resources.Hani + stConfData.aCombiData[nCombiIndex].drMax;
                 }
                 else
                 {
