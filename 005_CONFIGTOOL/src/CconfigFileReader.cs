@@ -839,7 +839,8 @@ namespace CONFIGTOOL
 
 						//保存してあるプロパティに現在のプロパティ選択リストの選択数が足りない場合、デフォルトを利用する。
 						if (property.aTabList[i].aConfList[nIdx].szType == Properties.Resources.Selection &&
-							property.aTabList[i].aConfList[nIdx].nSelectNum < int.Parse(property.aTabList[i].aConfList[nIdx].szData))
+							(property.aTabList[i].aConfList[nIdx].nSelectNum < int.Parse(property.aTabList[i].aConfList[nIdx].szData) ||
+							int.Parse(property.aTabList[i].aConfList[nIdx].szData) < 0))
 						{
 							property.aTabList[i].aConfList[nIdx].szData = property.aTabList[i].aConfList[nIdx].szDefaultVal;
 						}
@@ -1594,9 +1595,12 @@ namespace CONFIGTOOL
 				if (pm.aIoGroup != null)
 				{
 					ndi.IOGroup  = new IOGroup[pm.aIoGroup.Length];
-					// The node shares the product's array, not a copy, so changes to these groups
-					// also reach the product data.
-					ndi.IOGroup = pm.aIoGroup;
+					// The node gets its own copies of the product's groups, so changes to these
+					// groups do not reach the product data.
+					for (int i = 0; i < pm.aIoGroup.Length; i++)
+					{
+						ndi.IOGroup[i] = new IOGroup { IOin = pm.aIoGroup[i].IOin, IOout = pm.aIoGroup[i].IOout, IOlv = pm.aIoGroup[i].IOlv, InBitStr = pm.aIoGroup[i].InBitStr, OutBitStr = pm.aIoGroup[i].OutBitStr, EsNo = pm.aIoGroup[i].EsNo, CPUNo = pm.aIoGroup[i].CPUNo };
+					}
 				}
 				else
 				{
@@ -2879,14 +2883,15 @@ namespace CONFIGTOOL
 					setImplement(cnode, false);
 				}
 
+				bool bChildImplement = bImplement;
 				if (prInfo.bImplementable == true)
 				{
-					bImplement = getImplement(cnode);
+					bChildImplement = getImplement(cnode);
 				}
 
 				cnode.Tag = ndi;
 
-				succeedDataRecursion(cnode, bSyukutai, bImplement);
+				succeedDataRecursion(cnode, bSyukutai, bChildImplement);
 			}
 		}
 		#endregion
@@ -4377,7 +4382,7 @@ namespace CONFIGTOOL
 
 			if (getTagType(root) == type)
 			{
-				return CconfigFileReader.node;
+				return root;
 			}
 
 			foreach (TreeNode rNode in root.Nodes)
@@ -5361,7 +5366,7 @@ namespace CONFIGTOOL
 			if (buffer.Count != 0)
 			{
 				// New default groups come before the ones already stored.
-				buffer.AddRange(((NodeInfo)node.Tag).IOGroup);
+				buffer.AddRange(((NodeInfo)node.Tag).IOGroup ?? new IOGroup[0]);
 				((NodeInfo)node.Tag).IOGroup = buffer.ToArray();
 			}
 
@@ -5450,7 +5455,7 @@ namespace CONFIGTOOL
 					if (rsd.getEnableTaskLevel(i, a))
 					{
 						bCheck = false;
-						foreach (IOGroup io in ioGroup)
+						foreach (IOGroup io in ioGroup ?? new IOGroup[0])
 						{
 							if (io.IOlv == i && io.CPUNo == nCPUNo)
 							{
