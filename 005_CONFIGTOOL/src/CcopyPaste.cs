@@ -550,6 +550,7 @@ namespace CONFIGTOOL
                                     CproductInfoFileReader.searchProductModuleType(ni.Model,ni.Type),row);
                                 if (newNode == null)
                                 {
+                                    targetNode.Nodes.Remove(pasteNode);
                                     return null;
                                 }
 
@@ -612,7 +613,7 @@ namespace CONFIGTOOL
                                             }
 
                                             //Nodeレベルの取得
-                                            iRowNoOne = tmpNode.Level;
+                                            iRowNoOne = tmpNode.Level - prevNode.Level + iLevel;
                                             n = iPasteRowNum - iRowNoOne;
 
                                         } while (n != 1);
