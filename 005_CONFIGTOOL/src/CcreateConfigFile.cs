@@ -96,7 +96,10 @@ namespace CONFIGTOOL
             try
             {
                 XmlWriter xw = XmlWriter.Create(stream, settings);
-                writeDefNode(xw, szCallAplName, szCallAplRevision, nNaNo, szModel, szUserName);
+                if (writeDefNode(xw, szCallAplName, szCallAplRevision, nNaNo, szModel, szUserName) != 0)
+                {
+                    return -1;
+                }
                 xw.Close();
 
                 //一時Streamの中身読み取り
@@ -388,7 +391,10 @@ namespace CONFIGTOOL
             try
             {
                 System.Xml.XmlWriter xw = System.Xml.XmlWriter.Create(stream, settings);
-                writeDefNode(xw, nNaNo, szUserName);
+                if (writeDefNode(xw, nNaNo, szUserName) != 0)
+                {
+                    return -1;
+                }
                 xw.Close();
  
                 //一時Streamの中身読み取り
@@ -555,11 +561,13 @@ namespace CONFIGTOOL
         private long writeDefNode(System.Xml.XmlWriter xmlWriter, ulong nNaNo, string szUserName)
         {
             //最初に表示されているファイルを挿入する
+            bool boolSyukutai;
             CproductInfoFileReader.SproductModule moduleDate;
             try
             {
                 // Uses the first module returned by searchFirstNAModule.
                 moduleDate = CproductInfoFileReader.searchFirstNAModule();
+                boolSyukutai = moduleDate.bSyukutai;
 
                 //モデルにあわせたデータ挿入
                 xmlWriter.WriteStartElement("Node");
@@ -597,40 +605,42 @@ namespace CONFIGTOOL
                 }
                 xmlWriter.WriteEndElement();
                 writeDefProperty(xmlWriter, moduleDate);
-                // aSet is not null-checked here, unlike the model overload. A null aSet throws and
-                // the method returns -1.
-                foreach (string szLine in moduleDate.aSet)
+                // Each model listed in aSet is written as a nested Node inside the main Node.
+                if (moduleDate.aSet != null)
                 {
-                    moduleDate = CproductInfoFileReader.searchProductModule(szLine);
-                    xmlWriter.WriteStartElement("Node");
-                    xmlWriter.WriteAttributeString("Type", "", moduleDate.nType.ToString());
-                    xmlWriter.WriteStartElement("No");
-                    xmlWriter.WriteString(moduleDate.nNo != -100 ? moduleDate.nNo.ToString() : nNaNo.ToString());
-                    xmlWriter.WriteEndElement();
-                    xmlWriter.WriteStartElement("UserName");
-                    xmlWriter.WriteString(moduleDate.szSpec);
-                    xmlWriter.WriteEndElement();
-                    xmlWriter.WriteStartElement("Model");
-                    xmlWriter.WriteString(szLine);
-                    xmlWriter.WriteEndElement();
-                    xmlWriter.WriteStartElement("Module");
-                    xmlWriter.WriteString(moduleDate.szModule);
-                    xmlWriter.WriteEndElement();
-                    xmlWriter.WriteStartElement("Implement");
-                    xmlWriter.WriteString("False");
-                    xmlWriter.WriteEndElement();
-                    writeDefProperty(xmlWriter, moduleDate);
-                    if (moduleDate.bSyukutai == true)
+                    foreach (string szLine in moduleDate.aSet)
                     {
-                        //収容台
-                        xmlWriter.WriteStartElement("Syukutai");
+                        moduleDate = CproductInfoFileReader.searchProductModule(szLine);
+                        xmlWriter.WriteStartElement("Node");
+                        xmlWriter.WriteAttributeString("Type", "", moduleDate.nType.ToString());
+                        xmlWriter.WriteStartElement("No");
+                        xmlWriter.WriteString(moduleDate.nNo != -100 ? moduleDate.nNo.ToString() : nNaNo.ToString());
                         xmlWriter.WriteEndElement();
+                        xmlWriter.WriteStartElement("UserName");
+                        xmlWriter.WriteString(moduleDate.szSpec);
+                        xmlWriter.WriteEndElement();
+                        xmlWriter.WriteStartElement("Model");
+                        xmlWriter.WriteString(szLine);
+                        xmlWriter.WriteEndElement();
+                        xmlWriter.WriteStartElement("Module");
+                        xmlWriter.WriteString(moduleDate.szModule);
+                        xmlWriter.WriteEndElement();
+                        xmlWriter.WriteStartElement("Implement");
+                        xmlWriter.WriteString("False");
+                        xmlWriter.WriteEndElement();
+                        writeDefProperty(xmlWriter, moduleDate);
+                        if (moduleDate.bSyukutai == true)
+                        {
+                            //収容台
+                            xmlWriter.WriteStartElement("Syukutai");
+                            xmlWriter.WriteEndElement();
+                        }
+                        xmlWriter.WriteEndElement();//Node END
                     }
-                    xmlWriter.WriteEndElement();//Node END
                 }
-                // This tests the last set member's flag, because moduleDate was reassigned in the
-                // loop. The model overload tests the main module's flag instead.
-                if (moduleDate.bSyukutai == true)
+                // This tests the main module's flag, saved before moduleDate was reassigned in the
+                // loop, as the model overload does.
+                if (boolSyukutai == true)
                 {
                     //収容台
                     xmlWriter.WriteStartElement("Syukutai");
