@@ -111,11 +111,10 @@ namespace CONFIGTOOL
                 TreeNode dropHighlightNode = tree.GetNodeAt(tree.PointToClient(new Point(e.X, e.Y)));
                 TreeNode dragNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
 
-                // Dropping a node onto itself, or onto its direct child or grandchild, would
-                // create a cycle, so those targets are refused. IsChildNode checks only two levels
-                // down.
+                // Dropping a node onto itself, or onto any of its descendants, would
+                // create a cycle, so those targets are refused.
                 if (dropHighlightNode != null && dropHighlightNode != dragNode
-                    && IsChildNode(dragNode, dropHighlightNode) == false)
+                    && IsDescendantNode(dragNode, dropHighlightNode) == false)
                 {
                     //選択されているノードと異なるなら
                     //選択されているノードを変更
@@ -146,12 +145,12 @@ namespace CONFIGTOOL
             CconfigFileReader reader = new CconfigFileReader();
             CproductInfoFileReader info = new CproductInfoFileReader();
             int nIndex = 0;
+            TreeNode cloneNode = null;
 
             try
             {
                 if (e.Data.GetDataPresent(typeof(TreeNode)) == true)
                 {
-                    TreeNode cloneNode;
                     TreeView tree = (TreeView)sender;
                     TreeNode dragNode = (TreeNode)e.Data.GetData(typeof(TreeNode));
                     // dropTargetNode can be null when the drop lands on empty space. The calls
@@ -216,7 +215,7 @@ namespace CONFIGTOOL
                     nSort = source.nSort;
 
                     if (dropTargetNode != null && dropTargetNode != dragNode 
-                        && IsChildNode(dragNode,dropTargetNode) == false
+                        && IsDescendantNode(dragNode,dropTargetNode) == false
                         && boolRet == true)
                     {
                         // A clone is inserted rather than the original. The original stays in
@@ -245,9 +244,8 @@ namespace CONFIGTOOL
                     }
                     else if(boolRet == false)
                     {
-                        // nSort 4 is checked with the slot number rule. The result is overwritten
-                        // below whenever the target has a parent, so it only stands for a
-                        // root-level target.
+                        // nSort 4 is checked with the slot number rule. When it passes and the
+                        // target has a parent, the parent checks below are also applied.
                         if (nSort == 4)
                         {
                             //スロット型
@@ -266,7 +264,7 @@ namespace CONFIGTOOL
                         // When the dragged node already sits under the same parent, the child
                         // count is not checked again, because the move does not add a child to
                         // that parent.
-                        if (dropTargetNode.Parent != null)
+                        if (dropTargetNode.Parent != null && boolRet == true)
                         {
                             if (IsChildNode(dropTargetNode.Parent, dragNode) == true)
                             {
@@ -340,6 +338,10 @@ namespace CONFIGTOOL
             {
                 // Any exception while checking or inserting rejects the drop, so the original node
                 // is kept.
+                if (cloneNode != null && cloneNode.TreeView != null)
+                {
+                    cloneNode.Remove();
+                }
                 e.Effect = DragDropEffects.None;
             }
         }
@@ -387,6 +389,18 @@ namespace CONFIGTOOL
                 else
                 {
                     return false;
+                }
+            }
+            return false;
+        }
+
+        private bool IsDescendantNode(TreeNode ancestorNode, TreeNode node)
+        {
+            for (TreeNode p = node.Parent; p != null; p = p.Parent)
+            {
+                if (p == ancestorNode)
+                {
+                    return true;
                 }
             }
             return false;
