@@ -113,7 +113,7 @@ public class ClistViewEditer
                 } else {
                     // If the same text appears more than once, the last matching index is used.
                     for (int i = 0; i < aItemString.Length; i++) {
-                        if (aItemString[i] == SelectedItem.ToString()){
+                        if (aItemString[i] == new_name){
                             args.selectIndex = i;
                         }
                     }
@@ -631,13 +631,23 @@ public class ClistViewEditer
         private void numericUpDown_KeyDown(object sender, KeyEventArgs e)
         {
             args.Key = e.KeyCode;
-            if (e.KeyCode == Keys.Return) Finish(Controls[1].Text);
+            if (e.KeyCode == Keys.Return) Finish(CheckedText());
             if (e.KeyCode == Keys.Escape) Finish(args.NewName);
         }
 
         private void numericUpDown_LostFocus(object sender, EventArgs e)
         {
-            Finish(Controls[1].Text);
+            Finish(CheckedText());
+        }
+
+        // Text outside Minimum/Maximum falls back to the last accepted Value.
+        private string CheckedText()
+        {
+            decimal v;
+            if (decimal.TryParse(Controls[1].Text, out v) && (v < Minimum || v > Maximum)) {
+                return Value.ToString();
+            }
+            return Controls[1].Text;
         }
 
         //  値制限有りの場合、桁数制限が効かないので独自に桁数制限処理をする
