@@ -169,10 +169,9 @@ public struct LVITEM
     public uint state;
     public uint stateMask;
     /// <summary>
-    /// The text is an inline fixed buffer of 80 characters. Longer strings are cut off when
-    /// marshalled.
+    /// The text is marshalled as a pointer to a character string.
     /// </summary>
-    [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
+    [MarshalAs(UnmanagedType.LPTStr)]
     public string pszText;
     public int cchTextMax;
     public int iImage;
