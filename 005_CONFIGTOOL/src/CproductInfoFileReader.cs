@@ -755,7 +755,7 @@ namespace CONFIGTOOL
                 {
                     oldArray.Clear();
                     oldArray.AddRange(array);
-                    array.Clear();
+                    array = null;
                     //2016/07/06 再帰呼び出し
                     productInfoFileReader(hDocEle.SelectSingleNode("FilePathxx").InnerText);
                     array.AddRange(oldArray);
@@ -2144,7 +2144,7 @@ namespace CONFIGTOOL
                             code.Add(stPM);
                         }
                         //挿入可能でかつそのモデルが接続可能リスト内に入っていたらコンボに表示する
-                        else if (Array.IndexOf(stPM.aSlotNo, slotNo) >= 0 && Array.IndexOf(array, szStr) >= 0)
+                        else if (array != null && Array.IndexOf(stPM.aSlotNo, slotNo) >= 0 && Array.IndexOf(array, szStr) >= 0)
                         {
                             code.Add(stPM);
                         }
@@ -2237,7 +2237,7 @@ namespace CONFIGTOOL
                         code.Add(stPM);
                     }
                     //挿入可能でかつそのモデルが接続可能リスト内に入っていたらコンボに表示する
-                    else if (Array.IndexOf(stPM.aSlotNo, slotNo) >= 0 && Array.IndexOf(array, szStr) >= 0)
+                    else if (array != null && Array.IndexOf(stPM.aSlotNo, slotNo) >= 0 && Array.IndexOf(array, szStr) >= 0)
                     {
                         code.Add(stPM);
                     }
