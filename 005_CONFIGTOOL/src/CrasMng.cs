@@ -260,11 +260,26 @@ namespace CONFIGTOOL
                 readSMsetIcon();
 
                 //更新用情報があれば、更新する
-                if (this.aReadRasListList.Count != 0)
+                SreadRasList cmd = new SreadRasList();
+                bool bHasCmd = false;
+                lock (thisLock)
                 {
-                    SreadRasList cmd = aReadRasListList[0];
+                    if (this.aReadRasListList.Count != 0)
+                    {
+                        cmd = aReadRasListList[0];
+                        bHasCmd = true;
+                    }
+                }
+                if (bHasCmd)
+                {
                     readDetailRas(cmd);
-                    this.aReadRasListList.RemoveAt(0);
+                    lock (thisLock)
+                    {
+                        if (this.aReadRasListList.Count != 0 && ReferenceEquals(this.aReadRasListList[0].rasData, cmd.rasData))
+                        {
+                            this.aReadRasListList.RemoveAt(0);
+                        }
+                    }
                 }
             }
         }
@@ -347,7 +362,7 @@ namespace CONFIGTOOL
                     flg = (NativeMethods.LObyte(m_ResRasNAData[0]) == NativeMethods.LObyte(m_OldResRasNAData[0])) ? 0 : 1;
                     if (flg != 1)
                     {
-                        flg = arrayCmp(m_ResRasNAData, m_OldResRasNAData, SM_ADDRESS_NA_CONFIG_INFO, SM_ADDRESS_NA_ERROR_INFO + 127);
+                        flg = arrayCmp(m_ResRasNAData, m_OldResRasNAData, SM_ADDRESS_NA_CONFIG_INFO, SM_ADDRESS_NA_ERROR_INFO + 256 + 127);
                     }
                 }
             }
@@ -1036,13 +1051,7 @@ namespace CONFIGTOOL
                 using (XmlReader reader = XmlReader.Create(file.FullName, settings))
                 {
                     doc = new XmlDocument();
-                    try
-                    {
-                        doc.Load(reader);
-                    }
-                    catch (System.Exception)
-                    {
-                    }
+                    doc.Load(reader);
 
                 }
             }

@@ -31,7 +31,7 @@ namespace CONFIGTOOL
             try
             {
                 doneEvent = new AutoResetEvent(false);
-                rm.aReadRasListList.Clear();
+                rm.clearReadRasListList();
                 this.rm = rm;
                 this.szFilePath = szFilePath;
                 cInfo = Thread.CurrentThread.CurrentUICulture;

@@ -866,7 +866,7 @@ namespace CONFIGTOOL
             if (stPM.aFDdata != null)
             {
                 // Pending reads for the previously selected node are dropped.
-                m_rasMng.aReadRasListList.Clear();
+                m_rasMng.clearReadRasListList();
 
                 bool bRet;
                 string szRasName = "";
@@ -1079,7 +1079,7 @@ namespace CONFIGTOOL
                         readRasList.nCnt = cnt;
                         readRasList.rasData = new List<CrasMng.SreadRasData>();
                         readRasList.rasData.Add(rasData);
-                        m_rasMng.aReadRasListList.Add(readRasList);
+                        m_rasMng.addReadRasListList(readRasList);
 
                         ++cnt;
                     }
