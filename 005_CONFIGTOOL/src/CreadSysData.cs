@@ -375,14 +375,19 @@ namespace CONFIGTOOL
                 if (rLData.Length > nFindIndex)
                 {
                     // Everything after the key is parsed as an int, so trailing text such as ";"
-                    // throws FormatException. Example: "PRIORITY := 2" gives 2.
-                    switch ((int.Parse(rLData.Substring(nFindIndex))))
+                    // makes the line count as having no priority. Example: "PRIORITY := 2" gives 2.
+                    int nPriority;
+                    if (!int.TryParse(rLData.Substring(nFindIndex), out nPriority))
+                    {
+                        nPriority = -1;
+                    }
+                    switch (nPriority)
                     {
                         case 0:
                         case 1:
                         case 2:
                         case 3:
-                            m_byPriority = (byte)int.Parse(rLData.Substring(nFindIndex));
+                            m_byPriority = (byte)nPriority;
                             bRtn = true;
                             break;
                         default:
