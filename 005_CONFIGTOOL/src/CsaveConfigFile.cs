@@ -61,13 +61,13 @@ namespace CONFIGTOOL
         }
 
         //更新
-        FileStream fs = new FileStream(szFilePath, FileMode.Create, FileAccess.Write);
+        MemoryStream fs = new MemoryStream();
         XmlTextWriter xmlWriter = new XmlTextWriter(fs, Encoding.GetEncoding("UTF-8"));
         xmlWriter.Formatting = Formatting.Indented;
         // makeConfigurationXML closes the writer in its finally block, so the stream is flushed
-        // before fs.Close.
+        // before its bytes are written to the file.
         makeConfigurationXML(xmlWriter, nodeInf.No, treeView);
-        fs.Close();
+        File.WriteAllBytes(szFilePath, fs.ToArray());
 
 
         //編集前の情報を保管しておく
@@ -334,9 +334,9 @@ namespace CONFIGTOOL
         XmlNodeList nodeList = root.SelectNodes("//Node"); //選んだノード以外の情報を消さないようにしないと・・・
         for (int i = 0; i < nodeList.Count; i++)
         {
-            // A matched Node that has no No child throws here, because SelectSingleNode returns
-            // null.
-            if (nodeInf.No.ToString() == ((XmlElement)nodeList[i]).SelectSingleNode("No").InnerText)
+            // A Node that has no No child is skipped, because SelectSingleNode returns null.
+            if ((((XmlElement)nodeList[i]).SelectSingleNode("No") != null)
+             && (nodeInf.No.ToString() == ((XmlElement)nodeList[i]).SelectSingleNode("No").InnerText))
             {
                 //編集するノードのXMLを取っておく
                 editXmlNode = (XmlElement)nodeList[i];
