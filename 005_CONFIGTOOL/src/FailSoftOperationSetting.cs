@@ -195,6 +195,10 @@ namespace CONFIGTOOL
             int offset = (int)(splitContainer1.Width);
             offset -= 55;
             offset /= 2;
+            if (offset < splitContainer1.Panel1MinSize ||
+                offset > splitContainer1.Width - splitContainer1.Panel2MinSize - splitContainer1.SplitterWidth) {
+                return;
+            }
             splitContainer1.SplitterDistance = offset;
         }
 
@@ -420,7 +424,7 @@ namespace CONFIGTOOL
                     tmpTree.Nodes.Add(addSyukutaiNode(child));
                     continue;
                 }
-                recursiveAddSyukutaiNode(child);
+                tree = recursiveAddSyukutaiNode(child);
                 if (tree != null)
                 {
                     tmpTree.Nodes.Add(tree);
@@ -462,7 +466,8 @@ namespace CONFIGTOOL
                         //Link部の下に常駐ユニットを載せているかもしれないので
                         //下の階層まで見る
                         case 3:
-                            foreach (TreeNode linkunitnode in transNode.Nodes[nodeCnt].Nodes[0].Nodes) {
+                            for (int linkCnt = 0; linkCnt < transNode.Nodes[nodeCnt].Nodes[0].Nodes.Count;) {
+                                TreeNode linkunitnode = transNode.Nodes[nodeCnt].Nodes[0].Nodes[linkCnt];
                                 //初期化
                                 bContainSyukutaiFlag = false;
 
@@ -491,6 +496,8 @@ namespace CONFIGTOOL
                                 //下位ノードがない場合は無視
                                 if (!bContainSyukutaiFlag) {
                                     linkunitnode.Remove();
+                                } else {
+                                    ++linkCnt;
                                 }
                                 //初期化
                                 bContainSyukutaiFlag = false;
