@@ -897,14 +897,13 @@ namespace CONFIGTOOL
 
                     foreach (int nRasNo in fdData.aRasNo)
                     {
-                        // Rows are added only for RAS numbers that getRasBaseData resolves. Column
-                        // 1 starts empty and is filled as reads complete.
+                        // One row is added per RAS number so rows match list positions; rows that
+                        // getRasBaseData does not resolve are hidden. Column 1 starts empty and is
+                        // filled as reads complete.
                         bRet = m_rasMng.getRasBaseData(nRasNo, fdData.nExKindNo, ref szRasName);
-                        if (bRet)
-                        {
-                            string[] row = new string[] { szRasName, string.Empty };
-                            m_dataGridViewList[nTabNo].Rows.Add(row);
-                        }
+                        string[] row = new string[] { bRet ? szRasName : string.Empty, string.Empty };
+                        int nRowIndex = m_dataGridViewList[nTabNo].Rows.Add(row);
+                        m_dataGridViewList[nTabNo].Rows[nRowIndex].Visible = bRet;
                     }
 
                     // Copying goes through rasCopy, on Ctrl+C or from the context menu.
