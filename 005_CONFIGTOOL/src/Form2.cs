@@ -728,6 +728,11 @@ namespace CONFIGTOOL
                         // The chosen number decides the node's new position: it is reinserted into
                         // the parent's child list at the combo index, and insertNode becomes the
                         // reinserted clone.
+                        if (numericCombobox.SelectedIndex < 0) {
+                            MessageBox.Show(string.Format(Resources.Error_NullNo, szCodeName), this.Text,
+                            MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            return;
+                        }
                         nSelectNo = int.Parse(numericCombobox.Items[numericCombobox.SelectedIndex].ToString());
                         TreeNode myNewNode = (TreeNode)insertNode.Clone();
                         TreeNode myParent = insertNode.Parent;
