@@ -556,7 +556,7 @@ namespace CONFIGTOOL
 				}
 				else
 				{
-					recursiveAddIOGroupNode(childNode);
+					arrenegeNode = recursiveAddIOGroupNode(childNode);
 					if (arrenegeNode != null)
 					{
 						allNode.Nodes.Add(arrenegeNode);
@@ -670,7 +670,7 @@ namespace CONFIGTOOL
 						default:
 							//NAスロット以下に「ishot_0~3のどれかのTreeNode」は含まれていないと判断する
 							NANoede.Nodes[i].Remove();
-							break;
+							continue;
 					}
 					//表示対象の子ノードがなければ
 					if (m == false)
@@ -3621,6 +3621,7 @@ namespace CONFIGTOOL
 				if (pNodeInfo.IOGroup != null)
 				{
 					nLevelCnt = 0;
+					nTmp = 0;
 					foreach (CconfigFileReader.IOGroup ioGroup in pNodeInfo.IOGroup)
 					{
 						if (ioGroup.IOin != 0 || ioGroup.IOout != 0)
