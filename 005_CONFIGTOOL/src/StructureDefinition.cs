@@ -144,7 +144,7 @@ namespace CONFIGTOOL
                 nRowNo = dataGridView.Rows.Count - 1;
                 // Disables the cells after the last number. For 0..20 in base 16 the last row
                 // holds 10..14, so columns 5..15 are disabled.
-                for (int j = (nMax + 1) % confData.nBase; j < dataGridView.Columns.Count; j++)
+                for (int j = (nMax - nMin + 1) % confData.nBase; j < dataGridView.Columns.Count; j++)
                 {
                     nColumnNo = j;
                     ((DataGridViewDisableButtonCell)dataGridView.Rows[nRowNo].Cells[nColumnNo]).Enabled = false;
@@ -157,7 +157,7 @@ namespace CONFIGTOOL
                 {
                     // Steps down until the row's end is reached. With nMin 0 and nBase 10, the
                     // number 23 lands in row 2, column 3.
-                    for (; nRowCount * nBase + nBase + nMin < i; nRowCount++) { }    // 行番号を抽出
+                    for (; nRowCount * nBase + nBase + nMin <= i; nRowCount++) { }    // 行番号を抽出
                     nRowNo = nRowCount;
                     nColumnNo = (i - nMin) - (nRowNo) * nBase;
                     ((DataGridViewDisableButtonCell)dataGridView.Rows[nRowNo].Cells[nColumnNo]).Enabled = false;
@@ -449,6 +449,11 @@ namespace CONFIGTOOL
             Match match = regex.Match(szStr);
             while (match.Success)
             {
+                if (!checkHexString(match.Groups["x"].Value))
+                {
+                    blRet = false;
+                    break;
+                }
                 nTmp = Convert.ToInt32(match.Groups["x"].Value, 16);  // 文字を整数に変換
                 if (nTmp > nMax || nTmp < nMin)
                 {
@@ -577,7 +582,11 @@ namespace CONFIGTOOL
                 Match match = regex.Match(szStr);
                 while (match.Success)
                 {
-                    nTmp = int.Parse(match.Groups["x"].Value);  // 文字を整数に変換
+                    if (!int.TryParse(match.Groups["x"].Value, out nTmp))  // 文字を整数に変換
+                    {
+                        blRet = false;
+                        break;
+                    }
                     if (nTmp > nMax || nTmp < nMin)
                     {
                         blRet = false;
