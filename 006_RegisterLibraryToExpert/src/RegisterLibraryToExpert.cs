@@ -224,6 +224,11 @@ namespace RegisterLibraryToExpert
                 }
                 #endregion
             }
+            catch( UnauthorizedAccessException )
+            {
+                messageDlg.ShowOkWaring( Resources.UI_MESSAGE_FAILED_TO_COPY_PROJECT );
+                return;
+            }
             catch( IOException )
             {
                 messageDlg.ShowOkWaring( Resources.UI_MESSAGE_FAILED_TO_COPY_PROJECT );
