@@ -131,6 +131,7 @@ namespace Common
             public char ErrorChar;         /* Error replacement char        */
             public char EofChar;           /* End of Input character        */
             public char EvtChar;           /* Received Event character       */
+            [MarshalAs(UnmanagedType.U2)]
             public char wReserved1;        /* Fill for now.                  */
         };
 
