@@ -374,9 +374,9 @@ namespace MnemLib
 			if(data.IndexOf('#') == -1)
 				return false;
 			string strRadix = data.Substring(0, data.IndexOf('#'));
-			data = data.Substring(data.IndexOf('#') + 1);
 			if(!int.TryParse(strRadix, out radix))
 				return false;
+			data = data.Substring(data.IndexOf('#') + 1);
 			// Underscore digit separators are removed only for base 2, for example "2#1010_0001"
 			// becomes "10100001".
 			if(radix == 2)
@@ -1041,9 +1041,11 @@ namespace MnemLib
 			}
 			else if(TrimStartKeyword(ref data, HEX_PREFIX))
 			{
-				// After "WORD#" the rest is always read as hexadecimal, unlike TryParse, which
-				// needs a "16#" radix.
-				return Convert.ToUInt16(data, 16);
+				// After "WORD#" the rest is read the same way TryParse reads it.
+				uint value;
+				if(!TryParse(data, out value))
+					throw new FormatException();
+				return value;
 			}
 			else
 			{
@@ -1127,10 +1129,13 @@ namespace MnemLib
 
 		public override uint FromString(string data)
 		{
-			// After "DWORD#" the rest is always read as hexadecimal.
+			// After "DWORD#" the rest is read the same way TryParse reads it.
 			if(TrimStartKeyword(ref data, HEX_PREFIX))
 			{
-				return Convert.ToUInt32(data, 16);
+				uint value;
+				if(!TryParse(data, out value))
+					throw new FormatException();
+				return value;
 			}
 			else
 			{
