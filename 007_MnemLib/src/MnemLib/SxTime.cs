@@ -33,7 +33,7 @@ namespace MnemLib
                 data = data.ToLowerInvariant();
             }
 
-            Match m = regexTime.Match(data);
+            Match m = regexTime.Match(data ?? string.Empty);
             if (m.Success)
             {
                 uint value = 0;
@@ -103,7 +103,7 @@ namespace MnemLib
             return new SxTime(UIntFromTimeString(data));
         }
 
-        public string ToString()
+        public override string ToString()
         {
             // "1d" gives "86400000ms"; the text is always in milliseconds.
             return string.Format("{0}ms", this.value);
