@@ -48,6 +48,11 @@ namespace RalvaRel
 		{
 			lock(this)
 			{
+				if (m_aEventSinkHelpers == null)
+				{
+					return;
+				}
+
 				int nCount = m_aEventSinkHelpers.Count;
 				int i = 0;
 
