@@ -34,11 +34,11 @@ namespace ExpertIF
     public ProgramInstanceWrapper() : base() { }
 
     /// <summary>
-    /// Only MyProject is stored here, so Name, Type and Delete() on this instance have no COM
-    /// object to use.
+    /// Stores the COM object together with its owning project.
     /// </summary>
     public ProgramInstanceWrapper(ADELib.ProgramInstance programInstance, ProjectWrapper projectW) : this()
     {
+      _ProgramInstance = programInstance;
       MyProject = projectW;
     }
 
