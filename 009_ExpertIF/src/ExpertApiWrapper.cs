@@ -124,8 +124,8 @@ namespace ExpertIF
         }
 
         /// <summary>
-        /// The finalizer calls Dispose, so Dispose may run twice, once explicitly and once from the
-        /// finalizer, and also after child wrappers were already finalized.
+        /// The finalizer calls Dispose, which can then run after child wrappers were already
+        /// finalized; an explicit Dispose suppresses the finalizer.
         /// </summary>
         ~ApplicationWrapper()
         {
@@ -135,6 +135,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             // Disposes the project wrapper before releasing the application, so children are
             // released before the object that produced them.
             if (PROJECTWRAPPER != null)
@@ -370,13 +371,13 @@ namespace ExpertIF
         }
 
         /// <summary>
-        /// This overload keeps no reference to the COM collection, so Dispose releases only the
-        /// items, not the collection.
+        /// Keeps the COM collection together with its owning project.
         /// </summary>
         public ConfigurationsWrapper(ADELib.Configurations configurations, ProjectWrapper projectW)
             :this()
         {
             MyProject = projectW;
+            _Configurations = configurations;
             
             foreach (ADELib.Configuration ADEConfiguration in configurations)
             {
@@ -407,6 +408,7 @@ namespace ExpertIF
         /// </summary>
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             foreach (var item in this)
             {
                 item.Dispose();
@@ -535,13 +537,13 @@ namespace ExpertIF
         }
 
         /// <summary>
-        /// This overload never stores the COM configuration, so Name and Path throw on a wrapper
-        /// built this way.
+        /// Stores the COM configuration together with its owning project.
         /// </summary>
         public ConfigurationWrapper(ADELib.Configuration configuRation, ProjectWrapper projectW)
             :this()
         {
             MyProject = projectW;
+            _Config = configuRation;
             ResourcesWrapper = new ResourcesWrapper(configuRation.Resources, projectW);
         }
 
@@ -563,6 +565,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             if (ResourcesWrapper != null)
             {
                 ResourcesWrapper.Dispose();
@@ -657,12 +660,13 @@ namespace ExpertIF
         }
 
         /// <summary>
-        /// This overload does not keep the hardware object, so Dispose does not release it.
+        /// Keeps the hardware object together with its owning project.
         /// </summary>
         public HardwareWrapper(ADELib.Hardware hardware, ProjectWrapper projectW)
             :this()
         {
             MyProject = projectW;
+            _Hardware = hardware;
             ConfigurationsWrapper = new ConfigurationsWrapper(hardware.Configurations, projectW);
         }
 
@@ -682,6 +686,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             if (ConfigurationsWrapper != null)
             {
                 ConfigurationsWrapper.Dispose();

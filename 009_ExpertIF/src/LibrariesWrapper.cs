@@ -51,6 +51,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            System.GC.SuppressFinalize(this);
             foreach (var item in this)
             {
                 item.Dispose();
@@ -187,6 +188,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            System.GC.SuppressFinalize(this);
             if (_Library != null)
             {
                 ComObjects.Release(_Library);

@@ -53,6 +53,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             foreach (var item in this)
             {
                 item.Dispose();
@@ -354,6 +355,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             if (VariablesWrapper != null)
             {
                 VariablesWrapper.Dispose();

@@ -56,6 +56,7 @@ namespace ExpertIF
 
     public void Dispose()
     {
+      GC.SuppressFinalize(this);
       if (_ProgramInstance != null)
       {
         ComObjects.Release(_ProgramInstance);

@@ -25,13 +25,13 @@ namespace ExpertIF
     }
 
     /// <summary>
-    /// This constructor leaves _ProgramInstances unset, so Create(name, type) and Dispose release
-    /// nothing of the collection on this path.
+    /// Keeps the COM collection together with its owning project.
     /// </summary>
     public ProgramInstancesWrapper(ADELib.ProgramInstances programInstances, ProjectWrapper projectW)
       : this()
     {
       MyProject = projectW;
+      _ProgramInstances = programInstances;
       foreach (ADELib.ProgramInstance prog in (ADELib._ProgramInstances)programInstances)
       {
         ProgramInstanceWrapper progW = new ProgramInstanceWrapper(prog,projectW);
@@ -55,10 +55,6 @@ namespace ExpertIF
     #endregion ctor
 
     #region Dtor
-    /// <summary>
-    /// The finalizer calls Dispose again, and Dispose releases the COM objects without any guard
-    /// against running twice.
-    /// </summary>
     ~ProgramInstancesWrapper()
     {
       Dispose();
@@ -66,6 +62,7 @@ namespace ExpertIF
 
     public void Dispose()
     {
+      GC.SuppressFinalize(this);
       foreach (ProgramInstanceWrapper prog in this)
       {
         prog.Dispose();

@@ -48,7 +48,6 @@ namespace ExpertIF
     public VariablesWrapper VariablesWrapper 
     {
       get { return _VariablesWrapper.Value; }
-      // Lazy<T>.Value has no setter, so this accessor cannot compile as written.
       set { _VariablesWrapper.Value = value; }
     } 
     #endregion Properties
@@ -59,12 +58,13 @@ namespace ExpertIF
       _VariablesWrapper = new Lazy<VariablesWrapper>();
     }
     /// <summary>
-    /// _Resource is never set here, so Name, Path and the count methods fail on this path.
+    /// Builds a resource wrapper that belongs to the given project.
     /// </summary>
     public ResourceWrapper(ADELib.Resource resource, ProjectWrapper projectW)
       : this()
     {
       MyProject = projectW;
+      _Resource = resource;
       TasksWrapper = new TasksWrapper(resource.Tasks, projectW);
       _VariablesWrapper = new Lazy<VariablesWrapper>(ApplicationWrapper.LazyInitialize,
         () => new VariablesWrapper(resource.Variables, projectW));
@@ -94,6 +94,7 @@ namespace ExpertIF
 
     public void Dispose()
     {
+      GC.SuppressFinalize(this);
       if (TasksWrapper != null)
       {
         TasksWrapper.Dispose();

@@ -24,12 +24,13 @@ namespace ExpertIF
     {
     }
     /// <summary>
-    /// _Resources stays null on this path, so Dispose releases only the children.
+    /// Keeps the COM collection together with its owning project.
     /// </summary>
     public ResourcesWrapper(ADELib.Resources resources, ProjectWrapper projectW) 
       : this()
     {
       MyProject = projectW;
+      _Resources = resources;
       foreach (ADELib.Resource res in (ADELib._Resources)resources)
       {
         ResourceWrapper resW = new ResourceWrapper(res,projectW);
@@ -48,9 +49,6 @@ namespace ExpertIF
     } 
     #endregion ctor
     #region Dtor
-    /// <summary>
-    /// Runs Dispose again if it was already called explicitly.
-    /// </summary>
     ~ResourcesWrapper()
     {
       Dispose();
@@ -58,6 +56,7 @@ namespace ExpertIF
 
     public void Dispose()
     {
+      GC.SuppressFinalize(this);
       foreach (ResourceWrapper res in this)
       {
         res.Dispose();

@@ -39,11 +39,12 @@ namespace ExpertIF
     public TaskWrapper() : base() { }
 
     /// <summary>
-    /// _Task stays unset on this path, so Name and Type throw.
+    /// Stores the COM task together with its owning project.
     /// </summary>
     public TaskWrapper(ADELib.Task task, ProjectWrapper projectW) : this()
     {
       MyProject = projectW;
+      _Task = task;
       ProgramInstancesWrapper Wrapper = new ProgramInstancesWrapper(task.ProgramInstances,projectW);
       ProgramInstancesWrapper = Wrapper;
     }
@@ -67,6 +68,7 @@ namespace ExpertIF
 
     public void Dispose()
     {
+      GC.SuppressFinalize(this);
       if (ProgramInstancesWrapper != null)
       {
         ProgramInstancesWrapper.Dispose();

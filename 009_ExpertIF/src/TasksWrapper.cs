@@ -51,6 +51,7 @@ namespace ExpertIF
 
     public void Dispose()
     {
+      GC.SuppressFinalize(this);
       foreach (TaskWrapper task in this)
       {
         task.Dispose();

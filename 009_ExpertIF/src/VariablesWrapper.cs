@@ -30,6 +30,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             foreach (var item in this)
             {
                 item.Dispose();
@@ -193,6 +194,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             if (_Variable != null)
             {
                 ComObjects.Release(_Variable);
@@ -233,6 +235,7 @@ namespace ExpertIF
 
         public void Dispose()
         {
+            GC.SuppressFinalize(this);
             VariablesWrapper.Dispose();
             ComObjects.Release(_Group);
         }
