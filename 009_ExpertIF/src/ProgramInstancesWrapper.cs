@@ -40,8 +40,8 @@ namespace ExpertIF
     }
 
     /// <summary>
-    /// MyProject stays null on this path, so the configuration-based Create and Delete throw when
-    /// reached.
+    /// MyProject stays null on this path, so the configuration-based Create and Delete return
+    /// false.
     /// </summary>
     public ProgramInstancesWrapper(ADELib.ProgramInstances programInstances)
     {
@@ -102,6 +102,10 @@ namespace ExpertIF
     /// </summary>
     public bool Create(string configurationName, string resourceName, string taskName, string name, string programType)
     {
+      if (MyProject == null)
+      {
+        return false;
+      }
       try
       {
         Configuration config = MyProject._Project.Hardware.Configurations.Item(configurationName);
@@ -121,6 +125,10 @@ namespace ExpertIF
 
     public bool Delete(string configurationName, string resourceName, string taskName, string name)
     {
+      if (MyProject == null)
+      {
+        return false;
+      }
       try
       {
         Configuration config = MyProject._Project.Hardware.Configurations.Item(configurationName);

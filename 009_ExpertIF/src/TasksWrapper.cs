@@ -25,6 +25,7 @@ namespace ExpertIF
       : this()
     {
       MyProject = projectW;
+      this._Tasks = tasks;
       foreach (ADELib.Task task in (ADELib._Tasks)tasks)
       {
         TaskWrapper taskW = new TaskWrapper(task, projectW);
@@ -83,6 +84,10 @@ namespace ExpertIF
     #region Methods
     public bool Create(string configurationName, string resourceName, string name, string taskType)
     {
+      if (MyProject == null)
+      {
+        return false;
+      }
       try
       {
         Configuration config = MyProject._Project.Hardware.Configurations.Item(configurationName);
@@ -101,6 +106,10 @@ namespace ExpertIF
 
     public bool Delete(string configurationName, string resourceName, string name)
     {
+      if (MyProject == null)
+      {
+        return false;
+      }
       try
       {
         Configuration config = MyProject._Project.Hardware.Configurations.Item(configurationName);
