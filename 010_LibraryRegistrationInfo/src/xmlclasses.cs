@@ -742,7 +742,7 @@ namespace LibraryRegistrationInfo {
             float formatVersion;
             // The TryParse result is ignored. An unparsable version leaves 0, which passes the
             // check below.
-            float.TryParse(nodes.Item(0).Attributes["FormatVersion"].Value, out formatVersion);
+            float.TryParse(nodes.Item(0).Attributes["FormatVersion"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out formatVersion);
             // Newer formats are rejected. Equal or older ones, for example "1.00" or "0.90"
             // against 1.00, are deserialized.
             if (formatVersion > VERSION) {
@@ -1219,7 +1219,7 @@ namespace LibraryRegistrationInfo {
             }
             float formatVersion;
             // If parsing fails, formatVersion stays 0 and the file is accepted as an older format.
-            float.TryParse(nodes.Item(0).Attributes["FormatVersion"].Value, out formatVersion);
+            float.TryParse(nodes.Item(0).Attributes["FormatVersion"].Value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out formatVersion);
             if (formatVersion > VERSION) {
                 reader.Close();
                 return (int)LibraryRegistration.ResultID.VERSION_MISMATCH;
