@@ -34,7 +34,7 @@ namespace MotionFBManager
             {
                 // Only the length is checked for STRING, and it is the untrimmed text that is
                 // measured.
-                if (text.Length > SX_STRING_MAX_LENGTH)
+                if (text != null && text.Length > SX_STRING_MAX_LENGTH)
                 {
                     return false;
                 }
@@ -133,7 +133,7 @@ namespace MotionFBManager
             // For STRING only the setting length matters; the upper and lower limits are ignored.
             if (datatypeTrim == "STRING")
             {
-                if (settingText.Length > SX_STRING_MAX_LENGTH)
+                if (settingText != null && settingText.Length > SX_STRING_MAX_LENGTH)
                 {
                     return false;
                 }
