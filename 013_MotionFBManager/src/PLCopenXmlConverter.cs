@@ -65,6 +65,7 @@ namespace MotionFBManager
             PLCopenXml.interfaceTag outerinterTAG = new interfaceTag();
             PLCopenXml.externalVars externals = new externalVars();
             PLCopenXml.localVars locals = new localVars();
+            HashSet<string> externalNames = new HashSet<string>();
 
             // The interface is built in one pass over the stations, and the body in a second pass
             // below. Both passes go through the same group order.
@@ -75,9 +76,10 @@ namespace MotionFBManager
                     // 引数に使っていない端子はスキップ
                     if (string.IsNullOrEmpty(terminal.DataType)) continue;
 
+                    // Every wired terminal adds an external entry, unless an entry with the same
+                    // name was added earlier.
+                    if (!externalNames.Add(terminal.FBParameterName)) continue;
                     variable varTAG = new variable();
-                    // Every wired terminal of every station adds its own external entry. Names are
-                    // not compared with entries added earlier.
                     varTAG.name = terminal.FBParameterName;
                     varTAG.type = new List<typeTag>();
                     varTAG.type.Add(CreateDataTypeTag(terminal.DataType));
@@ -90,7 +92,7 @@ namespace MotionFBManager
                         tmpDoc = new documentation();
                         PLCopenXml.HTMLHtmlElement html = new PLCopenXml.HTMLHtmlElement();
                         PLCopenXml.HTMLParagraphElement tmpTag = new PLCopenXml.HTMLParagraphElement();
-                        tmpTag.InnerXML = String.Format("{0}<br/>", terminal.Comment);
+                        tmpTag.InnerXML = String.Format("{0}<br/>", System.Security.SecurityElement.Escape(terminal.Comment));
                         html.Add(tmpTag);
                         tmpDoc.html = html;
                         varTAG.documentation = tmpDoc;
@@ -209,7 +211,7 @@ namespace MotionFBManager
 
         /// <summary>
         /// Writes one call with named arguments, then one assignment per output. Terminals with no
-        /// data type are included too.
+        /// data type are left out.
         /// </summary>
         private void ConvertFromST(StringBuilder sbDiv, Station station, Terminals inTerminals, Terminals inoutTerminals, Terminals outTerminals)
         {
@@ -222,12 +224,14 @@ namespace MotionFBManager
             string delimit = "";
             foreach (var inTerminal in inTerminals)
             {
+                if (string.IsNullOrEmpty(inTerminal.DataType)) continue;
                 sbDiv.Append(delimit);
                 sbDiv.AppendFormat("\t{0} := {1}", inTerminal.TerminalName, inTerminal.FBParameterName);
                 delimit = ",<br/>";
             }
             foreach (var inoutTemrinal in inoutTerminals)
             {
+                if (string.IsNullOrEmpty(inoutTemrinal.DataType)) continue;
                 sbDiv.Append(delimit);
                 sbDiv.AppendFormat("\t{0} := {1}", inoutTemrinal.TerminalName, inoutTemrinal.FBParameterName);
                 delimit = ",<br/>";
@@ -237,6 +241,7 @@ namespace MotionFBManager
             sbDiv.AppendLine("<br/>");
             foreach (var outTemrinal in outTerminals)
             {
+                if (string.IsNullOrEmpty(outTemrinal.DataType)) continue;
                 sbDiv.AppendFormat("{0} := {1}.{2};", outTemrinal.FBParameterName, station.FBInstanceName, outTemrinal.TerminalName);
                 sbDiv.AppendLine("<br/>");
             }
