@@ -796,7 +796,8 @@ namespace MotionFBManager.UI
 
             // Workシート名：(バス種別文字)(STA)_(FB名)
             string strBusType = string.Empty;
-            if (_station.BusType == 0) //sxの場合
+            ServoComboDataItem selectedStation = GetSelectedStationNo();
+            if (selectedStation.BusType == 0) //sxの場合
             {
                 strBusType = BUS_TYPE_SX;
             }
@@ -808,7 +809,7 @@ namespace MotionFBManager.UI
             // Format is "SX" for bus type 0 and "ESX" otherwise, then the station number with '.'
             // replaced by '_', then '_' and the FB name. For example, bus type 0, station "1.2"
             // and FB "MC_Power" give "SX1_2_MC_Power".
-            string pou_worksheetName = strBusType + _station.StationNo.Replace(".", "_") + "_" + row[COL_FB_NAME].ToString();
+            string pou_worksheetName = strBusType + selectedStation.StationNo.Replace(".", "_") + "_" + row[COL_FB_NAME].ToString();
             return pou_worksheetName;
         }
 
