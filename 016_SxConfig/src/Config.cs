@@ -504,8 +504,8 @@ namespace SxConfig
                                         }
                                     }
                                     // The scan resumes past the inserted modules; the loop's own
-                                    // increment then skips one further entry.
-                                    ix = Ix;
+                                    // increment then lands on the upper neighbour.
+                                    ix = Ix - 1;
                                 }
                             }
                         }
