@@ -81,9 +81,11 @@ namespace SxConfig
 
             // Each module type owns a block of five image slots starting at its base index, and
             // the offset picks one: 0 normal, 1 heavy failure, 2 light failure, 3 both. Dormant
-            // adds 4, so only a plain dormant entry (offset 4) stays inside the block; a dormant
-            // one with any failure lands in the next type's block, e.g. dormant CPU with heavy
-            // failure gives 6 + 4 + 1 = 11, the FUNCTION base.
+            // uses 4, whatever the failure, so the offset stays inside the block.
+            if (iFailureIconOffset > 4)
+            {
+                iFailureIconOffset = 4;
+            }
             switch (ModInf.NodeIcon)
             {
             case "ROOT":
