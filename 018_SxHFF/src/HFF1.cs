@@ -94,7 +94,7 @@ namespace SxHFF
 
             // DBÇ©ÇÁï∂éöóÒÇåüçıÅAParms4êÆå`Ç…ïœä∑ÇµÇƒÇ‹Ç∑
             string[] strTexts;
-            // When no row matches, NoError is returned with strResult null.
+            // When no row matches, NoMessageDef is returned with strResult null.
             if (m_HffDB.GetMessage_1(iFactors, out strTexts))
             {
                 //HFDDBÇÃÉpÉâÉÅÅ[É^ÇÃï∂éöóÒç\ãzçÏÇËÇ‹Ç∑
@@ -114,6 +114,10 @@ namespace SxHFF
                 {
                     enError =HFFormatterFactory.FormatError.Inconsistency;
                 }
+            }
+            else
+            {
+                enError = HFFormatterFactory.FormatError.NoMessageDef;
             }
             return enError;
         }

@@ -164,7 +164,7 @@ namespace SxHFF
 
                 string strFailureDefText;
 
-                // When no format row matches, the result is still NoError but strResult stays
+                // When no format row matches, the result is NoMessageDef and strResult stays
                 // null.
                 if (!m_HfdDB.GetText(iFailureID, out strFailureDefText))
                 {
@@ -179,6 +179,10 @@ namespace SxHFF
                 {
                     enError = HFFormatterFactory.FormatError.Inconsistency;
                 }
+            }
+            else
+            {
+                enError = HFFormatterFactory.FormatError.NoMessageDef;
             }
             return enError;
         }
