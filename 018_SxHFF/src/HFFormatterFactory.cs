@@ -231,7 +231,7 @@ namespace SxHFF
                     // with Enum Hex
                     int enumpos2 = strFormat.IndexOf("{ENUM");
 
-                    if (enumpos2 != -1)
+                    if (enumpos2 != -1 && enumpos2 < iFmtIx2)
                     {
                         // An ENUM on the high side has spaces inside it, so the hi/lo split moves
                         // to the space after its closing brace.
