@@ -45,7 +45,7 @@ namespace SxHFF
 
             try
             {
-                m_dsHFD.ReadXml(strPath, XmlReadMode.ReadSchema);
+                m_dsHFD.ReadXml(strPath, XmlReadMode.IgnoreSchema);
             }
             catch (Exception ex)
             {
