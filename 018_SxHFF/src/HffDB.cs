@@ -82,9 +82,9 @@ namespace SxHFF
 
             try
             {
-                // ReadSchema uses the schema stored in the file, and Clear runs first so a reload
-                // replaces the rows instead of adding to them.
-                m_dsHFF.ReadXml(strPath, XmlReadMode.ReadSchema);
+                // IgnoreSchema keeps the table built in the constructor and skips the schema stored
+                // in the file, and Clear runs first so a reload replaces the rows instead of adding to them.
+                m_dsHFF.ReadXml(strPath, XmlReadMode.IgnoreSchema);
             }
             catch (Exception ex)
             {
