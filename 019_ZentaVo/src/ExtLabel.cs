@@ -32,7 +32,7 @@ namespace ZentaVo {
           string strShort = "";
           // Trims one character at a time and re-measures until the prefix fits in the remaining
           // width.
-          while (iLimit < iWidth) {
+          while (iLimit < iWidth && iLen >= 0) {
             strShort = m_strFullText.Substring(0, iLen);
             iWidth = g.MeasureString(strShort, m_Label.Font).ToSize().Width;
             iLen--;
