@@ -1093,7 +1093,15 @@ namespace ZentaVo
 				m_EnvSet = new EnvSet();					//環境設定
 				m_frmSx  = new SxSettingForm();		//接続設定
 
-				if ( m_VarEnum.OpenProject(m_strPrjPath, m_treePrj ) )
+				if ( !m_VarEnum.OpenProject(m_strPrjPath, m_treePrj ) )
+				{
+					m_bDataLoaded = false;
+					m_EnvSet.PrjLoaded = m_bDataLoaded;
+					m_bDataSaved = false;
+					m_strPrjPath = null;
+					miSelectFB.MenuItems.Clear();
+				}
+				else
 				{
 					//設定を反映して再接続
 					m_SxIf.Reconnect();
@@ -1420,11 +1428,11 @@ namespace ZentaVo
 		//! POU選択サブメニュー押下の処理：対応する編集画面を開く
 		private void miSelectFBSubMenu_Click(object sender, System.EventArgs ea)
 		{
-			//クリックしたメニュー項目のインデックスを返す
+			//クリックしたメニュー項目の表示名からPOU名称を取り出す
 			MenuItem	mi = (MenuItem)sender;
-			int	titIdx = mi.Index;
+			string	strTitle = mi.Text;
 
-			SDIList	listSDI = m_VarEnum.GetSDIList(titIdx);
+			SDIList	listSDI = m_VarEnum.GetSDIList(strTitle.Substring(strTitle.IndexOf(' ') + 1));
 			CreateEdForm(listSDI);
 		}
 
