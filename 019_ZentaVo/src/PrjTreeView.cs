@@ -104,6 +104,9 @@ namespace ZentaVo
 				Resource = (PrjTreeNode)CfgNode.FirstNode;
 			}
 			// If there is no configuration node, Resource is null at this point.
+			if ( Resource == null ) {
+				return( null );
+			}
 			return( Resource.Text );
 		}
 
