@@ -183,7 +183,7 @@ namespace ZentaVo {
         return false;
       }
       // Records repeat until end of file, which ends the loop through EndOfStreamException.
-      BinaryReader br = new BinaryReader(File.Open(strFile, FileMode.Open), Encoding.Default);
+      BinaryReader br = new BinaryReader(File.Open(strFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.Default);
       try {
         while (true) {
           StructMemberList typ = new StructMemberList();
@@ -661,7 +661,7 @@ namespace ZentaVo {
         MessageBox.Show(r_strErrNoCompiledRes, r_strMsgCaption, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         return false;
       }
-      BinaryReader br = new BinaryReader(File.Open(strFile, FileMode.Open), Encoding.Default);
+      BinaryReader br = new BinaryReader(File.Open(strFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.Default);
       try {
         // Only the third 16-bit word is kept, cut to a byte as the CPU number; the other four are
         // read and discarded.
