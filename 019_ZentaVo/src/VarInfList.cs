@@ -240,7 +240,7 @@ namespace ZentaVo {
             // The reader owns the file stream, so closing it in the finally block also releases
             // the file; an exception while opening escapes before the try and is not turned into a
             // message box.
-            BinaryReader brd = new BinaryReader( File.Open( strSCxxxxxx, FileMode.Open ), System.Text.Encoding.Default );
+            BinaryReader brd = new BinaryReader( File.Open( strSCxxxxxx, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ), System.Text.Encoding.Default );
             try {
                 int      iRelOffset  = 0;   // 機能－ブロック先頭からのアドレス
                 int      iAttribute  = 0;   // Attribute
@@ -347,7 +347,7 @@ namespace ZentaVo {
                 return(false);
             }
 
-            BinaryReader brd = new BinaryReader( File.Open( strSDxxxxxx, FileMode.Open ), System.Text.Encoding.Default );
+            BinaryReader brd = new BinaryReader( File.Open( strSDxxxxxx, FileMode.Open, FileAccess.Read, FileShare.ReadWrite ), System.Text.Encoding.Default );
             try {
                 int iBitNo = 0;
                 byte byMemType = 0;     //memory type
@@ -727,8 +727,8 @@ namespace ZentaVo {
 
             for ( int i=0; i<m_List.Count; i++ ) {
                 VarInf var = (VarInf)m_List[i];
-                // Sixteen comma-separated fields per entry; only string values are quoted, so a
-                // comma in a name, comment or non-string value would shift the fields on reading.
+                // Sixteen comma-separated fields per entry; comments and string values are quoted,
+                // so only a comma in a name or non-string value would shift the fields on reading.
                 sb.Append(var.RelOffset.ToString());
                 sb.Append(",");
                 sb.Append(var.DataDefNo.ToString());
@@ -737,7 +737,7 @@ namespace ZentaVo {
                 sb.Append(",");
                 sb.Append(var.Name);
                 sb.Append(",");
-                sb.Append(var.Comment);
+                sb.Append(VarTypes.MakeQuotedString(var.Comment ?? ""));
                 sb.Append(",");
                 // パラメータ値が文字列型の場合は、ダブルクォーテーションを付ける
                 if ( var.IsString ) {                          
