@@ -211,6 +211,11 @@ namespace ZentaVo
 			int iPosNext = 0;
 			int iCount = 0;
 
+			if ("" == strCSV || null == strCSV)
+			{
+				return null;
+			}
+
 			// There are two passes. The first counts tokens to size the array, and the second
 			// reads them again into it.
 			while (true)
@@ -423,6 +428,10 @@ namespace ZentaVo
 								uiS = uiVal;
 								iUnitVal = 4;
 							}
+							else
+							{
+								return false;
+							}
 						}
 					}
 				}
@@ -445,6 +454,12 @@ namespace ZentaVo
 			}
 			///-------------------------------------------------------
 			///-------------------------------------------------------
+
+			// A number left without a unit at the end is rejected.
+			if (bDigitFlag)
+			{
+				return false;
+			}
 
 			bool bRet = true;
 
