@@ -156,6 +156,7 @@ namespace SxRas
                 int iCHK_ID = (int)dr_CHK["CHK_ID"];
                 string strCHKdef = "CHK_ID=" + iCHK_ID.ToString();
                 DataRow[] dr_DEFS=m_dsCHK.Tables["ITEMDEFS"].Select(strCHKdef);
+                if (dr_DEFS.Length == 0) continue;
                 string strChkMsg = iLine.ToString() + ". " + (string)dr_DEFS[0]["CHK_MSG"];
                 string strChkExt = dr_DEFS[0]["CHK_EXT"] as string;
                 ChkItem chkItem = new ChkItem(strChkMsg, strChkExt);
