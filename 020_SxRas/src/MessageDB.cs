@@ -25,7 +25,7 @@ namespace SxRas
             Clear();
             try
             {
-                m_dsMSG.ReadXml(strPath, System.Data.XmlReadMode.ReadSchema);
+                m_dsMSG.ReadXml(strPath, System.Data.XmlReadMode.IgnoreSchema);
             }
             catch (Exception ex)
             {
