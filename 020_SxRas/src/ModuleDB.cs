@@ -178,7 +178,7 @@ namespace SxRas {
 			// too and must be refilled by the caller.
 			Clear();
 			try {
-				m_dsMODULE.ReadXml(strPath, XmlReadMode.ReadSchema);
+				m_dsMODULE.ReadXml(strPath, XmlReadMode.IgnoreSchema);
 			} catch (Exception ex) {
 				// The tables may hold partial data when reading fails.
 				strMSG = ex.Message;
@@ -661,7 +661,7 @@ namespace SxRas {
 					return true;
 				} else {
 					foreach (DataRow drOut in DR) {
-						string strSysDef = (string)drOut["SYS_DEF"];
+						string strSysDef = drOut["SYS_DEF"] as string;
 						if (strSysDef == strData[1]) {
 							strTextOut[0] = (string)drOut["TEXT"];
 							if (drOut["ITEMS"] != System.DBNull.Value) {
