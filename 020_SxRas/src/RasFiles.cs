@@ -131,6 +131,7 @@ namespace SxRas
             try
             {
                 Formatter = new BinaryFormatter();
+                Formatter.Binder = new ModInfBinder();
                 string strPath = GetModInfPath();
                 str = new FileStream(strPath, FileMode.Open, FileAccess.Read, FileShare.Read);
                 lstModuleInf = (List<ModuleInf>)Formatter.Deserialize(str);
@@ -148,6 +149,46 @@ namespace SxRas
                 }
             }
             return bRtn;
+        }
+
+        private sealed class ModInfBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, false);
+                if (type == null || !IsAllowed(type))
+                {
+                    throw new SerializationException(typeName);
+                }
+                return type;
+            }
+
+            static bool IsAllowed(Type type)
+            {
+                if (type.IsArray)
+                {
+                    return IsAllowed(type.GetElementType());
+                }
+                if (type.IsGenericType)
+                {
+                    Type def = type.GetGenericTypeDefinition();
+                    if (def != typeof(List<>) && def != typeof(Nullable<>) && def.Assembly != typeof(ModuleInf).Assembly)
+                    {
+                        return false;
+                    }
+                    foreach (Type arg in type.GetGenericArguments())
+                    {
+                        if (!IsAllowed(arg))
+                        {
+                            return false;
+                        }
+                    }
+                    return true;
+                }
+                return type.Assembly == typeof(ModuleInf).Assembly || type.IsPrimitive || type.IsEnum
+                    || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime)
+                    || type == typeof(TimeSpan) || type == typeof(Guid);
+            }
         }
 
         public bool WriteModInf(List<ModuleInf> lstModuleInf, ref string strMSG )
