@@ -357,15 +357,15 @@ namespace SyscnfAccessor
 
                 //syscnf.defのヘッダー部の表示
                 SyscnfHeaderListBox.Items.Clear();
-                // For the header, the ESBusNo text itself serves as the index into ESBuses. Each
-                // listed ESBusNo must therefore be a valid slot index of its resource, and a
-                // non-numeric ESBusNo throws FormatException.
-                SyscnfHeaderListBox.Items.Add("バージョン管理ファイル識別コード  ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[int.Parse(dspstr[3])].SyscnfES.Header.VersionCheckCode);
-                SyscnfHeaderListBox.Items.Add("ファイルバージョン                ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[int.Parse(dspstr[3])].SyscnfES.Header.FileVersion);
-                SyscnfHeaderListBox.Items.Add("システム構成ツリー内ノード数      ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[int.Parse(dspstr[3])].SyscnfES.Header.SystemNodeNo);
-                SyscnfHeaderListBox.Items.Add("モジュール構成情報数              ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[int.Parse(dspstr[3])].SyscnfES.Header.ModuleInfoNo);
-                SyscnfHeaderListBox.Items.Add("SL直結モジュール数                ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[int.Parse(dspstr[3])].SyscnfES.Header.SLModuleNo);
-                SyscnfHeaderListBox.Items.Add("シリアルリンクタクト時間（未使用）：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[int.Parse(dspstr[3])].SyscnfES.Header.SLTactTime);
+                // For the header, the same ESBuses slot as the grid below is chosen, from the
+                // ESBusNo text and the side text.
+                int slot = (dspstr[3].Trim() == "0" ? 0 : 2) + (dspstr[4].Trim() == "IN側" ? 0 : 1);
+                SyscnfHeaderListBox.Items.Add("バージョン管理ファイル識別コード  ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[slot].SyscnfES.Header.VersionCheckCode);
+                SyscnfHeaderListBox.Items.Add("ファイルバージョン                ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[slot].SyscnfES.Header.FileVersion);
+                SyscnfHeaderListBox.Items.Add("システム構成ツリー内ノード数      ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[slot].SyscnfES.Header.SystemNodeNo);
+                SyscnfHeaderListBox.Items.Add("モジュール構成情報数              ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[slot].SyscnfES.Header.ModuleInfoNo);
+                SyscnfHeaderListBox.Items.Add("SL直結モジュール数                ：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[slot].SyscnfES.Header.SLModuleNo);
+                SyscnfHeaderListBox.Items.Add("シリアルリンクタクト時間（未使用）：" + _syscnfInfo.Conf.Resources[int.Parse(dspstr[0])].ESBuses[slot].SyscnfES.Header.SLTactTime);
 
                 //syscnf.defのデータ部の表示
                 SyscnfDataGridView.DataSource = null;
