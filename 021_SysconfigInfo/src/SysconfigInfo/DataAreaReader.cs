@@ -626,11 +626,15 @@ namespace SysconfigInfo
 
 
         /// <summary>
-        /// Unlike the other static getters this one does not check for a null file and will throw;
-        /// a missing key defaults to 1, meaning supported.
+        /// Like the other static getters this one tolerates a null file;
+        /// a missing key or file defaults to 1, meaning supported.
         /// </summary>
         public static int GetDataType(TCustomIniFile dataarea, DataType type)
         {
+            if (dataarea == null)
+            {
+                return 1;
+            }
             return dataarea.ReadInteger(SECTION_DATATYPE, GetDataTypeSectionName(type), 1);
         }
 
