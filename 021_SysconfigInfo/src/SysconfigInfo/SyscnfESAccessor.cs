@@ -36,7 +36,7 @@ namespace SysconfigInfo
                 {
                     // The stream is not in a using block, so if a read throws, the catch below
                     // runs and the handle stays open until it is finalized.
-                    FileStream fileStream = new FileStream(resourceFile, FileMode.Open, FileAccess.ReadWrite);
+                    FileStream fileStream = new FileStream(resourceFile, FileMode.Open, FileAccess.Read);
                     _syscnfES.Header.LoadHeaderFromStream(fileStream);
                     // Records start right after the 14-byte header, whatever position the header
                     // read left behind.
