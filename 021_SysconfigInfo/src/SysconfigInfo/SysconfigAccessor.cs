@@ -45,7 +45,7 @@ namespace SysconfigInfo
                 {
                     // The stream is left open if a record read throws, because Close is then
                     // skipped and the catch below runs.
-                    FileStream fileStream = new FileStream(configurationFile, FileMode.Open, FileAccess.ReadWrite);
+                    FileStream fileStream = new FileStream(configurationFile, FileMode.Open, FileAccess.Read);
                     _sysconfig.Header.LoadHeaderFromStream(fileStream);
                     // Only the main file stops on a bad header. The extension scan loader parses
                     // records even when the header failed.
