@@ -47,6 +47,7 @@ namespace Suite.Tests
     {
         private static readonly string Bin = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../003_CnfTools/bin/Debug/net48"));
 
+        /// <summary>The error output, then "exit" and the exit code.</summary>
         private static string Run(params string[] args)
         {
             ProcessStartInfo psi = new ProcessStartInfo("mono", "CnfTools.exe " + string.Join(" ", args.Select(a => "\"" + a + "\"")))
@@ -57,7 +58,7 @@ namespace Suite.Tests
             {
                 string err = p.StandardError.ReadToEnd();
                 p.WaitForExit();
-                return err;
+                return err + "exit " + p.ExitCode;
             }
         }
 
@@ -154,7 +155,10 @@ namespace Suite.Tests
             string source = TestDir.Make(), dest = TestDir.Make();
             Assert.Contains("The conversion failed.", Convert("CExpertRASBinaryConvert", source, dest));
             WriteSysdef70(source);
-            Assert.Contains("The conversion failed.", Convert("CExpertBinaryConvert", source, dest));
+            string failed = Convert("CExpertBinaryConvert", source, dest);
+            Assert.Contains("The conversion failed.", failed);
+            // The plug-in's failure (-5) is the exit code, as the shell shows it.
+            Assert.EndsWith("exit 251", failed);
         }
 
         // Mode 5 opens the editor on the configuration given (with the engineering tool's folder), and closing saves it.

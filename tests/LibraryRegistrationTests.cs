@@ -40,6 +40,19 @@ namespace Suite.Tests
             Library lib = null;
             Assert.Equal((int)XmlErrorCode.NORMAL, libXml.Load(one, ref lib));
             Assert.Equal("MotionLib", lib.Name);
+
+            // Their version reads alike under a culture whose decimal mark is a comma.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal((int)XmlErrorCode.NORMAL, xml.Load(list, ref back));
+                Assert.Equal((int)XmlErrorCode.NORMAL, libXml.Load(one, ref lib));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]

@@ -16,6 +16,8 @@ namespace Suite.Tests
         [InlineData(DataShape.DR, "1.5", 0x3FC00000u)]
         [InlineData(DataShape.WB, "16#00FF", 0xFFu)]
         [InlineData(DataShape.DB, "16#12345678", 0x12345678u)]
+        [InlineData(DataShape.WB, "WORD#10", 10u)]
+        [InlineData(DataShape.DB, "DWORD#16#FF", 0xFFu)]
         public void LiteralParsesAndRoundTrips(DataShape shape, string text, uint expected)
         {
             SxDataConverter c = SxDataConverterFactory.Create(shape);
@@ -44,6 +46,15 @@ namespace Suite.Tests
             Assert.Equal("H00012345", SxDataConverterFactory.Create(DataShape.DB).ToString(0x12345));
         }
 
+        // A typed word literal converts to the value that TryParse accepted it as.
+        [Theory]
+        [InlineData(DataShape.WB, "WORD#10", 10u)]
+        [InlineData(DataShape.DB, "DWORD#16#FF", 0xFFu)]
+        public void TypedWordLiteralConvertsAsItParses(DataShape shape, string text, uint expected)
+        {
+            Assert.Equal(expected, SxDataConverterFactory.Create(shape).FromString(text));
+        }
+
         [Fact]
         public void CharLiteralGoesThroughLocale()
         {
@@ -54,6 +65,7 @@ namespace Suite.Tests
         [InlineData(DataShape.WI, "40000")]
         [InlineData(DataShape.WB, "16#10000")]
         [InlineData(DataShape.XB, "MAYBE")]
+        [InlineData(DataShape.WI, "BOOL#1")]
         [InlineData(DataShape.DT, "T#1x")]
         [InlineData(DataShape.DR, "1e40")]
         public void MalformedLiteralIsRefused(DataShape shape, string text)

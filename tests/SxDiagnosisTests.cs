@@ -158,6 +158,9 @@ namespace Suite.Tests
             Assert.Contains("<TD class=\"right\">7</TD>", html);
             rec[0] = 7;
             Assert.Equal(HFFormatterFactory.FormatError.NoMessageDef, hff3.Format(rec, when, out html, HFFormatterFactory.LoaderDisplayMode.Standard_F));
+            // A record that no format row matches has no message either.
+            rec[0] = 5;
+            Assert.Equal(HFFormatterFactory.FormatError.NoMessageDef, hff3.Format(rec, when, out html, HFFormatterFactory.LoaderDisplayMode.Standard_F));
 
             IHFFormatter hff1 = HFFormatterFactory.CreateFormatter(ModuleType.CpuType.SPH200);
             Assert.True(hff1.LoadDB(Path.Combine(c, "HFFDB1.xml"), ref m));
@@ -166,6 +169,8 @@ namespace Suite.Tests
             Assert.Equal(HFFormatterFactory.FormatError.NoError, hff1.Format(rec1, when, out html, HFFormatterFactory.LoaderDisplayMode.Standard_F));
             Assert.Contains("0xABCD", html);
             rec1[1] = 9;
+            Assert.Equal(HFFormatterFactory.FormatError.NoMessageDef, hff1.Format(rec1, when, out html, HFFormatterFactory.LoaderDisplayMode.Standard_F));
+            rec1[1] = 5;
             Assert.Equal(HFFormatterFactory.FormatError.NoMessageDef, hff1.Format(rec1, when, out html, HFFormatterFactory.LoaderDisplayMode.Standard_F));
         }
     }

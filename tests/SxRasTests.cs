@@ -49,6 +49,8 @@ namespace Suite.Tests
 
             ChkItemsDB cdb = new ChkItemsDB();
             cdb.Add_CheckItems("0x0161,0x0001");
+            // A check item without its text is left out.
+            cdb.Add_CheckItems("0x0161,0x0002");
             cdb.Add_ItemDefs("0x0001,Check the cable,ext");
             Assert.True(cdb.SaveChkItemsDB(Path.Combine(dir, "CDBI00.xml"), ref msg));
             Assert.True(cdb.SaveItemDefsDB(Path.Combine(dir, "CDBD00.xml"), ref msg));
@@ -57,7 +59,7 @@ namespace Suite.Tests
             Assert.True(cdb2.LoadItemsDefsDB(Path.Combine(dir, "CDBD00.xml"), ref msg));
             List<ChkItem> items;
             Assert.True(cdb2.GetCheckItems(0x161, out items));
-            Assert.Equal("1. Check the cable", items[0].Message);
+            Assert.Equal("1. Check the cable", Assert.Single(items).Message);
 
             ModuleDB mod = new ModuleDB();
             mod.AddIcons(new[] { "CPU", "CPU" });

@@ -82,6 +82,25 @@ namespace Suite.Tests
             Assert.Contains("DEFAULT.MainInst.Motor2", File.ReadAllText(ppj));
         }
 
+        // A project that fails to open leaves none open: Save is off, so nothing is written over it.
+        [Fact]
+        public void OpenOfABrokenProjectLeavesNoneToSave()
+        {
+            string dir = Project(), broken = Path.Combine(dir, "Broken.ppj");
+            bool save = true;
+            ZentaVoSession.Run(t =>
+            {
+                NewProject(t, dir);
+                File.WriteAllText(broken, "broken");
+                t.Dialogs.Add(ZentaVoSession.File(broken, "Open"), "OK");
+                t.Click("miOpen");
+                t.Get<MenuItem>("miFile").PerformSelect();
+                save = t.Get<MenuItem>("miSave").Enabled;
+            });
+            Assert.False(save);
+            Assert.Equal("broken", File.ReadAllText(broken));
+        }
+
         [Fact]
         public void ExportWritesACsvPerPouImportReadsItBackAndAnUnknownPouStops()
         {
