@@ -1283,8 +1283,7 @@ namespace CONFIGTOOL
 		/// <returns>プロパティー構造体配列</returns>
 		public static Smodule getTagProperty(TreeNode node)
 		{
-			NodeInfo ndi = new NodeInfo();
-			ndi = (NodeInfo)node.Tag;
+			NodeInfo ndi = (NodeInfo)node.Tag;
 			return ndi.Property;
 		}
 
@@ -1297,8 +1296,7 @@ namespace CONFIGTOOL
 		/// <returns>プロパティ情報</returns>
 		public static String getPropertyStr(TreeNode node)
 		{
-			NodeInfo ndi = new NodeInfo();
-			ndi = (NodeInfo)node.Tag;
+			NodeInfo ndi = (NodeInfo)node.Tag;
 			String szStr = "";
 			// Each value is quoted and followed by a comma, the last one included. A module with
 			// no properties gives "".
@@ -1364,8 +1362,7 @@ namespace CONFIGTOOL
 		{
 			if (node != null)
 			{
-				NodeInfo ndi = new NodeInfo();
-				ndi = (NodeInfo)node.Tag;
+				NodeInfo ndi = (NodeInfo)node.Tag;
 				bool bImplementable;
 				CproductInfoFileReader.SproductModule prInfo = CproductInfoFileReader.searchProductModule(ndi.Model);
 				bImplementable = prInfo.bImplementable;
@@ -1590,8 +1587,7 @@ namespace CONFIGTOOL
 			if (node != null)
 			{
 				CproductInfoFileReader.SproductModule pm = CproductInfoFileReader.searchProductModule(getTagModel(node));
-				NodeInfo ndi = new NodeInfo();
-				ndi = (NodeInfo)node.Tag;
+				NodeInfo ndi = (NodeInfo)node.Tag;
 				if (pm.aIoGroup != null)
 				{
 					ndi.IOGroup  = new IOGroup[pm.aIoGroup.Length];

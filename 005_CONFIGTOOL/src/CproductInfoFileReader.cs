@@ -1726,8 +1726,7 @@ namespace CONFIGTOOL
         {
             // With no connect list, there are no candidates. Category-based connections are not
             // considered here.
-            SproductModule stPM = new SproductModule();
-            stPM = searchProductModule(szModel);
+            SproductModule stPM = searchProductModule(szModel);
             ArrayList tmpModel = new ArrayList();
 
             if (stPM.aConectModule == null)
@@ -1770,8 +1769,7 @@ namespace CONFIGTOOL
         /// <returns>モデル名</returns>
         public static SproductModule[] searchInsertModuleArray(TreeNode node, int slotNo, String szModel)
         {
-            SproductModule stPM = new SproductModule();
-            stPM = searchProductModule(szModel);
+            SproductModule stPM = searchProductModule(szModel);
             List<SproductModule> tmpModel = new List<SproductModule>();
             SproductModule[] ret;
             int Count = 0;
@@ -2007,8 +2005,7 @@ namespace CONFIGTOOL
         /// <returns>モデル名</returns>
         public static SproductModule[] searchInsert0WidthModuleArray(TreeNode node, int slotNo, String szModel)
         {
-            SproductModule stPM = new SproductModule();
-            stPM = searchProductModule(szModel);
+            SproductModule stPM = searchProductModule(szModel);
             ArrayList tmpModel = new ArrayList();
             SproductModule[] ret;
             int Count = 0;
@@ -2472,10 +2469,8 @@ namespace CONFIGTOOL
         /// <returns>親子関係を持つか否か(処理済み)</returns>
         public static bool isParentChildNode(int slotNo, String szPModel, String szCModel)
         {
-            SproductModule stPPm = new SproductModule();
-            stPPm = searchProductModule(szPModel);
-            SproductModule stCPm = new SproductModule();
-            stCPm = searchProductModule(szCModel);
+            SproductModule stPPm = searchProductModule(szPModel);
+            SproductModule stCPm = searchProductModule(szCModel);
             ArrayList ret = new ArrayList();
 
             SproductModule[] cTmpModule = null;

@@ -296,8 +296,7 @@ namespace CONFIGTOOL
             for (int i = 0; i < count; i++)
             {
                 retry = 0;
-                SreadRasData read = new SreadRasData();
-                read = cmd.rasData[i];
+                SreadRasData read = cmd.rasData[i];
 
                 byte[] GetRasData = new byte[cmd.rasData[i].wRasSize * 2];
                 while (retry < RAS_READ_RETRY_COUNT)
@@ -453,8 +452,7 @@ namespace CONFIGTOOL
                     readSMsetIcon();
                 }
                 retry = 0;
-                SreadRasData read = new SreadRasData();
-                read = readData.rasData[i];
+                SreadRasData read = readData.rasData[i];
 
                 byte[] GetRasData = new byte[readData.rasData[i].wRasSize * 2];
                 while (retry < RAS_READ_RETRY_COUNT)
@@ -840,8 +838,7 @@ namespace CONFIGTOOL
         * */
         public Boolean getRasBaseData(int nRasNo, int nExKindNo, ref string szTitle)
         {
-            CFailureDiagnosis.SrasData rasData = new CFailureDiagnosis.SrasData();
-            rasData = fd.getRasData(nRasNo, nExKindNo);
+            CFailureDiagnosis.SrasData rasData = fd.getRasData(nRasNo, nExKindNo);
 
             if (!String.IsNullOrEmpty(rasData.szTitle))
             {

@@ -162,8 +162,7 @@ namespace CONFIGTOOL
     /// </summary>
     private void writeXML(TreeNode treeNode, XmlWriter xmlWriter)
     {
-      CconfigFileReader.NodeInfo nodeInf = new CconfigFileReader.NodeInfo();
-      nodeInf = (CconfigFileReader.NodeInfo)treeNode.Tag;
+      CconfigFileReader.NodeInfo nodeInf = (CconfigFileReader.NodeInfo)treeNode.Tag;
 
       // The Type attribute has to come before any child element, because attributes cannot be
       // written after content has started.
@@ -192,8 +191,7 @@ namespace CONFIGTOOL
       // Only root nodes store ErrorFlag and Language.
       if (treeNode.Parent == null) // root
       {
-        CfileReader.Sxml pobjXmlFile = new CfileReader.Sxml();
-        pobjXmlFile = CfileReader.getConfXML();
+        CfileReader.Sxml pobjXmlFile = CfileReader.getConfXML();
 
         xmlWriter.WriteStartElement("ErrorFlag");
         xmlWriter.WriteString(pobjXmlFile.byErrorFlag.ToString());
@@ -255,8 +253,7 @@ namespace CONFIGTOOL
     /// <param name="xmlWriter"></param>
     private void writePropertyXML(TreeNode treeNode, XmlWriter xmlWriter)
     {
-        CfileReader.Smodule property = new CfileReader.Smodule();
-        property = CconfigFileReader.getTagProperty(treeNode);
+        CfileReader.Smodule property = CconfigFileReader.getTagProperty(treeNode);
         
         // A node with no tab list gets no Property element at all.
         if (property.aTabList == null)
@@ -321,8 +318,7 @@ namespace CONFIGTOOL
     /// <param name="treeView"></param>
     public void changeErrorFlag(string szFilePath, TreeView treeView)
     {
-        CconfigFileReader.NodeInfo nodeInf = new CconfigFileReader.NodeInfo();
-        nodeInf = (CconfigFileReader.NodeInfo)treeView.Nodes[0].Tag;
+        CconfigFileReader.NodeInfo nodeInf = (CconfigFileReader.NodeInfo)treeView.Nodes[0].Tag;
 
         //編集前の構成情報の読み込み
         XmlDocument xmlDoc = new XmlDocument();
@@ -343,8 +339,7 @@ namespace CONFIGTOOL
             }
         }
 
-        CfileReader.Sxml pobjXmlFile = new CfileReader.Sxml();
-        pobjXmlFile = CfileReader.getConfXML();
+        CfileReader.Sxml pobjXmlFile = CfileReader.getConfXML();
 
         //構成情報更新
         editXmlNode.SelectSingleNode("ErrorFlag").InnerText = pobjXmlFile.byErrorFlag.ToString();
@@ -359,8 +354,7 @@ namespace CONFIGTOOL
     public void saveConfigurationXMLMulti(string szFilePath, TreeView treeView)
     {
 
-        CconfigFileReader.NodeInfo nodeInf = new CconfigFileReader.NodeInfo();
-        nodeInf = (CconfigFileReader.NodeInfo)treeView.Nodes[0].Tag;
+        CconfigFileReader.NodeInfo nodeInf = (CconfigFileReader.NodeInfo)treeView.Nodes[0].Tag;
 
         //IPU2===================================
         IsDirectIpu2(treeView);

@@ -3376,8 +3376,7 @@ namespace CONFIGTOOL
             {
                 return;
             }
-            TreeNode node = new TreeNode();
-            node = treeView.SelectedNode;
+            TreeNode node = treeView.SelectedNode;
             CcopyPaste copyPaste = new CcopyPaste();
             copyPaste.copyNode(node);
         }
@@ -4189,8 +4188,7 @@ namespace CONFIGTOOL
                 return;
             }
 
-            TreeNode node = new TreeNode();
-            node = treeView.SelectedNode;
+            TreeNode node = treeView.SelectedNode;
          
             TreeNode pNode = node.Parent;
             // The sibling collection is taken before Remove, while node.Parent is still set.
@@ -4253,8 +4251,7 @@ namespace CONFIGTOOL
             {
                 return;
             }
-            TreeNode node = new TreeNode();
-            node = treeView.SelectedNode;
+            TreeNode node = treeView.SelectedNode;
             TreeNode Nod_p = node;
             bool bImp;
 
@@ -4337,8 +4334,7 @@ namespace CONFIGTOOL
             {
                 return;
             }
-            TreeNode node = new TreeNode();
-            node = treeView.SelectedNode;
+            TreeNode node = treeView.SelectedNode;
 
             // 設定
             CconfigFileReader.setImplement(node, true);
@@ -4366,8 +4362,7 @@ namespace CONFIGTOOL
             {
                 return;
             }
-            TreeNode node = new TreeNode();
-            node = treeView.SelectedNode;
+            TreeNode node = treeView.SelectedNode;
 
             // Clears node and its subtree only when the direct parent is not flagged.
             if (CconfigFileReader.getImplement(node.Parent) == false)

@@ -783,8 +783,7 @@ namespace CONFIGTOOL
                 if (moduleListView.SelectedItems.Count != 0 &&
                     moduleListView.SelectedItems[0].Text != szSelectModel) {
                     szSelectModel = moduleListView.SelectedItems[0].Text;
-                    CfileReader.Smodule stSetModuleData = new CfileReader.Smodule();
-                    stSetModuleData = CfileReader.copySmodule(stInsert.property);
+                    CfileReader.Smodule stSetModuleData = CfileReader.copySmodule(stInsert.property);
 
                     //----------------
                     // IO配置分類メンテナンス

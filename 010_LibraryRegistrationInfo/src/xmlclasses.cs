@@ -117,8 +117,7 @@ namespace LibraryRegistrationInfo {
         private const float VERSION = 1.00f;
 
         public int Save(string xmlPath, Config config) {
-            Config root = new Config();
-            root = config;
+            Config root = config;
             
             return this.Serialize(xmlPath, root);
         }
@@ -416,8 +415,7 @@ namespace LibraryRegistrationInfo {
 
     public class FBKindsRegistrationXml {
         public int Save(string path, FBKinds fbkinds) {
-            FBKinds root = new FBKinds();
-            root = fbkinds;
+            FBKinds root = fbkinds;
 
             return this.Serialize(path, root);
         }
@@ -999,8 +997,7 @@ namespace LibraryRegistrationInfo {
         private const string LANGUAGE_JA_JP_NAME_ZH_CN = "中文-簡体字(中華人民共和国)";
 
         public int Save(string xmlPath, Languages language) {
-            Languages root = new Languages();
-            root = language;
+            Languages root = language;
 
             return this.Serialize(xmlPath, root);
         }

@@ -12,8 +12,7 @@ namespace MotionFBManager
 
         public int Save(string path, Variables variables)
         {
-            Variables root = new Variables();
-            root = variables;
+            Variables root = variables;
             // This sets Version on the caller's own Variables object, so the caller sees "1.0.0"
             // after the call.
             root.Version = "1.0.0";

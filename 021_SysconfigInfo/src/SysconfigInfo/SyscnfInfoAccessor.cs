@@ -200,8 +200,7 @@ namespace SysconfigInfo
                     else
                     { // MP920Y やその他組込みセントラルコントローラー(SCU**SV)の場合
                         // prefix:Rで MemoryWordSet を検索
-                        SyscnfInfo.ResourceProcessorType processorType = new SyscnfInfo.ResourceProcessorType();
-                        processorType = dataAreaAccessor.getMemoryInfo(modulePath, resourceName, String.Empty, stationNo, DataAreaReader.MemoryKind.mkRM);                        
+                        SyscnfInfo.ResourceProcessorType processorType = dataAreaAccessor.getMemoryInfo(modulePath, resourceName, String.Empty, stationNo, DataAreaReader.MemoryKind.mkRM);                        
                         if (null != processorType)
                         {
                             syscnfInfo.Conf.ResourceProcessorTypes.Add(processorType);
