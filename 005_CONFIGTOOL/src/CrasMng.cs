@@ -358,7 +358,7 @@ namespace CONFIGTOOL
             {
                 if (flg != 1 && m_OldResRasNAData != null)
                 {
-                    flg = (NativeMethods.LObyte(m_ResRasNAData[0]) == NativeMethods.LObyte(m_OldResRasNAData[0])) ? 0 : 1;
+                    flg = (NativeMethods.LOBYTE(m_ResRasNAData[0]) == NativeMethods.LOBYTE(m_OldResRasNAData[0])) ? 0 : 1;
                     if (flg != 1)
                     {
                         flg = arrayCmp(m_ResRasNAData, m_OldResRasNAData, SM_ADDRESS_NA_CONFIG_INFO, SM_ADDRESS_NA_ERROR_INFO + 256 + 127);
@@ -373,7 +373,7 @@ namespace CONFIGTOOL
                     int SM_StartAddr, SM_OffsetAddrE;
                     status = 0;
                     m_ResRasNAData.CopyTo(m_OldResRasNAData, 0);
-                    stInf = NativeMethods.LObyte(m_ResRasNAData[0]);
+                    stInf = NativeMethods.LOBYTE(m_ResRasNAData[0]);
                     if ((stInf & 12) == 12)
                         status = 4;
                     else

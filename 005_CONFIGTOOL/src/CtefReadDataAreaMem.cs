@@ -110,9 +110,9 @@ namespace CONFIGTOOL
 		private ulong m_dwIRMAWordNum;
 		private ulong m_dwFMAWordNum;
 		private ulong m_dwSFMAWordNum;
-		private ulong m_dwCWMushortNum;
-		private ulong m_dwCRMushortNum;
-		private ulong m_dwCHMushortNum;
+		private ulong m_dwCWMWordNum;
+		private ulong m_dwCRMWordNum;
+		private ulong m_dwCHMWordNum;
 		private ulong m_dwBegin_T;
 		private ulong m_dwBegin_A;
 		private ulong m_dwBegin_C;

@@ -24,7 +24,7 @@ namespace CONFIGTOOL
         internal static extern IntPtr SendMessage(IntPtr hWnd, int msg, int wParam, ref TVITEM lParam);
 
         /// <summary>The low byte of a word.</summary>
-        internal static byte LObyte(ushort value)
+        internal static byte LOBYTE(ushort value)
         {
             return (byte)(value & 0xFF);
         }

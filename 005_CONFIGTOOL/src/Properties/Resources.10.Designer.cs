@@ -1,9 +1,9 @@
 namespace CONFIGTOOL.Properties {
     internal partial class Resources {
         
-        internal static string PLC_ONL_IDS_ERR_PASSushort_JYOUTYOU_CPU_CLEAR {
+        internal static string PLC_ONL_IDS_ERR_PASSWORD_JYOUTYOU_CPU_CLEAR {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSushort_JYOUTYOU_CPU_CLEAR", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSWORD_JYOUTYOU_CPU_CLEAR", resourceCulture);
             }
         }
         
@@ -43,15 +43,15 @@ namespace CONFIGTOOL.Properties {
             }
         }
         
-        internal static string PLC_ONL_IDS_LVPASSushort_CUSTOMIZE_DLG_CAPTION {
+        internal static string PLC_ONL_IDS_LVPASSWORD_CUSTOMIZE_DLG_CAPTION {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_LVPASSushort_CUSTOMIZE_DLG_CAPTION", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_LVPASSWORD_CUSTOMIZE_DLG_CAPTION", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_LVPASSushort_LV_LABEL {
+        internal static string PLC_ONL_IDS_LVPASSWORD_LV_LABEL {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_LVPASSushort_LV_LABEL", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_LVPASSWORD_LV_LABEL", resourceCulture);
             }
         }
         
@@ -91,63 +91,63 @@ namespace CONFIGTOOL.Properties {
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_CUSTOMIZE_DEFFERENT_SECURITY_VERSION {
+        internal static string PLC_ONL_IDS_PASSWORD_CUSTOMIZE_DEFFERENT_SECURITY_VERSION {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_CUSTOMIZE_DEFFERENT_SECURITY_VERSION", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_CUSTOMIZE_DEFFERENT_SECURITY_VERSION", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_CUSTOMIZE_ERR_PC_NOT_TERM {
+        internal static string PLC_ONL_IDS_PASSWORD_CUSTOMIZE_ERR_PC_NOT_TERM {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_CUSTOMIZE_ERR_PC_NOT_TERM", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_CUSTOMIZE_ERR_PC_NOT_TERM", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_CUSTOMIZE_PROGRAMSIZE_OVER {
+        internal static string PLC_ONL_IDS_PASSWORD_CUSTOMIZE_PROGRAMSIZE_OVER {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_CUSTOMIZE_PROGRAMSIZE_OVER", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_CUSTOMIZE_PROGRAMSIZE_OVER", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_DEFFERENT_SECURITY_VERSION {
+        internal static string PLC_ONL_IDS_PASSWORD_DEFFERENT_SECURITY_VERSION {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_DEFFERENT_SECURITY_VERSION", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_DEFFERENT_SECURITY_VERSION", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_DISAGREE {
+        internal static string PLC_ONL_IDS_PASSWORD_DISAGREE {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_DISAGREE", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_DISAGREE", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_DISAGREE1 {
+        internal static string PLC_ONL_IDS_PASSWORD_DISAGREE1 {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_DISAGREE1", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_DISAGREE1", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_DISAGREE2 {
+        internal static string PLC_ONL_IDS_PASSWORD_DISAGREE2 {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_DISAGREE2", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_DISAGREE2", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_ERR {
+        internal static string PLC_ONL_IDS_PASSWORD_ERR {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_ERR", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_ERR", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_NOT_EQUAL {
+        internal static string PLC_ONL_IDS_PASSWORD_NOT_EQUAL {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_NOT_EQUAL", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_NOT_EQUAL", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_PASSushort_RANGE_OVER {
+        internal static string PLC_ONL_IDS_PASSWORD_RANGE_OVER {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_PASSushort_RANGE_OVER", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_PASSWORD_RANGE_OVER", resourceCulture);
             }
         }
         

@@ -40,9 +40,9 @@ namespace CONFIGTOOL.Properties {
                 return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_ERR_BITNO", resourceCulture);
             }
         }
-        internal static string PLC_ONL_IDS_DRAS_SYSALH_ERR_byte_ADDRESS {
+        internal static string PLC_ONL_IDS_DRAS_SYSALH_ERR_BYTE_ADDRESS {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_ERR_byte_ADDRESS", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_ERR_BYTE_ADDRESS", resourceCulture);
             }
         }
         internal static string PLC_ONL_IDS_DRAS_SYSALH_ERR_DATA {
@@ -145,9 +145,9 @@ namespace CONFIGTOOL.Properties {
                 return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_ERR_SEGADD", resourceCulture);
             }
         }
-        internal static string PLC_ONL_IDS_DRAS_SYSALH_ERR_stringACTER_SETTING {
+        internal static string PLC_ONL_IDS_DRAS_SYSALH_ERR_CHARACTER_SETTING {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_ERR_stringACTER_SETTING", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_ERR_CHARACTER_SETTING", resourceCulture);
             }
         }
         internal static string PLC_ONL_IDS_DRAS_SYSALH_ERR_SX_NO {

@@ -211,9 +211,9 @@ namespace CONFIGTOOL.Properties {
         /// lookup, changing the case in this literal without changing the resource file makes the
         /// property return null.
         /// </summary>
-        internal static string PLC_ONL_IDS_DRAS_SYSALH_OVER_ushort {
+        internal static string PLC_ONL_IDS_DRAS_SYSALH_OVER_WORD {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_OVER_ushort", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_OVER_WORD", resourceCulture);
             }
         }
         
@@ -580,27 +580,27 @@ namespace CONFIGTOOL.Properties {
             }
         }
         
-        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYD_INushortF {
+        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYD_INWORDF {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYD_INushortF", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYD_INWORDF", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYD_OUTushortF {
+        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYD_OUTWORDF {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYD_OUTushortF", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYD_OUTWORDF", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYS_INushortF {
+        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYS_INWORDF {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYS_INushortF", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYS_INWORDF", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYS_OUTushortF {
+        internal static string PLC_ONL_IDS_DRAS_SYSALH_SYS_OUTWORDF {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYS_OUTushortF", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_DRAS_SYSALH_SYS_OUTWORDF", resourceCulture);
             }
         }
         
@@ -830,27 +830,27 @@ namespace CONFIGTOOL.Properties {
         /// literal and every culture's resource file. A culture file that lacks one shows the
         /// neutral text for it.
         /// </summary>
-        internal static string PLC_ONL_IDS_ERR_PASSushort_CUSTOMIZE_ERROR_DEBUG {
+        internal static string PLC_ONL_IDS_ERR_PASSWORD_CUSTOMIZE_ERROR_DEBUG {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSushort_CUSTOMIZE_ERROR_DEBUG", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSWORD_CUSTOMIZE_ERROR_DEBUG", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_ERR_PASSushort_DLOAD_LEVEL2 {
+        internal static string PLC_ONL_IDS_ERR_PASSWORD_DLOAD_LEVEL2 {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSushort_DLOAD_LEVEL2", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSWORD_DLOAD_LEVEL2", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_ERR_PASSushort_DLOAD_PGNG_SYSOK {
+        internal static string PLC_ONL_IDS_ERR_PASSWORD_DLOAD_PGNG_SYSOK {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSushort_DLOAD_PGNG_SYSOK", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSWORD_DLOAD_PGNG_SYSOK", resourceCulture);
             }
         }
         
-        internal static string PLC_ONL_IDS_ERR_PASSushort_JYOUTYOU_CPU {
+        internal static string PLC_ONL_IDS_ERR_PASSWORD_JYOUTYOU_CPU {
             get {
-                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSushort_JYOUTYOU_CPU", resourceCulture);
+                return ResourceManager.GetString("PLC_ONL_IDS_ERR_PASSWORD_JYOUTYOU_CPU", resourceCulture);
             }
         }
     }
