@@ -322,6 +322,18 @@ namespace ConfigConvert.Expert
 									}
 								}
 							}
+							// A link or I/O node with any nonzero held data is held.
+							if (bHoldFlg)
+							{
+								if (pNode is CConvertTLinkNode)
+								{
+									((CConvertTLinkNode)pNode).Hold = true;
+								}
+								else
+								{
+									((CConvertIONode)pNode).Hold = true;
+								}
+							}
 						}
 
 					}
