@@ -161,9 +161,11 @@ namespace Suite.Tests
             Assert.EndsWith("exit 251", failed);
         }
 
-        // Mode 5 opens the editor on the configuration given (with the engineering tool's folder), and closing saves it.
-        [Fact]
-        public void EditorModeOpensAndSavesTheConfiguration()
+        // Modes 5 and 2 open the editor on the configuration given (5 with the engineering tool's folder), and closing saves it.
+        [Theory]
+        [InlineData("5")]
+        [InlineData("2")]
+        public void EditorModeOpensAndSavesTheConfiguration(string mode)
         {
             string config = ConfigToolTests.ConfigPath();
             Assert.Equal(0, ConfigToolTests.Dll().createConfigFile(config, "Expert", "4.0.0", 1UL, "Station one"));
@@ -172,7 +174,7 @@ namespace Suite.Tests
             ConfigToolSession.Run(config, false, x => tree = x.Tree.Nodes[0].Text + "/" + x.Tree.Nodes[0].Nodes[0].Text, start: delegate
             {
                 System.Reflection.Assembly.LoadFrom(Path.Combine(Bin, "CnfTools.exe")).EntryPoint.Invoke(null, new object[] {
-                    new[] { "5", "en", ConfigToolTests.Catalogue, config, "false", "Expert", "4.0.0", "1" } });
+                    new[] { mode, "en", ConfigToolTests.Catalogue, config, "false", "Expert", "4.0.0", "1" } });
                 return 0;
             });
             Assert.Equal("Station one/Slot 1", tree);

@@ -71,12 +71,12 @@ namespace CnfTools
 					//引数の型変換
 					ulong uCSVExportRowLimit = 0;
 					bool.TryParse( args[4] , out bUpService ); 					
-					ulong.TryParse( args[6] , out uCSVExportRowLimit ); 
+					ulong.TryParse( args[7] , out uCSVExportRowLimit ); 
 					//初期化処理
 					oCdll.setCountry( args[1] );
-					// args[4] serves both as the bool flag and as a string argument here, and
-					// args[3] is never read.
-					lRslt = oCdll.run( args[1], args[2], bUpService, args[4] , args[5], uCSVExportRowLimit);
+					// The same layout as modes 0 and 5: country, catalogue, configuration,
+					// protect, application, revision, number.
+					lRslt = oCdll.run( args[2], args[3], bUpService, args[5] , args[6], uCSVExportRowLimit);
                     break;
                 }
 
