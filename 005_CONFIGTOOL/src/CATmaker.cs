@@ -230,9 +230,9 @@ namespace CONFIGTOOL
                             // Page and data configs here are IDs, not array indices, so they are
                             // mapped to array positions before indexing.
                             nPageArrayIndex = cfr.getPageIDtoArrayID(sProductModule.wordInput.nPageConf, smodule.aTabList);
-                            nDataArrayIndex = cfr.getIDtoArrayID(sProductModule.wordInput.nDataConf, smodule.aTabList[nPageArrayIndex].aConfList);
                             if (nPageArrayIndex != -1)
                             {
+                                nDataArrayIndex = cfr.getIDtoArrayID(sProductModule.wordInput.nDataConf, smodule.aTabList[nPageArrayIndex].aConfList);
                                 nWordInput = int.Parse(smodule.aTabList[nPageArrayIndex].aConfList[nDataArrayIndex].szData);
                                 szTmp += szHead;
                                 szTmp += "%I" + modelW;
@@ -244,9 +244,9 @@ namespace CONFIGTOOL
                                 nWordInput = 0;
                             }
                             nPageArrayIndex = cfr.getPageIDtoArrayID(sProductModule.wordOutput.nPageConf, smodule.aTabList);
-                            nDataArrayIndex = cfr.getIDtoArrayID(sProductModule.wordOutput.nDataConf, smodule.aTabList[nPageArrayIndex].aConfList);
-                            if (sProductModule.wordOutput.nPageConf != -1)
+                            if (nPageArrayIndex != -1)
                             {
+                                nDataArrayIndex = cfr.getIDtoArrayID(sProductModule.wordOutput.nDataConf, smodule.aTabList[nPageArrayIndex].aConfList);
                                 nWordOutput = int.Parse(smodule.aTabList[nPageArrayIndex].aConfList[nDataArrayIndex].szData);
                                 szTmp = "";
                                 szTmp += szHead;
