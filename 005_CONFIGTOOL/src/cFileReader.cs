@@ -571,13 +571,13 @@ namespace CONFIGTOOL
  
                     try
                     {
-                        // A load failure is swallowed, and the document that is returned is then
-                        // empty, so a missing or malformed root must be handled by the caller.
+                        // A load failure goes to the caller, so no empty document is taken for
+                        // the file's data.
                         document.Load(xRd);
                      }
                     catch (System.Exception)
                     {
-
+                        throw;
                     }
                 }
             }
@@ -648,12 +648,12 @@ namespace CONFIGTOOL
                 stTab.aConfList = new SconfData[stTab.nDataNum];			// コンフィグ構造体格納変数用配列の初期化
 
                 n = 0;
+                //-------Page内に戻す
+                stTab.aConbinationColumns = null;
                 foreach (XmlNode xDataNode in xNode.SelectNodes("DataConf"))
                 {
                     dataConf = xDataNode;
 
-                    //-------Page内に戻す
-                    stTab.aConbinationColumns = null;
                     // stConf and stTab are static fields reused for every node. A fresh struct is
                     // assigned each time so that optional attributes absent on this node do not
                     // keep values from the previous node.
