@@ -365,10 +365,10 @@ namespace Common
             public int y;
         }
 
-        [StructLayout(LayoutKind.Sequential, Pack = 1)]
+        [StructLayout(LayoutKind.Sequential)]
         public struct MSG
         {
-            public int hwnd;
+            public IntPtr hwnd;
             public uint Message;
             public IntPtr wParam;
             public IntPtr lParam;
