@@ -81,6 +81,7 @@ namespace Suite.Tests
             Assert.True(app.CreateLocalVariable("JDPRG_1", "Axis1", "MC_Power", VariableWrapper.AdeVariableBlockType.adeVarBlockVar, "Motion", "axis"));
             Assert.True(app.GetTasks("M_Config1", "R1").Create("FAST", "CYCLIC"));
             Assert.True(app.CreateProgramInstance("M_Config1", "R1", "DEFAULT", "Main2", "JDPRG_1"));
+            Assert.False(app.CreateProgramInstance("M_Config1", "R1", "NOTASK", "Main3", "JDPRG_1"));
             string library = Path.Combine(TestDir.Make(), "Motion.mlk");
             File.WriteAllText(library, "mlk");
             Assert.True(app.AddLibrary(library));

@@ -809,8 +809,8 @@ namespace ExpertIF
 
         #region Properties
         /// <summary>
-        /// Set before the initializer runs, so an initializer that throws is never retried and
-        /// Value then returns default(T).
+        /// Set once the initializer has run, so another thread never reads default(T) while it
+        /// runs; an initializer that throws is never retried and Value then returns default(T).
         /// </summary>
         public bool Initialized { get; private set; }
 
@@ -845,10 +845,16 @@ namespace ExpertIF
         {
             if (!this.Initialized)
             {
-                this.Initialized = true;
-                if (this._Initializer != null)
+                try
                 {
-                    this._Value = this._Initializer();
+                    if (this._Initializer != null)
+                    {
+                        this._Value = this._Initializer();
+                    }
+                }
+                finally
+                {
+                    this.Initialized = true;
                 }
             }
         }

@@ -18,13 +18,13 @@ namespace ExpertIF
         }
         
         /// <summary>
-        /// This overload does not store the COM collection, so Add(string) throws
-        /// NullReferenceException and is then not caught, since only COMException is handled.
+        /// Stores the COM collection together with its owning project.
         /// </summary>
         public LibrariesWrapper(ADELib.Libraries libraries, ProjectWrapper projectW)
             : this()
         {
             _ProjectWrapper = projectW;
+            _Libraries = libraries;
 
             foreach (ADELib.Library library in libraries)
             {

@@ -19,8 +19,8 @@ namespace ExpertIF
         }
         
         /// <summary>
-        /// Only this overload sets _ProjectWrapper, which Create, Delete and Convert need; only the
-        /// other sets _Pous, which Update needs.
+        /// Only this overload sets _ProjectWrapper, which Create, Delete and Convert need; both set
+        /// _Pous, which Update needs.
         /// </summary>
         public PousWrapper(ADELib.Pous pous, ProjectWrapper projectW)
             : this()

@@ -198,8 +198,8 @@ namespace ExpertIF
       TaskWrapper task = this[taskName];
       if (task == null)
       {
-        // An unknown task is reported as success and nothing is created.
-        return true;
+        // Nothing is created for an unknown task.
+        return false;
       }
       return task.CreateProgramInstance(programInstanceName, programType);
     } 
