@@ -114,8 +114,8 @@ namespace SxAnalyzer
                 ModuleInf miDef;
                 if (FindModule(lstModuleInf, miAct, out miDef))
                 {
-                    // Only a definition marked NOT_EXIST clears the failure. Other matches keep
-                    // their mark.
+                    // Only a definition that says the module exists clears the failure. Other
+                    // matches keep their mark.
                     if (miDef.ExistenceDefinition == ModuleInf.Existence.Yes)//Act should be Null or Zero
                     {
                         miDef.RemoveFailure(m_ConfigUtil.FailureCount);
@@ -163,9 +163,8 @@ namespace SxAnalyzer
 
                 if (bFound)
                 {
-                    // Starts at the master itself. IsRMPIO rejects RMPIO_MASTER, so the loop stops
-                    // at once unless the entries after it are slaves.
-                    for (int i = iMstPos; i < iCount; i++)
+                    // Starts after the master, and stops at the first entry that is not a slave.
+                    for (int i = iMstPos + 1; i < iCount; i++)
                     {
                         ModuleInf mi = lstModuleInf[n][i];
                         if (IsRMPIO(mi) == false)
