@@ -239,6 +239,17 @@ namespace Suite.Tests
             });
             Assert.Equal(added, reopened);
             Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
+            // A station whose library the registration no longer lists: its parameters say so.
+            string list = Path.Combine(s.Config, "MotionFBList.xml");
+            File.WriteAllText(list, File.ReadAllText(list).Replace("LibraryName=\"MotionLib\"", "LibraryName=\"Gone\""));
+            s.Run(t =>
+            {
+                t.Select(0);
+                // The dialog is there while it loads and warns; it is cancelled once it shows.
+                t.Dialogs.Add((Action<Form>)(f => f.Shown += delegate { f.BeginInvoke((MethodInvoker)(() => FormDriver.Click(f, "ButtonCancel"))); }), "OK");
+                t.Click("ParameterMenuItem");
+            });
+            Assert.Contains("該当のモーション制御モジュールが存在しません。", s.Dialogs.Texts);
         }
 
         /// <summary>Chooses the item of this name in a combo box, as a user's choice does.</summary>
@@ -422,9 +433,9 @@ namespace Suite.Tests
         public void ParameterAreasGetDefaultStartsAndRefuseAnOddAWronglyFormedOrOutOfRangeAddress()
         {
             Session s = new Session();
-            // The ES buses' retain areas: 1000 words.
+            // The ES buses' retain areas: words 100 to 999.
             foreach (string bus in new[] { "ESBus0", "ESBus1" })
-                File.WriteAllText(Path.Combine(s.Config, "R", SysconfigSample.Cpu, bus, "R", "DATAAREA.INI"), "[Profile]\r\nProcessortype=NP1PU2\r\n[RM]\r\nBegin=0\r\nWidth=1000\r\nATLimit=1000\r\n");
+                File.WriteAllText(Path.Combine(s.Config, "R", SysconfigSample.Cpu, bus, "R", "DATAAREA.INI"), "[Profile]\r\nProcessortype=NP1PU2\r\n[RM]\r\nBegin=100\r\nWidth=900\r\nATLimit=1000\r\n");
             string[] defaults = null, resources = new string[3];
             s.Run(t =>
             {

@@ -472,9 +472,9 @@ namespace MotionFBManager.UI
 					{
 						string beginAddress = string.Empty;
 						// Rounded down to even for DWORD alignment, which never moves the end of
-						// the area further up. Example: Begin 100, ATLimit 900 and AreaSize 75
-						// give 925, stored as 924.
-						uint offsetAddress = resource.Begin + resource.ATLimit - items.AreaSize;
+						// the area further up. Example: ATLimit 900 and AreaSize 75 give 825,
+						// stored as 824.
+						uint offsetAddress = resource.ATLimit - items.AreaSize;
 						if ((offsetAddress % 2) != 0)
 						{
 							offsetAddress -= 1;

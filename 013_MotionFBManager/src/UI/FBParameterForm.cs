@@ -396,7 +396,7 @@ namespace MotionFBManager.UI
                 // Here ContainsKey returns the matching entry, not a bool, and FB lookup relies on
                 // that.
                 library = _libraries.ContainsKey(_station.LibraryName);
-                fb = library.FBs.ContainsKey(_station.FBName);
+                fb = library?.FBs.ContainsKey(_station.FBName);
 
                 // FB名に合致するものがリストにない場合
                 if (fb == null)
