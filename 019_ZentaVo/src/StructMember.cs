@@ -44,6 +44,7 @@ namespace ZentaVo
 				st.Copy( (StructMember) lstStMember[ iLoop ] );
 				m_lstStructMember.Add( st );
 			}
+			m_lstStructMember.Members = lstStMember.Members;
 		}
 
 		public int CalculateSize()

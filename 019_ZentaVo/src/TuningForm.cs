@@ -1771,8 +1771,8 @@ namespace ZentaVo
 
                     cWriter.WriteLine(strLine);
 				}
-				// The closing prompt asks only while m_iDataCountNotSaved is above 0.
-				m_iDataCountNotSaved -= m_iDataCount;
+				// Every sample is written, so the closing prompt asks again only for new ones.
+				m_iDataCountNotSaved = 0;
 			}
 			catch (System.Exception exc) 
 			{

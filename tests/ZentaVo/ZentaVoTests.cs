@@ -326,7 +326,7 @@ namespace Suite.Tests
         {
             string dir = Project(), param = TestDir.Make(), csv = Path.Combine(param, "samples.CSV");
             string[] values = null, set = null;
-            int samples = 0;
+            int samples = 0, unsaved = 0;
             ZentaVoSession.Run(t =>
             {
                 NewProject(t, dir);
@@ -356,7 +356,26 @@ namespace Suite.Tests
                 samples = (int)typeof(TuningForm).GetField("m_iDataCount", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tuning);
                 t.Dialogs.Add(ZentaVoSession.File(csv, "Save"));
                 UserClick(FormDriver.Get<Button>(tuning, "btnSave"));
+                // Sampled anew and saved twice while it runs (the second time to the same file),
+                // then a sample more: that one is still unsaved, for closing to ask about.
+                Action<double> sample = seconds =>
+                {
+                    DateTime until = DateTime.Now.AddSeconds(seconds);
+                    while (DateTime.Now < until) { Application.DoEvents(); System.Threading.Thread.Sleep(20); }
+                };
+                t.Dialogs.Add("No");
+                UserClick(FormDriver.Get<Button>(tuning, "btnRestart"));
+                sample(3.5);
+                t.Dialogs.Add(ZentaVoSession.File(Path.Combine(param, "again.CSV"), "Save"));
+                UserClick(FormDriver.Get<Button>(tuning, "btnSave"));
+                sample(2.0);
+                t.Dialogs.Add("Cancel");
+                UserClick(FormDriver.Get<Button>(tuning, "btnSave"));
+                sample(1.3);
+                UserClick(FormDriver.Get<Button>(tuning, "btnStop"));
+                unsaved = (int)typeof(TuningForm).GetField("m_iDataCountNotSaved", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tuning);
             }, "ParamFolder=" + param);
+            Assert.True(unsaved > 0, unsaved.ToString());
             // Opening read the values (a new project holds none; other tests may have written some).
             Assert.All(values, v => Assert.NotEqual("", v));
             Assert.Equal(new[] { "300", "0", "0", "0" }, set);
