@@ -283,7 +283,16 @@ namespace SxRas
             {
                 if (m_lstFailureListIndexes[i].FailureListIndex == iFailureListIndex)
                 {
+                    ModuleFailureStatus FailureStat = m_lstFailureListIndexes[i];
                     m_lstFailureListIndexes.RemoveAt(i);
+                    if (FailureStat.HeavyFailure)
+                    {
+                        m_bHeavyFailure = m_lstFailureListIndexes.Exists(f => f.HeavyFailure);
+                    }
+                    if (FailureStat.LightFailure)
+                    {
+                        m_bLightFailure = m_lstFailureListIndexes.Exists(f => f.LightFailure);
+                    }
                     if (m_lstFailureListIndexes.Count == 0)
                     {
                         m_bHeavyFailure = m_bLightFailure = false;
