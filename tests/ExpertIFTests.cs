@@ -110,6 +110,9 @@ namespace Suite.Tests
             Assert.Null(third.GetProgramInstances("M_Config1", "R1", "DEFAULT")["Main2"]);
             Assert.Null(third.GetLibrary("Motion"));
             Assert.Single(third.GetVariableGroups("M_Config1", "R1"));
+            // A name the list lacks, and a list with no project to act on, answer false.
+            Assert.False(third.GetProgramInstances("M_Config1", "R1", "DEFAULT").Delete("Main2"));
+            Assert.False(new PousWrapper(ADELib.ApplicationClass.Running.ActiveProject.Pous).Delete("MAIN"));
         }
 
         [Fact]

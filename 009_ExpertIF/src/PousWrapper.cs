@@ -19,8 +19,8 @@ namespace ExpertIF
         }
         
         /// <summary>
-        /// Only this overload sets _ProjectWrapper, which Create, Delete and Convert need; both set
-        /// _Pous, which Update needs.
+        /// Only this overload sets _ProjectWrapper, without which Create, Delete and Convert return
+        /// false; both set _Pous, which Update needs.
         /// </summary>
         public PousWrapper(ADELib.Pous pous, ProjectWrapper projectW)
             : this()
@@ -87,6 +87,10 @@ namespace ExpertIF
         /// </summary>
         public bool Create(string name, PouWrapper.AdeObjectType type, PouWrapper.AdePouLanguage language, string returnType = null, string plcType = null, string processorType = null)
         {
+            if (_ProjectWrapper == null)
+            {
+                return false;
+            }
             try
             {
                 ADELib.Pous pous = _ProjectWrapper._Project.Pous;
@@ -111,6 +115,10 @@ namespace ExpertIF
 
         public bool Delete(string name)
         {
+            if (_ProjectWrapper == null)
+            {
+                return false;
+            }
             try
             {
                 ADELib.Pous pous = _ProjectWrapper._Project.Pous;
@@ -142,6 +150,10 @@ namespace ExpertIF
         /// </summary>
         public bool Convert(string sourcePouName)
         {
+            if (_ProjectWrapper == null)
+            {
+                return false;
+            }
             try
             {
                 ADELib.Pous pous = _ProjectWrapper._Project.Pous;

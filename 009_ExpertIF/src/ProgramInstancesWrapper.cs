@@ -153,14 +153,14 @@ namespace ExpertIF
     }
 
     /// <summary>
-    /// Lookup by name only; an unknown name throws instead of returning false.
+    /// Lookup by name only; an unknown name returns false.
     /// </summary>
     public bool Delete(string programInstanceName)
     {
       try
       {
         ProgramInstanceWrapper prog = this[programInstanceName];
-        if (!prog.Delete()) return false;
+        if (prog == null || !prog.Delete()) return false;
         prog.Dispose();
         Remove(prog);
       }
