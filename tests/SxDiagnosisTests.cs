@@ -105,6 +105,12 @@ namespace Suite.Tests
             int light = r.Messages.FindIndex(x => x.ID == 832);
             new ConfigTree(defined).MakeTree(def, new[] { "System", "Option bus" }, light);
             Assert.Equal(26 + 2, def.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text.Contains("SX6")).ImageIndex);
+
+            // CPU 1 has neither a type word nor a module: its type stays unknown, for SxDiag to refuse.
+            ConfigUtil cpu1 = new ConfigUtil(new Config(Files(SxSample.Write(TestDir.Make())), new ModuleDB()), 1, new ModuleType(0), false, false);
+            string[] msgs;
+            cpu1.Initialize("", out msgs);
+            Assert.Equal(ModuleType.CpuType.NOT_DEFINED, cpu1.CpuModuleType.CPUType);
         }
 
         [Fact]

@@ -130,7 +130,11 @@ namespace SxConfig
                 int iSxNo = GetCpuSxNo();
                 ModuleInf mdi = GetModInf(iSxNo);
 
-                m_mtCpuOnFocus = mdi;
+                // With no module at that number the type stays NOT_DEFINED, never null.
+                if (mdi != null)
+                {
+                    m_mtCpuOnFocus = mdi;
+                }
             }
             // True only when both lists were built; a false result can still leave one usable
             // list.
