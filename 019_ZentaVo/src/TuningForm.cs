@@ -1944,12 +1944,16 @@ namespace ZentaVo
 				int iCount = cStrNames0.Length;
 				for(int i = 0; i < iCount; i ++)
 				{
-					// Only entries with a nonzero graph number are matched to grid rows by name.
+					// Only entries with a nonzero graph number are matched to grid rows by name; a
+					// name the grid lacks is skipped.
 					if("0" != cStrValues0[i])
 					{
 						int iGridIndex = FindNameFromGrid(cStrNames0[i]);
-						axMSFlexGrid1.set_TextMatrix(iGridIndex, 3, cStrValues0[i]);
-						m_iGraphNo[iGridIndex-1] = System.Convert.ToInt32(cStrValues0[i]);
+						if(0 != iGridIndex)
+						{
+							axMSFlexGrid1.set_TextMatrix(iGridIndex, 3, cStrValues0[i]);
+							m_iGraphNo[iGridIndex-1] = System.Convert.ToInt32(cStrValues0[i]);
+						}
 					}
 				}
 
@@ -2103,7 +2107,7 @@ namespace ZentaVo
 								int iExInt32 = System.Convert.ToInt32(strValue);
 								for(int i = 0; i < m_lstVarInf.Count; i ++)
 								{
-									if(m_iGraphNo[i] == iExInt32)
+									if(m_iGraphNo[i] == iExInt32 && i != iRow-1)
 									{
 										bNg = true;
 									}

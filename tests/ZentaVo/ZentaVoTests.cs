@@ -326,6 +326,7 @@ namespace Suite.Tests
         {
             string dir = Project(), param = TestDir.Make(), csv = Path.Combine(param, "samples.CSV");
             string[] values = null, set = null;
+            string again = null;
             int samples = 0, unsaved = 0;
             ZentaVoSession.Run(t =>
             {
@@ -344,6 +345,9 @@ namespace Suite.Tests
                 // and reads back.
                 UserClick(grid, Cell(grid, 1, 1), "300");
                 UserClick(grid, Cell(grid, 1, 3), "1");
+                // The same graph number typed again on its own row is kept.
+                UserClick(grid, Cell(grid, 1, 3), "1");
+                again = grid.get_TextMatrix(1, 3);
                 t.Dialogs.Add("OK");
                 UserClick(FormDriver.Get<Button>(tuning, "btnSet"));
                 set = Enumerable.Range(1, 4).Select(r => grid.get_TextMatrix(r, 1)).ToArray();
@@ -376,6 +380,7 @@ namespace Suite.Tests
                 unsaved = (int)typeof(TuningForm).GetField("m_iDataCountNotSaved", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(tuning);
             }, "ParamFolder=" + param);
             Assert.True(unsaved > 0, unsaved.ToString());
+            Assert.Equal("1", again);
             // Opening read the values (a new project holds none; other tests may have written some).
             Assert.All(values, v => Assert.NotEqual("", v));
             Assert.Equal(new[] { "300", "0", "0", "0" }, set);
@@ -391,7 +396,8 @@ namespace Suite.Tests
         public void TuningCursorMeasureAndGraphSettingsSavedToThePtdAndTheProject()
         {
             string dir = Project(), param = TestDir.Make(), ptd = Path.Combine(param, "Panel1.ptd");
-            string ppj = null, anchored = null, measured = null;
+            string ppj = null, anchored = null, measured = null, header = null, restored = null;
+            string[] saved = null;
             int cursor0 = 0, cursor1 = 0;
             ZentaVoSession.Run(t =>
             {
@@ -428,13 +434,24 @@ namespace Suite.Tests
                 t.Dialogs.Add(fileOrNo, fileOrNo);
                 UserClick(FormDriver.Get<Button>(tuning, "btnPanelSet"));
                 t.Click("miSave");
+                // Reopened on a panel file that names a variable the grid lacks: the others and
+                // the period are still restored.
+                header = grid.get_TextMatrix(0, 3);
+                saved = File.ReadAllLines(ptd);
+                File.WriteAllLines(ptd, new[] { "Speed,Gone,Mode,Actual", "0,2,0,1", saved[2], "2" });
+                tuning.Close();
+                ((Menu)tree.ContextMenu).MenuItems.Cast<MenuItem>().Last().PerformClick();
+                Form reopened = t.Form.MdiChildren.Single(f => f is TuningForm);
+                grid = FormDriver.Get<AxMSFlexGridLib.AxMSFlexGrid>(reopened, "axMSFlexGrid1");
+                restored = grid.get_TextMatrix(0, 3) + " " + grid.get_TextMatrix(4, 3) + " " + FormDriver.Get<NumericUpDown>(reopened, "updSample").Value;
             }, "ParamFolder=" + param);
             Assert.Equal("0", anchored);
             Assert.Equal(cursor0 + 2, cursor1);
             Assert.Equal("4.00", measured);
             // The panel: the names, the graph numbers (Gain on graph 1), the scales and the period.
-            Assert.Equal(new[] { "Speed,Gain,Mode,Actual", "0,1,0,0" }, File.ReadAllLines(ptd).Take(2));
-            Assert.Equal("1", File.ReadAllLines(ptd)[3]);
+            Assert.Equal(new[] { "Speed,Gain,Mode,Actual", "0,1,0,0" }, saved.Take(2));
+            Assert.Equal("1", saved[3]);
+            Assert.Equal(header + " 1 2", restored);
             string project = File.ReadAllText(ppj).Replace("\r\n", "\n");
             string motor2 = project.Substring(project.IndexOf("DEFAULT.MainInst.Motor2"));
             Assert.Contains("\nPanel1\n", motor2.Substring(0, motor2.IndexOf("====")));
