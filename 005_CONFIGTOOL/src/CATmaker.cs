@@ -52,6 +52,7 @@ namespace CONFIGTOOL
             string modelW = "W";
             
             int nNodeTagType = getTagType(node);
+            int nEnteredParentType = nParentType;
             sProductModule = CproductInfoFileReader.searchProductModule(getTagModel(node));
 
             // A system module at the root gets the "254.3." prefix and elsewhere only "3.". It
@@ -93,8 +94,7 @@ namespace CONFIGTOOL
                 else
                 {
                     // Types 3 and 7 add no address segment; they only set nParentType for the I/O
-                    // children below. The value persists into sibling subtrees until a root change
-                    // resets it.
+                    // children below. Leaving the node restores the value it was entered with.
                     if (nNodeTagType == 3 || getTagType(node) == 7)
                     {
                         nParentType = getTagType(node);
@@ -283,6 +283,7 @@ namespace CONFIGTOOL
                 }
                 copyATloop(chldNode, szCode);
             }
+            nParentType = nEnteredParentType;
         }
 
         /// <summary>
