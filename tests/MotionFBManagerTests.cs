@@ -323,9 +323,14 @@ namespace Suite.Tests
                 t.Click("ChangeMenuItem");
                 register();
                 rows = Enumerable.Range(0, 3).Select(t.Row).ToArray();
+                // A station in ST joins station 3's LD POU; the mismatch is accepted.
+                t.Select(0);
+                t.Dialogs.Add((Action<Form>)(f => { FormDriver.Get<RadioButton>(f, "STRadioButton").Checked = true; Existing(es1, "DEFAULT", "MC_Power")(f); }), "Yes");
+                t.Click("AddMenuItem");
+                register();
             });
             Assert.Equal(new[] { "MT_A  0 True", "DEFAULT 10 1 True" }, kept);
-            Assert.Equal(5, s.Dialogs.Texts.Count(x => x == "ユーザ展開を完了しました。"));
+            Assert.Equal(6, s.Dialogs.Texts.Count(x => x == "ユーザ展開を完了しました。"));
             Assert.Equal("ユーザ展開を完了しました。", s.Dialogs.Texts.Last());
             XDocument project = XDocument.Load(s.ProjectFile);
             XElement resource = project.Descendants("Resource").Single();
@@ -339,6 +344,10 @@ namespace Suite.Tests
             Assert.Equal(new[] { "DEFAULT" }, resource.Descendants("ProgramInstance").Where(i => (string)i.Attribute("Name") == rows[0][6]).Select(i => (string)i.Parent.Attribute("Name")));
             Assert.Equal("ES1_FIXED_CYCLE", (string)resource.Elements("Task").Single(e => (string)e.Attribute("Name") == "MT_A").Attribute("Type"));
             Assert.Equal(2, resource.Element("Task").Elements("ProgramInstance").Count());
+            // Its body keeps both: the LD station's block and the ST station's call.
+            XElement mixed = project.Root.Elements("Pou").Single(e => (string)e.Attribute("Name") == rows[0][6]);
+            Assert.Equal(rows[0][5], (string)mixed.Descendants(plcopen + "block").Single().Attribute("instanceName"));
+            Assert.Contains("MC_Power_", mixed.Descendants(plcopen + "ST").Single().Value);
         }
 
         [Fact]

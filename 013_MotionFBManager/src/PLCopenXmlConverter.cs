@@ -153,10 +153,9 @@ namespace MotionFBManager
                         }
                     }
 
-                    // The choice is made per station here, but the body written below depends on
-                    // the whole group. In a group that mixes LD and ST stations, each station
-                    // still adds its own objects or text, yet neither IsLD nor IsST is true, so no
-                    // worksheet is added.
+                    // The choice is made per station here. In a group that mixes LD and ST
+                    // stations, each station adds its own objects or text, and the body below
+                    // gets both worksheets.
                     if (station.IsLD)
                     {
                         ConvertFromLD(fbdObjListPOU
@@ -181,14 +180,14 @@ namespace MotionFBManager
 
                 PLCopenXml.FBD fbdTAG = new FBD();
                 {
-                    // For an empty group both IsLD and IsST are true. This branch comes first, so
-                    // an empty group gets an empty FBD sheet.
-                    if (group.IsLD)
+                    // For an empty group both IsLD and IsST are true. It gets an empty FBD sheet
+                    // only.
+                    if (group.IsLD || group.Exists(s => s.IsLD))
                     {
                         fbdTAG.fbdObjects = fbdObjListPOU;
                         bodyTAG.codeWorkSheet.Add(fbdTAG);
                     }
-                    else if (group.IsST)
+                    if (group.Exists(s => s.IsST))
                     {
                         PLCopenXml.ST STTAG = new PLCopenXml.ST();
                         PLCopenXml.HTMLHtmlElement htmltag = new PLCopenXml.HTMLHtmlElement();
