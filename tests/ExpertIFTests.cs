@@ -112,6 +112,7 @@ namespace Suite.Tests
             Assert.Single(third.GetVariableGroups("M_Config1", "R1"));
             // A name the list lacks, and a list with no project to act on, answer false.
             Assert.False(third.GetProgramInstances("M_Config1", "R1", "DEFAULT").Delete("Main2"));
+            Assert.False(third.DeleteLibrary("Motion"));
             Assert.False(new PousWrapper(ADELib.ApplicationClass.Running.ActiveProject.Pous).Delete("MAIN"));
         }
 

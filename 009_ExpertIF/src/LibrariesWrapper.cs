@@ -104,8 +104,7 @@ namespace ExpertIF
         }
 
         /// <summary>
-        /// An unknown name gives a null item and a NullReferenceException, which is not caught
-        /// here.
+        /// An unknown name returns false.
         /// </summary>
         public bool Delete(string name)
         {
@@ -115,7 +114,7 @@ namespace ExpertIF
 
                 // The list entry is kept when the tool refuses the removal, so the list stays in
                 // step with the project.
-                if (!item.Remove())
+                if (item == null || !item.Remove())
                 {
                     return false;
                 }
